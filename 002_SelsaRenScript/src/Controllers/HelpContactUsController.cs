@@ -1,0 +1,52 @@
+using System;
+using System.Windows.Forms;
+using SelsaRen.Common.UI.Forms;
+
+namespace SelsaRen.Script.Controllers
+{
+	/// <summary>
+	///  Help Request Support Controller
+	/// </summary>
+	class HelpContactUsController : IController
+	{
+		private readonly string m_key;
+		private readonly string m_url;
+
+		/// <summary>
+		/// Initializes the Help Request Support page controller
+		/// </summary>
+		/// <param name="key">Controller key for current controller instance</param>
+		/// <param name="url">URL that shows RequestSupport  page</param>
+		public HelpContactUsController( string key, string url )
+		{
+			m_key = key;
+			m_url = url;
+		}
+
+		/// <summary>
+		/// Executes after selecting Help menu item
+		/// </summary>
+		public void Execute()
+		{
+			// Process.Start hands the URL to the shell, which opens the default browser.
+			try
+			{
+			    System.Diagnostics.Process.Start(m_url);
+			}
+			catch ( SystemException ex )
+			{
+				MetroMessage.Exception( UI.Forms.MainForm.Instance, ex );
+			}
+		}
+
+
+		/// <summary>
+		/// Updates current controller
+		/// </summary>
+		public void Update()
+		{
+			// The command stays disabled while RunMode is on.
+			UI.Forms.MainForm.Instance.ToggleCommandEnabledState( m_key, !UI.Forms.MainForm.Instance.RunMode );
+		}
+	}
+}

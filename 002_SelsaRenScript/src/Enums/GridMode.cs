@@ -1,0 +1,12 @@
+namespace SelsaRen.Script.Enums
+{
+	/// <summary>
+	/// The kind of content a grid shows.
+	/// </summary>
+	public enum GridMode
+	{
+		Structure,
+		Data,
+		File
+	}
+}

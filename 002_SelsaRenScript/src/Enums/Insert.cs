@@ -1,0 +1,10 @@
+namespace SelsaRen.Script.Enums
+{
+	/// <summary>
+	/// Insert scripting modes. Delete is the only one without a CLIInsertType counterpart.
+	/// </summary>
+	public enum Insert
+	{
+		All, Update, New, Delete
+	}
+}

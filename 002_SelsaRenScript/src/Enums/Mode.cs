@@ -1,0 +1,12 @@
+namespace SelsaRen.Script.Enums
+{
+	/// <summary>
+	/// Structure, data or both, in the same order as CLIMode.
+	/// </summary>
+	public enum Mode
+	{
+		Structure,
+		Data,
+		Both
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace SelsaRen.Script.Enums
+{
+	/// <summary>
+	/// The database access mode choices, with their display text.
+	/// </summary>
+	public enum RestrictAccess
+	{
+		[CoreProject.DisplayName("Multiple")]
+		Multiple,
+		[CoreProject.DisplayName("Single")]
+		Single,
+		[CoreProject.DisplayName("Restricted")]
+		Restricted
+	}
+}

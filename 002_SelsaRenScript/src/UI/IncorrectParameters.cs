@@ -1,0 +1,10 @@
+namespace SelsaRen.Script.UI
+{
+	public enum IncorrectParameters
+	{
+		Project,
+		User,
+		Host,
+		Provider
+	}
+}

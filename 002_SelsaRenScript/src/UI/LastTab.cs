@@ -1,0 +1,14 @@
+namespace SelsaRen.Script.UI
+{
+	public enum LastTab 
+	{
+		SelectDatabase,
+        StructureScript,
+		DataScript,
+		ScriptFormating,
+		Package,
+		SchemaMapping,
+        ObjectFilter,
+        AdditionalScripts
+	}
+}

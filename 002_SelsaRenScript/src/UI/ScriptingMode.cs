@@ -1,0 +1,7 @@
+namespace SelsaRen.Script.UI
+{
+	enum ScriptingMode
+	{
+		SCRIPT, NONE
+	}
+}
