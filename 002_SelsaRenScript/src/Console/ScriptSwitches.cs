@@ -2122,7 +2122,7 @@ namespace SelsaRen.Script.Console
                         continue;
                     }
 
-                    foreach (DataRow row in options.MappingUsers.Rows)
+                    foreach (System.Data.DataRow row in options.MappingUsers.Rows)
                     {
                         if (StrUtilsEx.AreEqual(row["Name"] as string, names[0]))
                         {

@@ -26,45 +26,6 @@ namespace SelsaRen.Script.Core
 	internal partial class Model
 	{
 		#region Private methods
-		/// <summary>
-		/// Fill defaults for binded to table columns.
-		/// </summary>
-		/// <param name="obj"> SQL object </param>
-		/// <param name="dr"> Data row </param>
-		/// <param name="dbi"> Data base info </param>
-        static void FillBindDefaults(SqlTable obj, DataRow dr, DBInfo dbi)
-        {
-            foreach (SqlSubObject sso in obj.BoundDefaults)
-            {
-                SqlBoundDefault sbdef = sso as SqlBoundDefault;
-                if (sso is SqlBoundDefault)
-                {
-                    string col = (sso as SqlBoundDefault).ColumnName;
-                    // Only columns present in the data row's field list receive a default value.
-                    // Other bound defaults are skipped.
-                    FieldRow fr = dr.Fields[col] as FieldRow;
-                    if (fr != null)
-                    {
-                        BaseRow br = FindObjectByName(sbdef.OwnerName, sbdef.Name, SqlObjClass.Default.ToString(), dbi);
-                        // The row found must wrap an SqlDefault. A name match on another kind of
-                        // reference is ignored.
-                        if (br != null && br.Reference is SqlDefault)
-                        {
-                            SqlDefault sqldef = br.Reference as SqlDefault;
-                            string body = sqldef.Body.Body;
-                            int ind = body.IndexOf(" AS ");
-                            if (ind > 0)
-                            {
-                                // The default's value is whatever follows the first " AS " in its
-                                // body. For "CREATE DEFAULT d AS 0" it is "0". ind > 0 skips a
-                                // body that starts with " AS " as well as one without it.
-                                fr.DefaultValue = body.Substring(ind + 4);
-                            }
-                        }
-                    }
-                }
-            }
-        }
 
 		/// <summary>
 		/// Load triggers.

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using SelsaRen.Common.Queries;
 using SelsaRen.Script.Enums;
 using SelsaRen.Script.UI;
-using SelsaRen.Script.UI.Controls.AxSelectDbs;
+using static SelsaRen.Script.UI.Controls.AxSelectDbs;
 using SelsaRen.Script.UI.Controls.Script;
 using System;
 using System.Data;

@@ -17,7 +17,6 @@ using SelsaRen.Common.Scripting;
 using SelsaRen.Common.SourceControl.Interfaces;
 using SelsaRen.Common.UI.Dialogs;
 using SelsaRen.Script.CoreProject.AddIns;
-using SelsaRen.Script.CoreProject.Enums;
 using SelsaRen.Script.Enums;
 using SelsaRen.Script.UI;
 using SelsaRen.Script.UI.Controls.axDateFormat;

@@ -695,5 +695,131 @@ namespace SelsaRen.Script.CoreProject
             m_structureRows.Clear();
         }
         #endregion
+
+        private void GetObjectsOrder(DBInfo dbi)
+        {
+            // OrderIsSet guards the assignments below, so it must start false for every structure
+            // row before the forward pass.
+            foreach (BaseRow row in dbi.StructureRows.Values)
+            {
+                row.OrderIsSet = false;
+            }
+
+            {
+                System.Collections.Generic.List<SelsaRen.Common.Dependency.ParsedObject> prs = this.m_parser.GetAllParsedObjects();
+                SelsaRen.Common.Dependency.ObjectRef[] objs = new SelsaRen.Common.Dependency.ObjectRef[prs.Count];
+                SelsaRen.Common.Dependency.ItemClass[] classes = new SelsaRen.Common.Dependency.ItemClass[prs.Count];
+                int i = 0;
+                foreach (SelsaRen.Common.Dependency.ParsedObject obj in prs)
+                {
+                    objs[i] = obj;
+                    classes[i] = obj.ObjectType;
+                    i++;
+                }
+                SelsaRen.Common.Dependency.CreationOrderOptions opts = new SelsaRen.Common.Dependency.CreationOrderOptions();
+                opts.ForObjects = objs;
+                opts.ForObjectsClasses = classes;
+                // These item classes are passed to the parser as a general presort ahead of
+                // dependency ordering.
+                opts.GeneralPresort =
+                    new SelsaRen.Common.Dependency.ItemClass[] {
+						SelsaRen.Common.Dependency.ItemClass.ObjType_DefaultConstraint,
+						SelsaRen.Common.Dependency.ItemClass.ObjType_ForeignKeyConstraint,
+						SelsaRen.Common.Dependency.ItemClass.ObjType_Rule,
+						SelsaRen.Common.Dependency.ItemClass.ObjType_ScalarFunction,
+						SelsaRen.Common.Dependency.ItemClass.ObjType_Default,
+						SelsaRen.Common.Dependency.ItemClass.ObjType_Database,
+						SelsaRen.Common.Dependency.ItemClass.ObjType_RemoteDatabase,
+						SelsaRen.Common.Dependency.ItemClass.ObjType_LinkedServer,
+						SelsaRen.Common.Dependency.ItemClass.ObjType_ExternalServer
+                    };
+                opts.ReverseOrder = false;
+                // The second pass assigns InverseOrder, so OrderIsSet must be reset here;
+                // otherwise every row ordered in the forward pass would be skipped.
+                SelsaRen.Common.Dependency.OrderItemSet items = this.m_parser.EstablishCreationOrder(opts, dbi.Name);
+                i = 0;
+                foreach (SelsaRen.Common.Dependency.OrderItem item in (System.Collections.Generic.List<SelsaRen.Common.Dependency.OrderItem>)items)
+                {
+                    // An exception for one item is swallowed so that the rest of the list still
+                    // gets its order. The counter still advances past the failed item.
+                    try
+                    {
+                        // A null schema becomes "*", which is the wildcard form of
+                        // FindObjectByName used elsewhere in this file.
+                        string sch = (item as SelsaRen.Common.Dependency.ObjectRef).SchemaName ?? "*";
+                        BaseRow row = this.FindObjectByName(sch, (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
+                                                            this.ItemClassToType(item.ObjectType).ToString(), dbi);
+                        if (row == null)
+                        {
+                            row = this.FindObjectByName("*", (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
+                                                        this.ItemClassToType(item.ObjectType).ToString(), dbi);
+                        }
+                        // Users and both kinds of view are never given an order from the parser
+                        // result. OrderIsSet keeps the first position found for a row when several
+                        // items resolve to the same row.
+                        if (row != null
+                            && row.Type != SelsaRen.Common.Scripting.SqlObjClass.ObjClass_User
+                            && row.Type != SelsaRen.Common.Scripting.SqlObjClass.ObjClass_View_SchemaBound
+                            && row.Type != SelsaRen.Common.Scripting.SqlObjClass.ObjClass_View
+                            && !row.OrderIsSet)
+                        {
+                            // Order is the item's position plus 3, so the first item gets 3 and
+                            // the fifth gets 7. Positions still count up for items that are
+                            // skipped or throw, so gaps in the numbering are expected.
+                            row.Order = i + 3;
+                            row.OrderIsSet = true;
+                        }
+
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                    i++;
+                }
+                
+                // OrderIsSet was set during the forward pass; clearing it lets the reverse pass
+                // assign InverseOrder to the same rows.
+                foreach (BaseRow row in dbi.StructureRows.Values)
+                {
+                    row.OrderIsSet = false;
+                } 
+                this.m_parser.ProgressInfo = null;
+                // The same options are reused, so the reverse pass works on the same objects and
+                // the same presort as the forward pass. Only the direction changes.
+                opts.ReverseOrder = true;
+                items = this.m_parser.EstablishCreationOrder(opts, dbi.Name);
+                i = 0;
+                foreach (SelsaRen.Common.Dependency.OrderItem item in (System.Collections.Generic.List<SelsaRen.Common.Dependency.OrderItem>)items)
+                {
+                    try
+                    {
+                        string sch = (item as SelsaRen.Common.Dependency.ObjectRef).SchemaName ?? "*";
+                        BaseRow row = this.FindObjectByName(sch, (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
+                                                            this.ItemClassToType(item.ObjectType).ToString(), dbi);
+                        if (row == null)
+                        {
+                            row = this.FindObjectByName("*", (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
+                                                        this.ItemClassToType(item.ObjectType).ToString(), dbi);
+                        }
+                        if (row != null
+                            && row.Type != SelsaRen.Common.Scripting.SqlObjClass.ObjClass_User
+                            && row.Type != SelsaRen.Common.Scripting.SqlObjClass.ObjClass_View_SchemaBound
+                            && row.Type != SelsaRen.Common.Scripting.SqlObjClass.ObjClass_View
+                            && !row.OrderIsSet)
+                        {
+                            // InverseOrder follows the same rule as Order: position in the
+                            // reversed result plus 3.
+                            row.InverseOrder = i + 3;
+                            row.OrderIsSet = true;
+                        }
+
+                    }
+                    catch (System.Exception)
+                    {
+                    }
+                    i++;
+                }
+            }
+        }
     }
 }

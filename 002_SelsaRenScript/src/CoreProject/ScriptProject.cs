@@ -14,7 +14,7 @@ using SelsaRen.Common.Scripting;
 using SelsaRen.Common.UI;
 using SelsaRen.Common.UI.Forms;
 using SelsaRen.Script.Enums;
-using SelsaRen.Script.UI.Controls.AxSelectDbs;
+using static SelsaRen.Script.UI.Controls.AxSelectDbs;
 using SelsaRen.Script.UI.Controls.Script;
 using SelsaRen.Script.UI.Controls.SelectTables;
 

@@ -422,7 +422,7 @@ namespace SelsaRen.Script.UI.Forms
                 {
                     // The telemetry sensor is handed to the export control so that it records the
                     // output type chosen for this save.
-                    SelsaRen.Script.Core.Telemetry.Sensors.SaveAsBatchFeatureSensor featureSensor = new Core.Telemetry.Sensors.SaveAsBatchFeatureSensor("MainForm", "SaveAsAutomationScript", batch);
+                    SelsaRen.Script.Core.Telemetry.Sensors.SaveAsBatchFeatureSensor featureSensor = new SelsaRen.Script.Core.Telemetry.Sensors.SaveAsBatchFeatureSensor("MainForm", "SaveAsAutomationScript", batch);
                     featureSensor.OutputType = CoreProject.ScriptProject.Instance.Options.OutputType;
                     batch.AxBatchExport.SaveAsBatchFeatureSensor = featureSensor;
 

@@ -26,7 +26,7 @@ using DevExpress.XtraBars;
 using SelsaRen.Common.UI.Classes;
 using SelsaRen.Script.UI.Controllers;
 using SelsaRen.Script.UI.Controls;
-using SelsaRen.Script.UI.Controls.AxSelectDbs;
+using static SelsaRen.Script.UI.Controls.AxSelectDbs;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraBars.Navigation;
@@ -292,7 +292,7 @@ namespace SelsaRen.Script.UI.Forms
             var currentProject = this.scriptProject;
             // A fresh model is created on every reload so object lists from an earlier connection
             // are not carried over.
-            currentProject.Model = new ScriptCore(this.scriptProject.Database, this.scriptProject);
+            currentProject.Model = new CoreProject.ScriptCore(this.scriptProject.Database, this.scriptProject);
             if (needLoadDbs)
             {
                 // The selector is emptied before reconnecting so a failed connection leaves no
@@ -345,7 +345,7 @@ namespace SelsaRen.Script.UI.Forms
             // Model should be created even if databases are not selected!!!
             if (currentProject.Model == null)
             {
-                currentProject.Model = new ScriptCore(this.scriptProject.Database, this.scriptProject);
+                currentProject.Model = new CoreProject.ScriptCore(this.scriptProject.Database, this.scriptProject);
             }
 
             try

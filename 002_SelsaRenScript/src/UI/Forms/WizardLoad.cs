@@ -643,9 +643,6 @@ namespace SelsaRen.Script.UI.Forms
         private readonly Dictionary<SqlObjClass, string> SqlTypeToCheckedAsXml =
         new Dictionary<SqlObjClass, string>();
 
-        private static string lastExportPath;
-        private static string lastImportPath;
-
         private bool m_connectedToServer;
 
         private AccordionControlElement m_currentlySelectedElement;

@@ -298,7 +298,7 @@ namespace SelsaRen.Script.UI.Forms
                 {
                     foreach (string db in ScriptProject.Instance.Model.CheckedDbs.Values)
                     {
-                        var databaseName = ScriptCore.Instance.CheckIfNameIsAltered(db);
+                        var databaseName = CoreProject.ScriptCore.Instance.CheckIfNameIsAltered(db);
 
                         var dbFilename = TagsHelper.Instance.GetFilenameSingleForDB(
                              databaseName, ScriptProject.Instance.Options);

@@ -6,7 +6,7 @@ using SelsaRen.Script.Properties;
 
 namespace SelsaRen.Script.UI.Controls.Options
 {
-    public class GeneralOptions: DevExpress.XtraEditors.XtraUserControl
+    public partial class GeneralOptions: DevExpress.XtraEditors.XtraUserControl
     {
         /// <summary>
         /// Field initializers capture the stored settings when the control is created;

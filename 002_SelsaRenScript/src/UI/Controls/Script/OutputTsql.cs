@@ -68,7 +68,7 @@ namespace SelsaRen.Script.UI.Controls.Script
         /// <returns>True: file doesn't exist</returns>
         internal bool CheckFileExistence(string fileName)
         {
-            return this.outputTSQLGeneral1.CheckFileExistence(SelsaRen.ApplicationOptions.Instance.PackageAppName);
+            return this.outputTSQLGeneral1.CheckFileExistence(SelsaRen.Script.ApplicationOptions.Instance.PackageAppName);
         }
 
         /// <summary>

@@ -205,7 +205,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             {
                 this.PropertyChanged += new PropertyChangedEventHandler(axAlterDatabaseItem_PropertyChanged);
                 //Bind new names
-                var db = ScriptCore.Instance.Dbs[value];
+                var db = CoreProject.ScriptCore.Instance.Dbs[value];
                 OldName = txtOldName.Text = value;
                 // Overwrites the placeholder that AxAlterDatabaseName.OnLoad added under this
                 // name. The indexer, unlike Add, does not throw on an existing key.
