@@ -46,7 +46,8 @@ namespace SelsaRen.Tests
 
         public static string FindRoot()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            // The runner's -noappdomain leaves BaseDirectory at the runner: start from this assembly.
+            string dir = Path.GetDirectoryName(typeof(StandIn).Assembly.Location);
             while (dir != null && !File.Exists(Path.Combine(dir, "SelsaRen.sln")))
             {
                 dir = Path.GetDirectoryName(dir);
