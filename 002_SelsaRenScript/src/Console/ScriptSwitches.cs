@@ -1195,6 +1195,7 @@ namespace SelsaRen.Script.Console
             m_swGuiDataIntegrity = new CliBooleanSwitch("ddac", "data_disable_constraints", "disable all triggers and constraints prior to loading data", false);
             m_catDataGeneral.Add(m_swGuiDataIntegrity);
             m_swScriptDataForViews = new CliBooleanSwitch("sdv", "script_data_for_views", "script data for view objects", false);
+            m_catDataGeneral.Add(m_swScriptDataForViews);
 
             // Package options
             m_swGuiPackUseCompression = new CliBooleanSwitch("pkc", "package_compression", "use compression", false);
