@@ -23,7 +23,7 @@ using SelsaRen.Script.Enums;
 using SelsaRen.Script.Properties;
 using SelsaRen.Script.UI.Controls;
 using SelsaRen.Script.UI.Controls.Script;
-using SelsaRen.Script.UI.Forms.WhereForm;
+using static SelsaRen.Script.UI.Forms.WhereForm;
 using SelsaRen.Script.UI.Projects;
 using AxDockingWindow = SelsaRen.Script.UI.Forms.AxDockingWindow;
 using AxOutputWindow = SelsaRen.Script.UI.Forms.AxOutputWindow;

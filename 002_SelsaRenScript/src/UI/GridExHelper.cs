@@ -1,5 +1,5 @@
 using Janus.Windows.GridEX;
-using SelsaRen.Script.Core;
+using SelsaRen.Script.CoreProject;
 
 namespace SelsaRen.Script.UI
 {
