@@ -193,16 +193,18 @@ namespace SelsaRen.SourceControl.CLI
 
             try
             {
+                // A change of unknown type (the exporter's new files) is resolved to an addition.
+                changeType = changeType == CommitChangeType.None ? CommitChangeType.Addition : changeType;
                 switch (changeType)
                 {
                     case CommitChangeType.Addition:
                         // Unlike the other overload, this copies into targetPath right away, and
                         // the copy overwrites an existing file.
-                        File.Copy(sourcePath, targetPath, true);
+                        CopyPath(sourcePath, targetPath, true);
                         m_pathsForCommit.Add(targetPath, changeType);
                         break;
                     case CommitChangeType.Modification:
-                        File.Copy(sourcePath, targetPath, true);
+                        CopyPath(sourcePath, targetPath, true);
                         m_pathsForCommit.Add(targetPath, changeType);
                         break;
                     case CommitChangeType.Deletion:

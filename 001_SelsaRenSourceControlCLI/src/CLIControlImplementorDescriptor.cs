@@ -39,8 +39,8 @@ namespace SelsaRen.SourceControl.CLI
 
         public string CommandsFilePath
         {
-            // A fixed relative folder name, resolved against the process working directory
-            // wherever it is used as a path.
+            // A fixed relative folder name; CommandLineHelper reads the templates from it beside
+            // this driver's assembly.
             get { return "CustomScripts"; }
         }
 

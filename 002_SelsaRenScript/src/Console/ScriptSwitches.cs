@@ -2046,6 +2046,11 @@ namespace SelsaRen.Script.Console
                 connection.Repository = repository.Substring(repository.LastIndexOf('/') + 1);
             }
 
+            if (connection.SourceControlType.Equals("CLI") && m_swScRepository.IsApplied)
+            {
+                connection.Repository = m_swScRepository.StringValue;
+            }
+
             if (m_swScUser.IsApplied)
             {
                 connection.UserName = m_swScUser.StringValue;

@@ -1,0 +1,166 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using SelsaRen.Common.SC;
+using SelsaRen.Common.SourceControl.Exceptions;
+using SelsaRen.Common.SourceControl.Interfaces;
+using SelsaRen.Common.SourceControl.Interfaces.Types;
+using Xunit;
+
+namespace SelsaRen.Tests
+{
+    /// <summary>
+    /// The CLI source-control driver (001) with git: a bare remote and a clone of it as the
+    /// driver's repository, driven the way the exporter drives it.
+    /// </summary>
+    public class SourceControlTests : IDisposable
+    {
+        #region Fields
+
+        private readonly string m_root = Path.Combine(Path.GetTempPath(), "selsaren-sc-" + Guid.NewGuid().ToString("N"));
+        private readonly string m_remote;
+        private readonly string m_repository;
+        private readonly string m_working;
+        private readonly string m_scripts;
+
+        #endregion
+
+        #region Setup
+
+        public SourceControlTests()
+        {
+            m_remote = Path.Combine(m_root, "remote.git");
+            m_repository = Path.Combine(m_root, "repository");
+            m_working = Path.Combine(m_root, "working");
+            m_scripts = Path.Combine(m_root, "scripts");
+            Directory.CreateDirectory(m_working);
+            Directory.CreateDirectory(Path.Combine(m_scripts, "Tables"));
+
+            Git(m_root, "init -q --bare remote.git");
+            Git(m_root, "clone -q remote.git repository");
+            Git(m_repository, "config user.email tests@localhost");
+            Git(m_repository, "config user.name tests");
+            File.WriteAllText(Path.Combine(m_repository, "changed.sql"), "CREATE VIEW v AS SELECT 1 AS a\n");
+            Git(m_repository, "add changed.sql");
+            Git(m_repository, "commit -q -m initial");
+            Git(m_repository, "push -q origin HEAD");
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_root, true);
+        }
+
+        #endregion
+
+        #region Tests
+
+        [Fact]
+        public void CliDriverCommitsNewAndChangedScripts()
+        {
+            ISourceControlFolder root = Connect("repository=" + m_repository);
+            Assert.Equal("$", root.Name);
+            Assert.True(File.Exists(Path.Combine(m_working, "changed.sql")), "get latest mirrors the repository");
+
+            File.WriteAllText(Path.Combine(m_scripts, "changed.sql"), "CREATE VIEW v AS SELECT 2 AS a\n");
+            File.WriteAllText(Path.Combine(m_scripts, "Tables", "dbo.New Table.sql"), "CREATE TABLE t (a int)\n");
+            ISourceControlChangeSet changeSet = Driver().Implementor.ChangeSet;
+            foreach (string file in new[] { "changed.sql", Path.Combine("Tables", "dbo.New Table.sql") })
+            {
+                string target = Path.Combine(root.LocalPath, file);
+                CommitChangeType type = File.Exists(target) ? CommitChangeType.Edit : CommitChangeType.None;
+                Assert.False(changeSet.AddChangeForCommit(Path.Combine(m_scripts, file), target, type).IsError);
+            }
+            ISourceControlResponse response = changeSet.CommitChanges(root.LocalPath, "Export it's done", true, 7200);
+
+            Assert.False(response.IsError, response.ErrorMessage);
+            string log = Git(m_root, "--git-dir remote.git log -1 --name-status --format=%s");
+            Assert.Contains("Export it's done", log);
+            Assert.Contains("M\tchanged.sql", log);
+            Assert.Contains("A\tTables/dbo.New Table.sql", log);
+        }
+
+        [Fact]
+        public void FailingTemplateCommandIsAnError()
+        {
+            ISourceControlFolder root = Connect("repository=" + m_repository);
+            File.WriteAllText(Path.Combine(m_scripts, "new.sql"), "SELECT 1\n");
+            ISourceControlChangeSet changeSet = Driver().Implementor.ChangeSet;
+            changeSet.AddChangeForCommit(Path.Combine(m_scripts, "new.sql"), Path.Combine(root.LocalPath, "new.sql"), CommitChangeType.None);
+            Directory.Delete(m_remote, true);
+
+            ISourceControlResponse response = changeSet.CommitChanges(root.LocalPath, "lost remote", true, 7200);
+
+            Assert.True(response.IsError);
+            Assert.Contains("git", response.ErrorMessage);
+        }
+
+        [Fact]
+        public void GetLatestOutsideAWorkingCopyIsAnError()
+        {
+            string plain = Path.Combine(m_root, "plain");
+            Directory.CreateDirectory(plain);
+            ISourceControlImplementor implementor = Driver().Implementor;
+            implementor.Login("repository=" + plain, m_working, false, 0, false, false, false);
+            implementor.Root.SetLocalPath(m_working, true);
+
+            Assert.True(implementor.Root.GetLatestVersion(m_working, true, true).IsError);
+        }
+
+        [Fact]
+        public void LoginWithoutRepositoryFails()
+        {
+            ISourceControlImplementor implementor = Driver().Implementor;
+
+            Assert.Throws<AuthenticationException>(() => implementor.Login("server=x;branch=master", m_working, false, 0, false, false, false));
+        }
+
+        #endregion
+
+        #region Helpers
+
+        private static SourceControlDriver Driver()
+        {
+            SourceControlDriver driver;
+            Assert.True(SourceControlDriverCollection.Instance.TryGetValue("CLI", out driver), "the CLI driver is installed beside the program");
+            return driver;
+        }
+
+        /// <summary>
+        /// Logs in and gets the latest version into the working folder, as the exporter does.
+        /// </summary>
+        private ISourceControlFolder Connect(string connectionString)
+        {
+            ISourceControlImplementor implementor = Driver().Implementor;
+            implementor.Logout();
+            implementor.Login(connectionString, m_working, false, 0, false, false, false);
+            implementor.Invalidate();
+            ISourceControlFolder root = implementor.Root;
+            root.SetLocalPath(m_working, true);
+            ISourceControlResponse response = root.GetLatestVersion(m_working, true, true);
+            Assert.False(response.IsError, response.ErrorMessage);
+            return root;
+        }
+
+        private static string Git(string folder, string arguments)
+        {
+            ProcessStartInfo info = new ProcessStartInfo("git", arguments)
+            {
+                WorkingDirectory = folder,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            using (Process process = Process.Start(info))
+            {
+                string output = process.StandardOutput.ReadToEnd();
+                string error = process.StandardError.ReadToEnd();
+                process.WaitForExit();
+                Assert.True(process.ExitCode == 0, "git " + arguments + ": " + error);
+                return output;
+            }
+        }
+
+        #endregion
+    }
+}
