@@ -63,6 +63,9 @@ x varbinary, v sql_variant sent as nvarchar); to add one, add an entry to VIEWS 
   sys.sql_logins     LOGIN_COLS + is_policy_checked is_expiration_checked password_hash
   sys.server_permissions  class class_desc major_id minor_id grantee_principal_id grantor_principal_id type
                           permission_name state state_desc
+  sys.computed_columns      object_id name column_id definition is_persisted   (empty: no computed columns)
+  sys.database_permissions  class class_desc major_id minor_id grantee_principal_id grantor_principal_id type
+                            permission_name state state_desc                    (empty: no GRANT)
   sys.credentials    name credential_id credential_identity create_date modify_date
   sys.certificates / sys.asymmetric_keys   name principal_id sid
   syslogins          loginname name sid language dbname isntname isntgroup isntuser sysadmin status
@@ -382,6 +385,9 @@ VIEWS = {
     'sys.sql_logins': (LOGIN_COLS + 'is_policy_checked:b is_expiration_checked:b password_hash:x', sql_logins),
     'sys.server_permissions': ('class:t class_desc:s major_id:i minor_id:i grantee_principal_id:i '
                                'grantor_principal_id:i type:c permission_name:s state:c state_desc:s', nothing),
+    'sys.computed_columns': ('object_id:i name:s column_id:i definition:s is_persisted:b', nothing),
+    'sys.database_permissions': ('class:t class_desc:s major_id:i minor_id:i grantee_principal_id:i '
+                                 'grantor_principal_id:i type:c permission_name:s state:c state_desc:s', nothing),
     'sys.credentials': ('name:s credential_id:i credential_identity:s create_date:d modify_date:d', nothing),
     'sys.certificates': ('name:s principal_id:i sid:x', nothing),
     'sys.asymmetric_keys': ('name:s principal_id:i sid:x', nothing),

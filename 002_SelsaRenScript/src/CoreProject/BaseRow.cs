@@ -9,7 +9,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Xml;
 using SelsaRen.Common.Dependency;
-using SelsaRen.Common.Dependency.ServerParser;
+using static SelsaRen.Common.Dependency.ServerParser;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Mask;
 using SelsaRen.Script.UI;

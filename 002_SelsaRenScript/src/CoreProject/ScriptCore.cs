@@ -10,7 +10,6 @@ using SelsaRen.Common.Dependency;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Common.Shared;
 using SelsaRen.Script.CmdLine;
-using SelsaRen.Script.Project;
 using SelsaRen.Script.Reporting;
 
 #endregion
