@@ -9,5 +9,7 @@ namespace SelsaRen.Script
 		ShowWizard,
 		LastOpenedProject,
 		None = -1,
+		// File > New: the wizard.
+		NewProject = ShowWizard,
 	}
 }

@@ -17,7 +17,6 @@ using SelsaRen.Script.CoreProject.AddIns;
 using SelsaRen.Script.Core;
 using SelsaRen.Script.Enums;
 using SelsaRen.Common.Db;
-using SelsaRen.Script.Data;
 using SelsaRen.Script.Package;
 using SelsaRen.Common.Dependency;
 using SelsaRen.Script.Properties;

@@ -54,7 +54,7 @@ namespace SelsaRen.Script.CoreProject
         {
             // Both TagsHelper settings are assigned before the default name is read from it.
             TagsHelper.Instance.Database = ScriptProject.Instance.GetDbsName("_");
-            if (ScriptProject.Instance.Options.OutputType == ScriptOutputType.Single)
+            if (!ScriptProject.Instance.Options.Granularity)
             {
                 TagsHelper.Instance.Template = ApplicationOptions.Instance.FilenameTemplateSingle;
             }

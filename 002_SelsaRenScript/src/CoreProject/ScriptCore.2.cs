@@ -11,7 +11,6 @@ using SelsaRen.Common.Misc;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Common.UI;
 using SelsaRen.Script.Enums;
-using SelsaRen.Script.Options;
 using SelsaRen.Script.Properties;
 using SelsaRen.Script.UI;
 using SelsaRen.Script.UI.Lib;

@@ -426,7 +426,7 @@ namespace SelsaRen.Script.CoreProject
 					// The pre and post scripts are written as their own files only for database
 					// sources with granularity. They are added to m_generatedFiles so they show up
 					// in the result array.
-					if (Options.PreScriptMode != Mode.None)
+					if (Options.PreScriptMode != ScriptProcessing.None)
 					{
 						// Generate pre file
 						string path = Path.Combine(Options.OutputDirectory, "preprocessing.sql");
@@ -440,7 +440,7 @@ namespace SelsaRen.Script.CoreProject
 						sr.FileName = path;
 						this.m_generatedFiles.Add(sr);
 					}
-					if (Options.PostScriptMode != Mode.None)
+					if (Options.PostScriptMode != ScriptProcessing.None)
 					{
 						// Generate post file
 						string path = Path.Combine(Options.OutputDirectory, "postprocessing.sql");

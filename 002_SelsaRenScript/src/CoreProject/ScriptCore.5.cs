@@ -13,7 +13,6 @@ using SelsaRen.Common.SourceControl.UI;
 using SelsaRen.Common.UI;
 using SelsaRen.Script;
 using SelsaRen.Script.Core;
-using SelsaRen.Script.Controls;
 using TextBox = System.Windows.Forms.TextBox;
 using System.Threading;
 using SelsaRen.Common.Scripting;

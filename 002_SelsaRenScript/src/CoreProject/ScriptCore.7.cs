@@ -3,7 +3,6 @@ using SelsaRen.Common.Scripting;
 using SelsaRen.Common.Shared;
 using SelsaRen.Script.Enums;
 using SelsaRen.Script.Properties;
-using SelsaRen.Script.Table;
 using SelsaRen.Script.UI;
 using System;
 using System.Linq;

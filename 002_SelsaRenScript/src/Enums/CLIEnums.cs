@@ -114,7 +114,10 @@ namespace SelsaRen.Script.Enums
 		[CliDescription("EnumCliOutputTypeCS", typeof(CliStrings))]
 		csharp,
 		[CliDescription("EnumCliOutputTypeNET", typeof(CliStrings))]
-		exe_installer
+		exe_installer,
+		// Another name of sql.
+		[CliDescription("EnumCliOutputTypeTSQL", typeof(CliStrings))]
+		sql_script = sql
 	}
 
 	/// <summary>

@@ -7,6 +7,9 @@ namespace SelsaRen.Script.Enums
 	{
 		Structure,
 		Data,
-		File
+		File,
+		// Other names of Structure.
+		Struct = Structure,
+		Type = Structure
 	}
 }

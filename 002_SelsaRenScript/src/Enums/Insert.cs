@@ -5,6 +5,8 @@ namespace SelsaRen.Script.Enums
 	/// </summary>
 	public enum Insert
 	{
-		All, Update, New, Delete
+		All, Update, New, Delete,
+		// Writes plain INSERT statements, as All does.
+		Replace
 	}
 }

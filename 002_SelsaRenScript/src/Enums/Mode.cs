@@ -7,6 +7,9 @@ namespace SelsaRen.Script.Enums
 	{
 		Structure,
 		Data,
-		Both
+		Both,
+		// Other names of Structure.
+		Metadata = Structure,
+		AllObjects = Structure
 	}
 }

@@ -7,6 +7,10 @@ namespace SelsaRen.Script.Enums
 	{
 		Suppress,
 		Explicit,
-		Change
+		Change,
+		// Other names: the owner kept as stored (Explicit), or left out (Suppress).
+		AsIs = Explicit,
+		Exclude = Suppress,
+		Ignore = Suppress
 	}
 }

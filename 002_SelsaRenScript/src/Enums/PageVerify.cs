@@ -8,6 +8,8 @@ namespace SelsaRen.Script.Enums
 		[CoreProject.DisplayName("Torn Page Detection")]
 		TornPageDetection,
 		[CoreProject.DisplayName("None")]
-		None
+		None,
+		// Another name of TornPageDetection.
+		Torn = TornPageDetection
 	}
 }

@@ -12,6 +12,8 @@ namespace SelsaRen.Script.Enums
 		[CoreProject.DisplayName("Single")]
 		Single,
 		[CoreProject.DisplayName("Restricted")]
-		Restricted
+		Restricted,
+		// Another name of Multiple.
+		Multi = Multiple
 	}
 }

@@ -6,6 +6,8 @@ namespace SelsaRen.Script.Enums
 	/// </summary>
 	public enum ScriptProcessing
 	{
-		None, Embeded, External
+		None, Embeded, External,
+		// Another name of None.
+		Off = None
 	}
 }

@@ -12,6 +12,10 @@ namespace SelsaRen.Script.Enums
 		SCIntegration = 8,
 		SFNDEnable = 16,
 		SFVssEnable = 32,
-		ScriptsMode = 64
+		ScriptsMode = 64,
+		// The output types a switch applies to: C# solution, T-SQL script, executable installer.
+		NET = 128,
+		TSql = 256,
+		Exe = 512
 	}
 }

@@ -2,6 +2,8 @@ namespace SelsaRen.Script.UI
 {
 	enum ScriptingMode
 	{
-		SCRIPT, NONE
+		SCRIPT, NONE,
+		// Another name of SCRIPT.
+		Normal = SCRIPT
 	}
 }

@@ -1,4 +1,3 @@
-using SelsaRenCommons = SelsaRen.Script.Common;
 using CommonsShared = SelsaRen.Common.Shared;
 using SCInterfaces = SelsaRen.Common.SourceControl.Interfaces;
 using System;
@@ -7,7 +6,6 @@ using System.IO;
 using System.Linq;
 using SC =  SelsaRen.Common.SC;
 using System.Diagnostics;
-using SelsaRen.Script.Common;
 using SelsaRen.Common.Cli;
 
 namespace SelsaRen.Script.CoreProject.AddIns

@@ -1,4 +1,3 @@
-using SelsaRen.Script.Misc;
 
 namespace SelsaRen.Script.UI.Controls
 {

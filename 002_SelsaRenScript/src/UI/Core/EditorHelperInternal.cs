@@ -10,7 +10,6 @@ using SelsaRen.Common.Application.SelsaRenComponents;
 using SelsaRen.Common.Enums;
 using SelsaRen.Common.Misc;
 using SelsaRen.Script.UI.Forms;
-using SelsaRen.Script.UI.Classes.ScriptOptions;
 
 namespace SelsaRen.Script.UI.Core
 {

@@ -18,7 +18,6 @@ using SelsaRen.Partner.Licensing.Common.Wizard;
 using SelsaRen.Partner.Licensing.Logic;
 using SelsaRen.Partner.Licensing.Models;
 using SelsaRen.Script.Controllers;
-using SelsaRen.Script.Controllers.Fields;
 using SelsaRen.Script.Controllers.Grid;
 using SelsaRen.Script.Controllers.Options;
 using SelsaRen.Script.Controllers.Toolbar;
@@ -62,11 +61,6 @@ using System.IO;
 using System.Management;
 using SelsaRen.Common.SourceControl.UI.Components.ConnectDialog;
 using SelsaRen.Script.DDL.Scripting;
-using SelsaRen.Script.Enums.SourceControl;
-using SelsaRen.Script.External.Components;
-using SelsaRen.Script.Logger;
-using SelsaRen.Script.SourceControl;
-using SelsaRen.Script.Options;
 
 namespace SelsaRen.Script.UI.Forms
 {

@@ -24,7 +24,6 @@ using SelsaRen.Script.CoreProject;
 
 using DevExpress.XtraBars;
 using SelsaRen.Common.UI.Classes;
-using SelsaRen.Script.UI.Controllers;
 using SelsaRen.Script.UI.Controls;
 using static SelsaRen.Script.UI.Controls.AxSelectDbs;
 using DevExpress.Utils;

@@ -8,7 +8,6 @@ using SelsaRen.Script.Properties;
 using SelsaRen.Script.UI.Controls;
 using SelsaRen.Script.UI.Controls.Script;
 using SelsaRen.Script.UI.Drawing;
-using SelsaRen.Script.UI.Interface;
 using SelsaRen.Script.UI.Controls.Script.FolderManagement;
 using SelsaRen.Common.Scripting;
 using SelsaRen.Common.UI.Controls;

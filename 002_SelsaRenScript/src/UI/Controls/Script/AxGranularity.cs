@@ -211,7 +211,7 @@ namespace SelsaRen.Script.UI.Controls.Script
         {
             // The extension is "sql" for SQL output and "vbs" for every other output type.
             txtPreviewSingle.Text =
-                $"{TagsHelper.Instance.GetFilenameSingle()}.{(((opts.OutputType == OutputTypeEnum.optSQL) ? "sql" : "vbs"))}";
+                $"{TagsHelper.Instance.GetFilenameSingle()}.{(((opts.OutputType == Enums.OutputType.TSQL) ? "sql" : "vbs"))}";
         }
 
         #endregion
