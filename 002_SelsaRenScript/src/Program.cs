@@ -21,6 +21,7 @@ namespace SelsaRen.Script
         [STAThread]
         private static int Main(string[] args)
         {
+            SelsaRen.Common.ReactiveTelemetry.Telemetry.Instance.Options = ApplicationOptions.Instance;
             if (args.Length > 0 && (args[0].StartsWith("/") || args[0].StartsWith("-")))
             {
                 ScriptProject.IsGuiMode = false;

@@ -24,8 +24,6 @@ using SelsaRen.Script.UI.Controls;
 using SelsaRen.Script.UI.Controls.Script;
 using static SelsaRen.Script.UI.Forms.WhereForm;
 using SelsaRen.Script.UI.Projects;
-using AxDockingWindow = SelsaRen.Script.UI.Forms.AxDockingWindow;
-using AxOutputWindow = SelsaRen.Script.UI.Forms.AxOutputWindow;
 using FileAttributes = System.IO.FileAttributes;
 using FileInfo = System.IO.FileInfo;
 

@@ -6,6 +6,7 @@ using SelsaRen.Common.Scripting;
 using SelsaRen.Common.UI;
 using SelsaRen.Script.CoreProject;
 using SelsaRen.Script.UI.Forms;
+using SelsaRen.Script.UI.Controls.Script;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;

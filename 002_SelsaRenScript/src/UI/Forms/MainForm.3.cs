@@ -440,7 +440,7 @@ namespace SelsaRen.Script.UI.Forms
             if (exists)
             {
                 // Removing before adding keeps a single entry and moves an existing file to the
-                // end of the list.
+                // top of the list (newest first).
                 ApplicationOptions.Instance.RecentFiles.Remove(file);
             }
             ApplicationOptions.Instance.RecentFiles.Add(file);

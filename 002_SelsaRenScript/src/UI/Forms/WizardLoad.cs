@@ -41,7 +41,6 @@ using SelsaRen.Script.UI.Controls.Sagas;
 using SelsaRen.Script.UI.Extensions;
 using SqlObjectType = SelsaRen.Common.IComparison.SqlObjectType;
 using DevExpress.XtraTreeList.Nodes;
-using WizardPageType = SelsaRen.Script.UI.Controls.WizardPageType;
 
 #endregion
 

@@ -1,0 +1,15 @@
+namespace SelsaRen.Activation
+{
+    /// <summary>
+    /// The product edition a licence unlocks. Free and EditionFree are two names of one value: the
+    /// unlicensed edition that the program's gates treat as free.
+    /// </summary>
+    public enum ActivationVersion
+    {
+        Free = 0,
+        EditionFree = Free,
+        Standard = 1,
+        Professional = 2,
+        Full = 3
+    }
+}
