@@ -34,7 +34,7 @@ namespace SelsaRen.Script.Controllers
 
 						// Starts the wizard from a fresh default project rather than from the
 						// current one.
-						wiz.ScriptProject.Clone(factory.CreateNewProject());
+						wiz.ScriptProject.Clone((ScriptProject)factory.CreateNewProject());
 
 						// make clone databse
 						if (ScriptProject.Instance.DbList.Count != 0)

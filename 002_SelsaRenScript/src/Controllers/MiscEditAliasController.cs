@@ -1,4 +1,5 @@
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
 using SelsaRen.Script.UI.Forms;
 
 namespace SelsaRen.Script.Controllers

@@ -390,7 +390,7 @@ namespace SelsaRen.Script.Package
                 "System.Data.dll",
                 "System.Drawing.dll",
                 "System.Windows.Forms.dll",
-                "System.XML.dll"
+                "System.Xml.dll"
             };
 
             // An output name with no directory part uses the current directory.
