@@ -423,7 +423,7 @@ namespace SelsaRen.Script.CoreProject
                 {
                     sbOwner.Append("/owner_map:");
                     sbOwner.Append("\"");
-                    foreach (DataRow row in ScriptProject.Instance.Options.MappingUsers.Rows)
+                    foreach (System.Data.DataRow row in ScriptProject.Instance.Options.MappingUsers.Rows)
                     {
                         string mapping = string.Format("{0};{1} ", row.ItemArray[0], row.ItemArray[1]);
                         sbOwner.Append(mapping);

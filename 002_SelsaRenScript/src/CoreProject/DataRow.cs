@@ -37,6 +37,33 @@ namespace SelsaRen.Script.CoreProject
 		{
 		}
 
+		/// <summary>
+		/// Builds a field for each column of the table or view the row refers to, in column order. A
+		/// field that is there already is kept.
+		/// </summary>
+		public void LoadFields()
+		{
+			System.Collections.Generic.List<SqlColumn> columns = Reference is SqlTable ? ((SqlTable)Reference).Columns
+				: Reference is SqlView ? ((SqlView)Reference).Columns : null;
+			if (columns == null)
+			{
+				return;
+			}
+			int position = 0;
+			foreach (SqlColumn column in columns)
+			{
+				position++;
+				if (!fields.ContainsKey(column.Name))
+				{
+					FieldRow field = new FieldRow(column);
+					field.ParentName = Name;
+					field.ParentOwner = Owner;
+					field.OrdinalPosition = position;
+					fields.Add(column.Name, field);
+				}
+			}
+		}
+
 		public string FieldImage
 		{
 			get

@@ -119,7 +119,7 @@ namespace SelsaRen.Script.CoreProject
                 {
                     while (dr.Read())
                     {
-                        DataRow row = dt.NewRow();
+                        System.Data.DataRow row = dt.NewRow();
                         // Columns are added in sortedValues order. A field whose SQL type is not
                         // in the type map is skipped and gets no column.
                         for (int i = 0; i <= sortedValues.Count - 1; i++)
@@ -166,7 +166,7 @@ namespace SelsaRen.Script.CoreProject
                         dt.Rows.Add(row);
                     }
                 }
-                foreach (DataRow dataRow in dt.Rows)
+                foreach (System.Data.DataRow dataRow in dt.Rows)
                 {
                     Dictionary<string, object[]> data = new Dictionary<string, object[]>();
                     foreach (DataColumn dataColumn in dt.Columns)

@@ -2864,7 +2864,7 @@ namespace SelsaRen.Script.CoreProject
                                 {
                                     try
                                     {
-                                        foreach (DataRow row in dtUserMapping.Rows)
+                                        foreach (System.Data.DataRow row in dtUserMapping.Rows)
                                         {
                                             // Each row becomes name:owner; followed by ';'. This
                                             // is the format the import splits on.

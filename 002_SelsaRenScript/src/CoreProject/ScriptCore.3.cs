@@ -510,7 +510,7 @@ namespace SelsaRen.Script.CoreProject
 
 			foreach ( var dbItem in m_dbs.Values )
 			{
-				foreach ( var item in dbItem.StructureRows.Values )
+				foreach ( BaseRow item in dbItem.StructureRows.Values )
 				{
 					switch ( item.Type )
 					{
@@ -615,7 +615,7 @@ namespace SelsaRen.Script.CoreProject
 
 			foreach ( var dbItem in m_dbs.Values )
 			{
-				foreach ( var item in dbItem.DataRows.Values )
+				foreach ( BaseRow item in dbItem.DataRows.Values )
 				{
 					switch ( item.Type )
 					{

@@ -65,7 +65,7 @@ namespace SelsaRen.Script.UI.Controls
             Dictionary<string, string> mapped = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
             if (m_options != null && m_options.MappingUsers.Columns.Contains("Name") && m_options.MappingUsers.Columns.Contains("Owner"))
             {
-                foreach (DataRow row in m_options.MappingUsers.Rows)
+                foreach (System.Data.DataRow row in m_options.MappingUsers.Rows)
                 {
                     mapped[row["Name"].ToString()] = row["Owner"].ToString();
                 }
@@ -101,7 +101,7 @@ namespace SelsaRen.Script.UI.Controls
 
             grdOwners.EndEdit();
             DataTable mapping = NewMappingTable();
-            foreach (DataRow row in m_owners.Rows)
+            foreach (System.Data.DataRow row in m_owners.Rows)
             {
                 string name = row["Name"].ToString();
                 string newName = row["Owner"].ToString().Trim();

@@ -50,6 +50,20 @@ namespace SelsaRen.Script.UI.Controls
         }
 
         /// <summary>
+        /// Called when the page that holds the control is shown.
+        /// </summary>
+        public virtual void Activate()
+        {
+        }
+
+        /// <summary>
+        /// Called when the page that holds the control is left.
+        /// </summary>
+        public virtual void Deactivate()
+        {
+        }
+
+        /// <summary>
         /// From now on the object classes that Azure SQL Database lacks are not offered.
         /// </summary>
         public void DisableObjectsNotSuppByAzure()

@@ -1,6 +1,6 @@
 using System.Text.RegularExpressions;
 
-namespace SelsaRen.Common.Misc
+namespace SelsaRen.Common.Scripting
 {
     /// <summary>
     /// A user's filter pattern (a regular expression; empty matches everything). The constructor
