@@ -551,7 +551,7 @@ namespace SelsaRen.Script.CoreProject
 						{
 							var selectStatement = row.GetSelectStatement(Options,true);
 							var sortedFields = GetSortedFields(row.Name);
-							FileUtility.SerializeDatatableWithStaticData(this,row.Fields, selectStatement, path: filename, dbi: dbi, sortedFields:sortedFields);
+							FileUtility.SerializeDatatableWithStaticData(this,row.Fields, selectStatement, filePath: filename, dbi: dbi, sortedValues:sortedFields);
 							filename = Path.ChangeExtension(filename, ".zip");
 						}
 						SeparateResult sr = new SeparateResult(dbi, row, true);

@@ -747,12 +747,12 @@ namespace SelsaRen.Script.CoreProject
                         // A null schema becomes "*", which is the wildcard form of
                         // FindObjectByName used elsewhere in this file.
                         string sch = (item as SelsaRen.Common.Dependency.ObjectRef).SchemaName ?? "*";
-                        BaseRow row = this.FindObjectByName(sch, (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
-                                                            this.ItemClassToType(item.ObjectType).ToString(), dbi);
+                        BaseRow row = FindObjectByName(sch, (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
+                                                            ItemClassToType(item.ObjectType).ToString(), dbi);
                         if (row == null)
                         {
-                            row = this.FindObjectByName("*", (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
-                                                        this.ItemClassToType(item.ObjectType).ToString(), dbi);
+                            row = FindObjectByName("*", (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
+                                                        ItemClassToType(item.ObjectType).ToString(), dbi);
                         }
                         // Users and both kinds of view are never given an order from the parser
                         // result. OrderIsSet keeps the first position found for a row when several
@@ -794,12 +794,12 @@ namespace SelsaRen.Script.CoreProject
                     try
                     {
                         string sch = (item as SelsaRen.Common.Dependency.ObjectRef).SchemaName ?? "*";
-                        BaseRow row = this.FindObjectByName(sch, (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
-                                                            this.ItemClassToType(item.ObjectType).ToString(), dbi);
+                        BaseRow row = FindObjectByName(sch, (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
+                                                            ItemClassToType(item.ObjectType).ToString(), dbi);
                         if (row == null)
                         {
-                            row = this.FindObjectByName("*", (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
-                                                        this.ItemClassToType(item.ObjectType).ToString(), dbi);
+                            row = FindObjectByName("*", (item as SelsaRen.Common.Dependency.ObjectRef).ObjectName,
+                                                        ItemClassToType(item.ObjectType).ToString(), dbi);
                         }
                         if (row != null
                             && row.Type != SelsaRen.Common.Scripting.SqlObjClass.ObjClass_User

@@ -735,7 +735,7 @@ namespace SelsaRen.Script.CoreProject
                 }
                 catch (Exception ex)
                 {
-                    if (UiHelper.IsGUIMode)
+                    if (Commons.IsGUIMode)
                     {
                         // No error dialog is shown for a thread that is being aborted, such as a
                         // user cancel.
@@ -955,9 +955,9 @@ namespace SelsaRen.Script.CoreProject
                 MainForm.Instance.NeedUpdateAfterLazyLoad = true;
                 MainForm.Instance.NeedCancelLazyLoad = false;
                 MainForm.Instance.LazyLoadMode = false;
-                if (aa != null)
+                if (OnLazyLoadComplete != null)
                 {
-                    aa(null, EventArgs.Empty);
+                    OnLazyLoadComplete(null, EventArgs.Empty);
                 }
             }
         }
@@ -1024,9 +1024,9 @@ namespace SelsaRen.Script.CoreProject
                         MainForm.Instance.NeedUpdateAfterLazyLoad = true;
                         MainForm.Instance.NeedCancelLazyLoad = false;
                         MainForm.Instance.LazyLoadMode = false;
-                        if (aa != null)
+                        if (OnLazyLoadComplete != null)
                         {
-                            aa(null, EventArgs.Empty);
+                            OnLazyLoadComplete(null, EventArgs.Empty);
                         }
                     }
                 }

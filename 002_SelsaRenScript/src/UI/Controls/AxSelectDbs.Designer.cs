@@ -436,9 +436,9 @@ namespace SelsaRen.Script.UI.Controls
                     return;
                 }
 
-                List<ScriptProject.DBName> l = ScriptProject.Instance.
+                List<ScriptProject.DBName> l = new List<ScriptProject.DBName>(ScriptProject.Instance.
                     GetDatabasesList(!scriptProject.ExcludeSystemDb,
-                        dbInfo);
+                        dbInfo));
                 try
                 {
                     foreach (ScriptProject.DBName item in l)

@@ -61,10 +61,10 @@ namespace SelsaRen.Script.UI.Controls
 		{
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectScriptFormattingOptions));
 			this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
-			this.axInfoTipObjectFooter = new SelsaRen.Common.UI.axInfoTip();
-			this.axInfoTipObjectHeader = new SelsaRen.Common.UI.axInfoTip();
-			this.axInfoTipScriptFooter = new SelsaRen.Common.UI.axInfoTip();
-			this.axInfoTipScriptHeader = new SelsaRen.Common.UI.axInfoTip();
+			this.axInfoTipObjectFooter = new SelsaRen.Script.UI.Controls.axInfoTip();
+			this.axInfoTipObjectHeader = new SelsaRen.Script.UI.Controls.axInfoTip();
+			this.axInfoTipScriptFooter = new SelsaRen.Script.UI.Controls.axInfoTip();
+			this.axInfoTipScriptHeader = new SelsaRen.Script.UI.Controls.axInfoTip();
 			this.btnObjectFooter = new DevExpress.XtraEditors.SimpleButton();
 			this.btnObjectHeader = new DevExpress.XtraEditors.SimpleButton();
 			this.btnScriptFooter = new DevExpress.XtraEditors.SimpleButton();
@@ -74,13 +74,13 @@ namespace SelsaRen.Script.UI.Controls
 			this.cbScriptFooter = new DevExpress.XtraEditors.CheckEdit();
 			this.cbScriptHeader = new DevExpress.XtraEditors.CheckEdit();
 			this.lblHeaders = new DevExpress.XtraEditors.LabelControl();
-			this.axInfoTipPrint = new SelsaRen.Common.UI.axInfoTip();
+			this.axInfoTipPrint = new SelsaRen.Script.UI.Controls.axInfoTip();
 			this.cbPrint = new DevExpress.XtraEditors.CheckEdit();
-			this.axInfoTipComments = new SelsaRen.Common.UI.axInfoTip();
+			this.axInfoTipComments = new SelsaRen.Script.UI.Controls.axInfoTip();
 			this.cbComments = new DevExpress.XtraEditors.CheckEdit();
 			this.txtLegal = new DevExpress.XtraEditors.TextEdit();
 			this.txtAuthor = new DevExpress.XtraEditors.TextEdit();
-			this.axInfoTipHeader = new SelsaRen.Common.UI.axInfoTip();
+			this.axInfoTipHeader = new SelsaRen.Script.UI.Controls.axInfoTip();
 			this.cbLegal = new DevExpress.XtraEditors.CheckEdit();
 			this.cbDataAndTime = new DevExpress.XtraEditors.CheckEdit();
 			this.cbAuthor = new DevExpress.XtraEditors.CheckEdit();
@@ -252,7 +252,7 @@ namespace SelsaRen.Script.UI.Controls
 			// 
 			this.axInfoTipObjectFooter.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.axInfoTipObjectFooter.Appearance.Options.UseFont = true;
-			this.axInfoTipObjectFooter.ControlSize = SelsaRen.Common.UI.axInfoTip.TipSize.Small;
+			this.axInfoTipObjectFooter.ControlSize = SelsaRen.Script.UI.Controls.axInfoTip.TipSize.Small;
 			this.axInfoTipObjectFooter.Cursor = System.Windows.Forms.Cursors.Arrow;
 			this.axInfoTipObjectFooter.Description = "";
 			this.axInfoTipObjectFooter.HeaderText = "";
@@ -271,7 +271,7 @@ namespace SelsaRen.Script.UI.Controls
 			// 
 			this.axInfoTipObjectHeader.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.axInfoTipObjectHeader.Appearance.Options.UseFont = true;
-			this.axInfoTipObjectHeader.ControlSize = SelsaRen.Common.UI.axInfoTip.TipSize.Small;
+			this.axInfoTipObjectHeader.ControlSize = SelsaRen.Script.UI.Controls.axInfoTip.TipSize.Small;
 			this.axInfoTipObjectHeader.Cursor = System.Windows.Forms.Cursors.Arrow;
 			this.axInfoTipObjectHeader.Description = "";
 			this.axInfoTipObjectHeader.HeaderText = "";
@@ -290,7 +290,7 @@ namespace SelsaRen.Script.UI.Controls
 			// 
 			this.axInfoTipScriptFooter.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.axInfoTipScriptFooter.Appearance.Options.UseFont = true;
-			this.axInfoTipScriptFooter.ControlSize = SelsaRen.Common.UI.axInfoTip.TipSize.Small;
+			this.axInfoTipScriptFooter.ControlSize = SelsaRen.Script.UI.Controls.axInfoTip.TipSize.Small;
 			this.axInfoTipScriptFooter.Cursor = System.Windows.Forms.Cursors.Arrow;
 			this.axInfoTipScriptFooter.Description = "";
 			this.axInfoTipScriptFooter.HeaderText = "";
@@ -309,7 +309,7 @@ namespace SelsaRen.Script.UI.Controls
 			// 
 			this.axInfoTipScriptHeader.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.axInfoTipScriptHeader.Appearance.Options.UseFont = true;
-			this.axInfoTipScriptHeader.ControlSize = SelsaRen.Common.UI.axInfoTip.TipSize.Small;
+			this.axInfoTipScriptHeader.ControlSize = SelsaRen.Script.UI.Controls.axInfoTip.TipSize.Small;
 			this.axInfoTipScriptHeader.Cursor = System.Windows.Forms.Cursors.Arrow;
 			this.axInfoTipScriptHeader.Description = "";
 			this.axInfoTipScriptHeader.HeaderText = "";
@@ -452,7 +452,7 @@ namespace SelsaRen.Script.UI.Controls
 			// 
 			this.axInfoTipPrint.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.axInfoTipPrint.Appearance.Options.UseFont = true;
-			this.axInfoTipPrint.ControlSize = SelsaRen.Common.UI.axInfoTip.TipSize.Small;
+			this.axInfoTipPrint.ControlSize = SelsaRen.Script.UI.Controls.axInfoTip.TipSize.Small;
 			this.axInfoTipPrint.Cursor = System.Windows.Forms.Cursors.Arrow;
 			this.axInfoTipPrint.Description = "";
 			this.axInfoTipPrint.HeaderText = "";
@@ -484,7 +484,7 @@ namespace SelsaRen.Script.UI.Controls
 			// 
 			this.axInfoTipComments.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.axInfoTipComments.Appearance.Options.UseFont = true;
-			this.axInfoTipComments.ControlSize = SelsaRen.Common.UI.axInfoTip.TipSize.Small;
+			this.axInfoTipComments.ControlSize = SelsaRen.Script.UI.Controls.axInfoTip.TipSize.Small;
 			this.axInfoTipComments.Cursor = System.Windows.Forms.Cursors.Arrow;
 			this.axInfoTipComments.Description = "";
 			this.axInfoTipComments.HeaderText = "";
@@ -541,7 +541,7 @@ namespace SelsaRen.Script.UI.Controls
 			// 
 			this.axInfoTipHeader.Appearance.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.axInfoTipHeader.Appearance.Options.UseFont = true;
-			this.axInfoTipHeader.ControlSize = SelsaRen.Common.UI.axInfoTip.TipSize.Small;
+			this.axInfoTipHeader.ControlSize = SelsaRen.Script.UI.Controls.axInfoTip.TipSize.Small;
 			this.axInfoTipHeader.Cursor = System.Windows.Forms.Cursors.Arrow;
 			this.axInfoTipHeader.Description = "";
 			this.axInfoTipHeader.HeaderText = "";

@@ -18,6 +18,7 @@ using SelsaRen.Common.UI.CommandLine;
 using SelsaRen.Common.UI.Forms;
 using SelsaRen.Common.UI.Controls;
 using SelsaRen.Script.CoreProject;
+using SelsaRen.Script.UI.Forms;
 
 namespace SelsaRen.Script.UI.Core
 {

@@ -10,7 +10,7 @@ namespace SelsaRen.Common.Scripting
     public interface ISqlObject
     {
         string Name { get; }
-        string Owner { get; }
+        string Owner { get; set; }
         string QualifiedName { get; }
         SqlObjClass ObjectClass { get; }
         string ObjectClassName { get; }

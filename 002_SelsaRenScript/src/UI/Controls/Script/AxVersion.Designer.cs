@@ -36,7 +36,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             this.lblMinor = new DevExpress.XtraEditors.LabelControl();
             this.lblMajor = new DevExpress.XtraEditors.LabelControl();
             this.cbAutoInc = new DevExpress.XtraEditors.CheckEdit();
-            this.axInfoTipVersion = new SelsaRen.Script.UI.Controls.Script.axInfoTip();
+            this.axInfoTipVersion = new SelsaRen.Script.UI.Controls.axInfoTip();
             this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
             ((System.ComponentModel.ISupportInitialize)(this.tlpPage)).BeginInit();
             this.tlpPage.SuspendLayout();
@@ -184,7 +184,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             // 
             // axInfoTipVersion
             // 
-            this.axInfoTipVersion.ControlSize = SelsaRen.Script.UI.Controls.Script.axInfoTip.TipSize.Small;
+            this.axInfoTipVersion.ControlSize = SelsaRen.Script.UI.Controls.axInfoTip.TipSize.Small;
             this.axInfoTipVersion.Cursor = System.Windows.Forms.Cursors.Arrow;
             this.axInfoTipVersion.Description = "";
             this.axInfoTipVersion.HeaderText = "";

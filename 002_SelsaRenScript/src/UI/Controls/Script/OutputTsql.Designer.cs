@@ -33,7 +33,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             this.pageOutputTSQL = new DevExpress.XtraBars.Navigation.NavigationPage();
             this.outputTSQLGeneral1 = new SelsaRen.Script.UI.Controls.Script.OutputTSQLGeneral();
             this.pageDatabaseProperties = new DevExpress.XtraBars.Navigation.NavigationPage();
-            this.databaseProperties = new SelsaRen.Script.UI.Controls.Script.AxPackDatabaseProperties();
+            this.databaseProperties = new SelsaRen.Script.UI.Controls.AxPackDatabaseProperties();
             this.barManager1 = new DevExpress.XtraBars.BarManager(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.frameOutputTSQL)).BeginInit();
             this.frameOutputTSQL.SuspendLayout();
