@@ -1,0 +1,314 @@
+// Stand-in for the DevExpress WinForms suite (not served by any registry): written for this project, called members only.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+using DevExpress.XtraLayout.Utils;
+
+namespace DevExpress.XtraLayout.Utils
+{
+    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
+    public enum LayoutMode { Regular, Flow, Table }
+
+    /// <summary>Inner spacing of a layout item.</summary>
+    public struct Padding
+    {
+        public Padding(int left, int right, int top, int bottom)
+        {
+            Left = left;
+            Right = right;
+            Top = top;
+            Bottom = bottom;
+        }
+
+        public int Left { get; set; }
+        public int Right { get; set; }
+        public int Top { get; set; }
+        public int Bottom { get; set; }
+    }
+}
+
+namespace DevExpress.XtraLayout
+{
+    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+
+    /// <summary>A column of a table-layout group (stored).</summary>
+    public class ColumnDefinition
+    {
+        public ColumnDefinition(SizeType sizeType, double width)
+        {
+            Width = width;
+            SizeType = sizeType;
+        }
+
+        public double Width { get; set; }
+        public SizeType SizeType { get; set; }
+    }
+
+    /// <summary>A row of a table-layout group (stored).</summary>
+    public class RowDefinition
+    {
+        public RowDefinition(SizeType sizeType, double height)
+        {
+            Height = height;
+            SizeType = sizeType;
+        }
+
+        public double Height { get; set; }
+        public SizeType SizeType { get; set; }
+    }
+
+    public class DefinitionCollection<T> : Collection<T>
+    {
+        public void AddRange(T[] items)
+        {
+            foreach (T item in items)
+            {
+                Add(item);
+            }
+        }
+    }
+
+    public class OptionsTableLayoutGroup
+    {
+        public DefinitionCollection<ColumnDefinition> ColumnDefinitions { get; } = new DefinitionCollection<ColumnDefinition>();
+        public DefinitionCollection<RowDefinition> RowDefinitions { get; } = new DefinitionCollection<RowDefinition>();
+    }
+
+    public class OptionsTableLayoutItem
+    {
+        public int RowIndex { get; set; }
+        public int ColumnIndex { get; set; }
+    }
+
+    /// <summary>A placed rectangle of a layout: location and size relative to its group.</summary>
+    public class BaseLayoutItem : Component, System.ComponentModel.ISupportInitialize
+    {
+        #region ISupportInitialize
+        void System.ComponentModel.ISupportInitialize.BeginInit()
+        {
+        }
+
+        void System.ComponentModel.ISupportInitialize.EndInit()
+        {
+        }
+        #endregion
+
+        private LayoutVisibility m_visibility;
+
+        public string Name { get; set; }
+        public string Text { get; set; }
+        public string CustomizationFormText { get; set; }
+        public bool TextVisible { get; set; } = true;
+        public Size TextSize { get; set; }
+        public Point Location { get; set; }
+        public Size Size { get; set; }
+        public Size MinSize { get; set; }
+        public Size MaxSize { get; set; }
+        public SizeConstraintsType SizeConstraintsType { get; set; }
+        public Utils.Padding Spacing { get; set; }
+        public Utils.Padding Padding { get; set; }
+        public bool AllowHotTrack { get; set; }
+        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
+        internal LayoutControl Owner { get; set; }
+
+        /// <summary>Never hides the item and its control.</summary>
+        public LayoutVisibility Visibility
+        {
+            get { return m_visibility; }
+            set { m_visibility = value; Owner?.PerformLayout(); }
+        }
+    }
+
+    /// <summary>An item holding one control, with its caption at the left.</summary>
+    public class LayoutControlItem : BaseLayoutItem
+    {
+        private bool m_contentVisible = true;
+
+        public Control Control { get; set; }
+        public bool FillControlToClientArea { get; set; } = true;
+        public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
+
+        public bool ContentVisible
+        {
+            get { return m_contentVisible; }
+            set { m_contentVisible = value; Owner?.PerformLayout(); }
+        }
+    }
+
+    /// <summary>Blank space.</summary>
+    public class EmptySpaceItem : BaseLayoutItem
+    {
+    }
+
+    /// <summary>A separator line.</summary>
+    public class SimpleSeparator : BaseLayoutItem
+    {
+    }
+
+    /// <summary>The items of a group.</summary>
+    public class LayoutItemCollection : Collection<BaseLayoutItem>
+    {
+        public void AddRange(BaseLayoutItem[] items)
+        {
+            foreach (BaseLayoutItem item in items)
+            {
+                Add(item);
+            }
+        }
+    }
+
+    /// <summary>A group of items, optionally framed with a caption.</summary>
+    public class LayoutControlGroup : BaseLayoutItem
+    {
+        public LayoutItemCollection Items { get; } = new LayoutItemCollection();
+        public bool GroupBordersVisible { get; set; } = true;
+        public DevExpress.Utils.DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+        public bool AllowCustomizeChildren { get; set; } = true;
+        public bool AllowBorderColorBlending { get; set; }
+        public bool AllowDrawBackground { get; set; } = true;
+        public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
+        public OptionsTableLayoutGroup OptionsTableLayoutGroup { get; } = new OptionsTableLayoutGroup();
+        public LayoutMode LayoutMode { get; set; }
+    }
+
+    public class OptionsView
+    {
+        public bool UseParentAutoScaleFactor { get; set; }
+    }
+
+    public class OptionsCustomizationForm
+    {
+        public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+    }
+
+    /// <summary>
+    /// A panel that places each item's control at the item's location (relative to its groups), with the
+    /// item's caption in a label at its left.
+    /// </summary>
+    public class LayoutControl : Panel, IStyleController, ISupportInitialize
+    {
+        #region Fields
+        private const int GroupCaption = 20;
+        private const int GroupBorder = 4;
+        private readonly Dictionary<LayoutControlItem, Label> m_captions = new Dictionary<LayoutControlItem, Label>();
+
+        /// <summary>Controls this layout hid (others hidden by code stay hidden).</summary>
+        private readonly HashSet<Control> m_hidden = new HashSet<Control>();
+        private LayoutControlGroup m_root = new LayoutControlGroup { GroupBordersVisible = false };
+        private int m_init;
+        #endregion
+
+        #region Properties
+        public LayoutControlGroup Root { get { return m_root; } set { m_root = value; PerformLayout(); } }
+        public bool AllowCustomization { get; set; }
+        public OptionsView OptionsView { get; } = new OptionsView();
+        public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+        #endregion
+
+        #region Methods
+        public void BeginInit()
+        {
+            m_init++;
+        }
+
+        public void EndInit()
+        {
+            m_init--;
+            PerformLayout();
+        }
+
+        public void BeginUpdate()
+        {
+            m_init++;
+        }
+
+        public void EndUpdate()
+        {
+            EndInit();
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            if (m_init == 0 && m_root != null)
+            {
+                Place(m_root, Point.Empty, true);
+            }
+        }
+
+        private void Place(LayoutControlGroup group, Point origin, bool visible)
+        {
+            group.Owner = this;
+            Point inner = origin;
+            if (group != m_root && group.GroupBordersVisible)
+            {
+                inner.Offset(GroupBorder, group.TextVisible ? GroupCaption : GroupBorder);
+            }
+            bool shown = visible && group.Visibility != LayoutVisibility.Never;
+            foreach (BaseLayoutItem item in group.Items)
+            {
+                item.Owner = this;
+                var at = new Point(inner.X + item.Location.X, inner.Y + item.Location.Y);
+                if (item is LayoutControlGroup child)
+                {
+                    Place(child, at, shown);
+                }
+                else if (item is LayoutControlItem ci && ci.Control != null)
+                {
+                    PlaceItem(ci, new Rectangle(at, item.Size), shown && item.Visibility != LayoutVisibility.Never);
+                }
+            }
+        }
+
+        private void PlaceItem(LayoutControlItem item, Rectangle bounds, bool visible)
+        {
+            Control control = item.Control;
+            if (control.Parent != this)
+            {
+                Controls.Add(control);
+            }
+            Label caption;
+            m_captions.TryGetValue(item, out caption);
+            bool showText = item.TextVisible && !string.IsNullOrEmpty(item.Text);
+            int textWidth = 0;
+            if (showText)
+            {
+                if (caption == null)
+                {
+                    caption = new Label { AutoSize = false, TextAlign = ContentAlignment.MiddleLeft };
+                    m_captions[item] = caption;
+                    Controls.Add(caption);
+                }
+                textWidth = item.TextSize.Width > 0 ? item.TextSize.Width : TextRenderer.MeasureText(item.Text, Font).Width;
+                caption.Text = item.Text;
+                caption.Bounds = new Rectangle(bounds.X + 2, bounds.Y + 2, textWidth, Math.Max(1, Math.Min(bounds.Height - 4, control.Height)));
+                caption.Visible = visible;
+                textWidth += 6;
+            }
+            else if (caption != null)
+            {
+                caption.Visible = false;
+            }
+            var area = new Rectangle(bounds.X + 2 + textWidth, bounds.Y + 2, Math.Max(1, bounds.Width - 4 - textWidth), Math.Max(1, bounds.Height - 4));
+            control.SetBounds(area.X, area.Y, area.Width, item.FillControlToClientArea ? area.Height : Math.Min(control.Height, area.Height));
+            if (!(visible && item.ContentVisible))
+            {
+                if (control.Visible)
+                {
+                    m_hidden.Add(control);
+                    control.Visible = false;
+                }
+            }
+            else if (m_hidden.Remove(control))
+            {
+                control.Visible = true;
+            }
+        }
+        #endregion
+    }
+}
