@@ -130,6 +130,9 @@ namespace SelsaRen.Common.Db
                 {
                     builder.UserID = Login ?? string.Empty;
                     builder.Password = Password ?? string.Empty;
+                    // The opened connection is handed on (Scripting.Init), which connects again
+                    // with its connection string: the password has to stay in it.
+                    builder.PersistSecurityInfo = true;
                 }
                 return builder.ConnectionString;
             }

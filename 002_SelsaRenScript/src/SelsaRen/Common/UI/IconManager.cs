@@ -41,6 +41,8 @@ namespace SelsaRen.Common.UI
                 side = 1;
             }
             Bitmap bitmap = new Bitmap(side, side);
+            // A placeholder carries the screen resolution that real images have (a new bitmap has none under Mono).
+            bitmap.SetResolution(96f, 96f);
             using (Graphics g = Graphics.FromImage(bitmap))
             {
                 g.Clear(GetBackColor(backColor));
