@@ -1,107 +1,106 @@
 // Vendor namespaces that the program's files import but that hold none of the types they use.
-// A namespace exists for the compiler only when it holds a type, so each gets an internal marker.
 // They are declared here, in the program, and not in SelsaRen.Common: there a namespace such as
 // SelsaRen.Common.Application would capture the simple name Application inside the library's own code.
 
-namespace SelsaRen.Common.Adonet { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Application { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Application.SelsaRenComponents { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Compare { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Configuration { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Controls { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Crypto.Legacy { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Data { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Db.Handlers { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Enums { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Errors { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.ExtendedProperty.Editor.Classes { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.ExtendedPropertyEditor.ExtendedMasterGrid { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Extensions { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Files { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.FilterModel.Objects { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Licensing { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Licensing.Cli { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Logging.Controls { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Objects.Server { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Parser { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Queries { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Base { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.CLR { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Database { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Diagram { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Engine { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Enums { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Forms { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.GUIMessage { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Types { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Utils { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Scripting.Vso { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.ScriptingEx { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Services.Database.Scripting { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Shared { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Shared.SC { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.SourceControl.Automation { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.SourceControl.UI.Components.ConnectDialog { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.SourceControl.UI.Controls.Commit { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.SourceControl.UI.Controls.Connections { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.SourceControl.UI.Forms { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.SourceControl.Utils { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Actions { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Classes.MessageBoxHelper { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Classes.Options { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.CommandLine { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Controls.DevEx { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Controls.DropDownGrid { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Controls.Script { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Controls.Script.ScriptOptions { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Controls.Utils { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Dialogs { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Enums { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Forms.Help { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Forms.KeyboardShortcuts { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Helpers { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Interfaces { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.SummaryTable { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Utils { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.UI.Views { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.Ui.Forms { internal static class NamespaceMarker { } }
-namespace SelsaRen.Common.XML.Hashtable { internal static class NamespaceMarker { } }
-namespace SelsaRen.CommonUI.Shared { internal static class NamespaceMarker { } }
-namespace SelsaRen.Diagnostic { internal static class NamespaceMarker { } }
-namespace SelsaRen.Mask { internal static class NamespaceMarker { } }
-namespace SelsaRen.Partner.Licensing { internal static class NamespaceMarker { } }
-namespace SelsaRen.Partner.Licensing.Common.Wizard { internal static class NamespaceMarker { } }
-namespace SelsaRen.Partner.Licensing.Logic { internal static class NamespaceMarker { } }
-namespace SelsaRen.Partner.Licensing.Models { internal static class NamespaceMarker { } }
+namespace SelsaRen.Common.Adonet { }
+namespace SelsaRen.Common.Application { }
+namespace SelsaRen.Common.Application.SelsaRenComponents { }
+namespace SelsaRen.Common.Compare { }
+namespace SelsaRen.Common.Configuration { }
+namespace SelsaRen.Common.Controls { }
+namespace SelsaRen.Common.Crypto.Legacy { }
+namespace SelsaRen.Common.Data { }
+namespace SelsaRen.Common.Db.Handlers { }
+namespace SelsaRen.Common.Enums { }
+namespace SelsaRen.Common.Errors { }
+namespace SelsaRen.Common.ExtendedProperty.Editor.Classes { }
+namespace SelsaRen.Common.ExtendedPropertyEditor.ExtendedMasterGrid { }
+namespace SelsaRen.Common.Extensions { }
+namespace SelsaRen.Common.Files { }
+namespace SelsaRen.Common.FilterModel.Objects { }
+namespace SelsaRen.Common.Licensing { }
+namespace SelsaRen.Common.Licensing.Cli { }
+namespace SelsaRen.Common.Logging.Controls { }
+namespace SelsaRen.Common.Objects.Server { }
+namespace SelsaRen.Common.Parser { }
+namespace SelsaRen.Common.Queries { }
+namespace SelsaRen.Common.Scripting.Base { }
+namespace SelsaRen.Common.Scripting.CLR { }
+namespace SelsaRen.Common.Scripting.Database { }
+namespace SelsaRen.Common.Scripting.Diagram { }
+namespace SelsaRen.Common.Scripting.Engine { }
+namespace SelsaRen.Common.Scripting.Enums { }
+namespace SelsaRen.Common.Scripting.Forms { }
+namespace SelsaRen.Common.Scripting.GUIMessage { }
+namespace SelsaRen.Common.Scripting.Types { }
+namespace SelsaRen.Common.Scripting.Utils { }
+namespace SelsaRen.Common.Scripting.Vso { }
+namespace SelsaRen.Common.ScriptingEx { }
+namespace SelsaRen.Common.Services.Database.Scripting { }
+namespace SelsaRen.Common.Shared { }
+namespace SelsaRen.Common.Shared.SC { }
+namespace SelsaRen.Common.SourceControl.Automation { }
+namespace SelsaRen.Common.SourceControl.UI.Components.ConnectDialog { }
+namespace SelsaRen.Common.SourceControl.UI.Controls.Commit { }
+namespace SelsaRen.Common.SourceControl.UI.Controls.Connections { }
+namespace SelsaRen.Common.SourceControl.UI.Forms { }
+namespace SelsaRen.Common.SourceControl.Utils { }
+namespace SelsaRen.Common.UI.Actions { }
+namespace SelsaRen.Common.UI.Classes.MessageBoxHelper { }
+namespace SelsaRen.Common.UI.Classes.Options { }
+namespace SelsaRen.Common.UI.CommandLine { }
+namespace SelsaRen.Common.UI.Controls.DevEx { }
+namespace SelsaRen.Common.UI.Controls.DropDownGrid { }
+namespace SelsaRen.Common.UI.Controls.Script { }
+namespace SelsaRen.Common.UI.Controls.Script.ScriptOptions { }
+namespace SelsaRen.Common.UI.Controls.Utils { }
+namespace SelsaRen.Common.UI.Dialogs { }
+namespace SelsaRen.Common.UI.Enums { }
+namespace SelsaRen.Common.UI.Forms.Help { }
+namespace SelsaRen.Common.UI.Forms.KeyboardShortcuts { }
+namespace SelsaRen.Common.UI.Helpers { }
+namespace SelsaRen.Common.UI.Interfaces { }
+namespace SelsaRen.Common.UI.SummaryTable { }
+namespace SelsaRen.Common.UI.Utils { }
+namespace SelsaRen.Common.UI.Views { }
+namespace SelsaRen.Common.Ui.Forms { }
+namespace SelsaRen.Common.XML.Hashtable { }
+namespace SelsaRen.CommonUI.Shared { }
+namespace SelsaRen.Diagnostic { }
+namespace SelsaRen.Mask { }
+namespace SelsaRen.Partner.Licensing { }
+namespace SelsaRen.Partner.Licensing.Common.Wizard { }
+namespace SelsaRen.Partner.Licensing.Logic { }
+namespace SelsaRen.Partner.Licensing.Models { }
 
 // The program's own imported namespaces that hold no type; only those whose last name is not also
 // used as a simple name in the code around them (a namespace would capture it).
-namespace SelsaRen.Script.CliResources { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.CmdLine { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Controllers.Grid { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Controllers.Options { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Controllers.Toolbar.Help { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.CoreProject.AddIns.Interfaces.ScriptOutput { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.DDL.Scripting { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Engine { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Helpers { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Library { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Loaders { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Reporting { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Serializers { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Controls.News { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Controls.Sagas { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Controls.Script.FolderManagement { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Controls.SelectTables { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Controls.axDateFormat { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Dialogs { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Drawing { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Extensions { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Forms.Upgrade { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Formula { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Grid { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Lib { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.LicenseCheck { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.UI.Projects { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.CoreProject.AddIns.Interfaces { internal static class NamespaceMarker { } }
-namespace SelsaRen.Script.Controllers.Toolbar { internal static class NamespaceMarker { } }
+namespace SelsaRen.Script.CliResources { }
+namespace SelsaRen.Script.CmdLine { }
+namespace SelsaRen.Script.Controllers.Grid { }
+namespace SelsaRen.Script.Controllers.Options { }
+namespace SelsaRen.Script.Controllers.Toolbar.Help { }
+namespace SelsaRen.Script.CoreProject.AddIns.Interfaces.ScriptOutput { }
+namespace SelsaRen.Script.DDL.Scripting { }
+namespace SelsaRen.Script.Engine { }
+namespace SelsaRen.Script.Helpers { }
+namespace SelsaRen.Script.Library { }
+namespace SelsaRen.Script.Loaders { }
+namespace SelsaRen.Script.Reporting { }
+namespace SelsaRen.Script.Serializers { }
+namespace SelsaRen.Script.UI.Controls.News { }
+namespace SelsaRen.Script.UI.Controls.Sagas { }
+namespace SelsaRen.Script.UI.Controls.Script.FolderManagement { }
+namespace SelsaRen.Script.UI.Controls.SelectTables { }
+namespace SelsaRen.Script.UI.Controls.axDateFormat { }
+namespace SelsaRen.Script.UI.Dialogs { }
+namespace SelsaRen.Script.UI.Drawing { }
+namespace SelsaRen.Script.UI.Extensions { }
+namespace SelsaRen.Script.UI.Forms.Upgrade { }
+namespace SelsaRen.Script.UI.Formula { }
+namespace SelsaRen.Script.UI.Grid { }
+namespace SelsaRen.Script.UI.Lib { }
+namespace SelsaRen.Script.UI.LicenseCheck { }
+namespace SelsaRen.Script.UI.Projects { }
+namespace SelsaRen.Script.CoreProject.AddIns.Interfaces { }
+namespace SelsaRen.Script.Controllers.Toolbar { }
