@@ -2083,6 +2083,11 @@ namespace SelsaRen.Script.Console
                     ScriptProject.Instance.Options.SourceControlLabel = TagsHelper.Instance.GetLabel(label);
                 }
             }
+
+            if (m_swScComment.IsApplied)
+            {
+                ScriptProject.Instance.Options.SourceControlComment = m_swScComment.StringValue;
+            }
         }
 
         /// <summary>

@@ -12,9 +12,10 @@ namespace SelsaRen.Script.Core
         /// <param name="newKey"></param>
         public static void RenameKey<TKey, TValue>(this IDictionary<TKey, TValue> dic, TKey odlKey, TKey newKey)
         {
-            // The value is read before the removal, so a missing old key throws here and leaves
-            // the dictionary unchanged.
-            TValue value = dic[odlKey];
+            // A key already renamed (the caller renames on every row) is left as it is.
+            TValue value;
+            if (!dic.TryGetValue(odlKey, out value))
+                return;
             dic.Remove(odlKey);
             // The indexer overwrites any entry already stored under the new key instead of
             // throwing.

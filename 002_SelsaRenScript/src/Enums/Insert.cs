@@ -6,7 +6,7 @@ namespace SelsaRen.Script.Enums
 	public enum Insert
 	{
 		All, Update, New, Delete,
-		// Writes plain INSERT statements, as All does.
-		Replace
+		// Another name of All: plain INSERT statements.
+		Replace = All
 	}
 }

@@ -434,14 +434,20 @@ namespace SelsaRen.Script.CoreProject.AddIns
                     repNode.SetLocalPath(ci.WorkingFolder, true);
 
                     // Git, Mercurial and Subversion use Get on the node; other providers fetch the
-                    // latest version into the folder.
+                    // latest version into the folder. A fetch that reports an error fails like one
+                    // that throws.
+                    ISourceControlResponse fetched;
                     if (ci.SourceControlType.Contains("Git") || ci.SourceControlType.Contains("Mercurial") || ci.SourceControlType.Contains("Subversion"))
                     {
-                        repNode.Get(true, true);
+                        fetched = repNode.Get(true, true);
                     }
                     else
                     {
-                        repNode.GetLatestVersion(ci.WorkingFolder, true, true);
+                        fetched = repNode.GetLatestVersion(ci.WorkingFolder, true, true);
+                    }
+                    if (fetched != null && fetched.IsError)
+                    {
+                        throw new SourceControlErrorException(fetched.ErrorMessage);
                     }
                 }
                 catch (Exception exc)
