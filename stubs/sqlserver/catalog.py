@@ -36,6 +36,8 @@ x varbinary, v sql_variant sent as nvarchar); to add one, add an entry to VIEWS 
   sys.indexes        object_id name index_id type type_desc is_unique data_space_id ignore_dup_key
                      is_primary_key is_unique_constraint fill_factor is_padded is_disabled is_hypothetical
                      allow_row_locks allow_page_locks has_filter filter_definition
+  sys.partitions     partition_id object_id index_id partition_number hobt_id rows data_compression
+                     (one partition per index, or per heap)
   sys.index_columns  object_id index_id index_column_id column_id key_ordinal partition_ordinal
                      is_descending_key is_included_column
   sys.key_constraints      OBJECT_COLS + unique_index_id is_system_named is_enforced
@@ -192,6 +194,14 @@ def indexes(db):
         for i in rows:
             yield (o.object_id, i.name, i.index_id, i.type, 'CLUSTERED' if i.type == 1 else 'NONCLUSTERED',
                    i.is_unique, 1, 0, i.is_pk, i.is_uq, 0, 0, 0, 0, 1, 1, 0, None)
+
+
+def partitions(db):
+    for o in _of(db, 'U'):
+        rows = db.conn.execute('SELECT count(*) FROM "%s"."%s"' % (db.alias(o.schema_id), o.name)).fetchone()[0]
+        ids = sorted(i.index_id for i in db.indexes if i.object_id == o.object_id)
+        for index_id in ([] if 1 in ids else [0]) + ids:
+            yield (o.object_id * 100 + index_id, o.object_id, index_id, 1, o.object_id * 100 + index_id, rows, 0)
 
 
 def index_columns(db):
@@ -355,6 +365,8 @@ VIEWS = {
                     'is_primary_key:b is_unique_constraint:b fill_factor:t is_padded:b is_disabled:b '
                     'is_hypothetical:b allow_row_locks:b allow_page_locks:b has_filter:b filter_definition:s',
                     indexes),
+    'sys.partitions': ('partition_id:i object_id:i index_id:i partition_number:i hobt_id:i rows:i '
+                       'data_compression:t', partitions),
     'sys.index_columns': ('object_id:i index_id:i index_column_id:i column_id:i key_ordinal:t partition_ordinal:t '
                           'is_descending_key:b is_included_column:b', index_columns),
     'sys.key_constraints': (OBJECT_COLS + 'unique_index_id:i is_system_named:b is_enforced:b', key_constraints),

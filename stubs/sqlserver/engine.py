@@ -321,6 +321,11 @@ class Database(object):
         def dbprop(name, prop):
             return dbprops.get((prop or '').lower(), 0) if server.database(name) else None
 
+        def suser_sname(*sid):
+            if not sid:
+                return server.session.login if server.session else 'sa'
+            return next((n for n, login in server.logins.items() if sid[0] is not None and login.sid == bytes(sid[0])), None)
+
         def object_id(name, type_=None):
             toks = tokenize(name or '')
             parts = parse_name(toks, 0)[0] if toks else [None]
@@ -373,7 +378,7 @@ class Database(object):
             'object_id': (-1, object_id), 'object_name': (-1, object_name),
             'schema_name': (-1, lambda i=1: self.schema_name(i)), 'schema_id': (-1, schema_id),
             'user_name': (-1, lambda i=1: next((p.name for p in self.principals if p.principal_id == i), None)),
-            'suser_sname': (-1, lambda *a: server.session.login if server.session else 'sa'),
+            'suser_sname': (-1, suser_sname),
             'suser_name': (-1, lambda *a: server.session.login if server.session else 'sa'),
             'getdate': (0, now_text),
             'len': (1, lambda s: None if s is None else len(str(s).rstrip(' '))),

@@ -228,10 +228,27 @@ namespace SelsaRen.Common.Scripting
             }
 
             LoadColumns();
+            LoadRowCounts();
             LoadIndexes();
             LoadForeignKeys();
             LoadChecks();
             LoadTriggers(triggers);
+        }
+
+        /// <summary>
+        /// Reads each table's row count from its heap or clustered index partitions.
+        /// </summary>
+        private void LoadRowCounts()
+        {
+            foreach (DataRow row in Query("SELECT p.object_id, SUM(p.[rows]) AS row_count FROM sys.partitions AS p "
+                + "WHERE p.index_id IN (0, 1) GROUP BY p.object_id").Rows)
+            {
+                SqlObject obj;
+                if (m_byId.TryGetValue(Int(row, "object_id"), out obj) && obj is SqlTable)
+                {
+                    ((SqlTable)obj).RowCount = Convert.ToInt64(row["row_count"], CultureInfo.InvariantCulture);
+                }
+            }
         }
 
         private void LoadColumns()

@@ -26,12 +26,12 @@ namespace SelsaRen.Common.Scripting
 
         Procedure = 1UL << 3,
         Procedures = Procedure, PROCEDURES = Procedure, SQLPROCEDURE = Procedure, DAG_PROCEDURE = Procedure,
-        Proc = Procedure, StoreProc = Procedure, SQL_STORED_PROC = Procedure, StoredProcedure = Procedure,
-        StoredProcedure_REG = Procedure, storedProcedure = Procedure, ClrStoredProcedure = Procedure,
+        Proc = Procedure, StoreProc = Procedure, SQL_STORED_PROC = Procedure,
+        StoredProcedure_REG = Procedure, storedProcedure = Procedure,
 
         Function = 1UL << 4,
         Functions = Function, FUNCTIONS = Function, SQLFUNCTION = Function, DAG_FUNC = Function,
-        ScalarFunction = Function, Function_SCALAR = Function, CLRAggregateFunction = Function, Aggregate = Function,
+        ScalarFunction = Function, Function_SCALAR = Function,
 
         Schema = 1UL << 5,
         Schemas = Schema, SCHEMAS = Schema, SQLSCHEMA = Schema, DAG_YUKON_SCHEMA = Schema, sqlSchema = Schema,
@@ -160,13 +160,25 @@ namespace SelsaRen.Common.Scripting
 
         /// <summary>Multi-statement table-valued function.</summary>
         TableFunction = 1UL << 49,
-        MultiFunction = TableFunction, Function_TABLE = TableFunction, TableValuedFunction = TableFunction,
-        ClrTableValuedFunction = TableFunction,
+        MultiFunction = TableFunction, Function_TABLE = TableFunction,
 
         /// <summary>Inline table-valued function.</summary>
         InlineFunction = 1UL << 50,
-        Function_INLINE = InlineFunction, InlineTableValuedFunction = InlineFunction,
+        Function_INLINE = InlineFunction,
         SQL_INLINE_TABLE_VAL_FUN = InlineFunction,
+
+        /// <summary>
+        /// The kinds a structure row writes outside the structure transaction. The engine loads
+        /// T-SQL procedures and functions under Procedure and Function, so it reports none of
+        /// these: its modules are ordered by dependency inside the transaction, after their schemas.
+        /// </summary>
+        StoredProcedure = 1UL << 51,
+        ClrStoredProcedure = 1UL << 52,
+        TableValuedFunction = 1UL << 53,
+        InlineTableValuedFunction = 1UL << 54,
+        ClrTableValuedFunction = 1UL << 55,
+        CLRAggregateFunction = 1UL << 56,
+        Aggregate = CLRAggregateFunction,
 
         /// <summary>Marker of "every kind"; no single kind shares its bit.</summary>
         All = 1UL << 63,

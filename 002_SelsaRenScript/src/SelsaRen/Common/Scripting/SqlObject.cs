@@ -217,7 +217,7 @@ namespace SelsaRen.Common.Scripting
         protected string CheckExists(string statement, bool create)
         {
             IScriptingOptions options = Formater.Options;
-            if (!options.CheckForExistence || ExistsStatement == null
+            if (!options.CheckForExistence || ExistsStatement == null || statement.Length == 0
                 || options.ScriptType == ObjectScriptType.Alter || options.ScriptType == ObjectScriptType.Ddl)
             {
                 return statement;

@@ -38,6 +38,15 @@ namespace SelsaRen.Common.Scripting
             return string.Format("CREATE SCHEMA {0}{1}", Formater.SquareQuoted(Name),
                 string.IsNullOrEmpty(OwnerName) ? string.Empty : " AUTHORIZATION " + Formater.SquareQuoted(OwnerName));
         }
+
+        /// <summary>
+        /// DROP SCHEMA; none for the built-in schemas (dbo, guest, sys, INFORMATION_SCHEMA), whose
+        /// drop script is then the bare batch separator the callers take for "nothing to drop".
+        /// </summary>
+        public override string DropStatement()
+        {
+            return IsSystemObject ? string.Empty : base.DropStatement();
+        }
     }
 
     /// <summary>
