@@ -27,7 +27,7 @@ namespace SelsaRen.Script.UI
 
         public ProjectActions.ProjectAccessor GetProjectAccessor(string filePath)
         {
-            throw new NotImplementedException();
+            return new DefaultProjectAccessor(filePath);
         }
 
         #endregion
@@ -193,9 +193,10 @@ namespace SelsaRen.Script.UI
 
         #region base overrides
 
+        /// <summary>The project's databases as shown: one name, "&lt;n databases&gt;", or the server.</summary>
         public override string Database
         {
-            get { throw new NotImplementedException(); }
+            get { return m_databases; }
         }
 
         public override string Database2

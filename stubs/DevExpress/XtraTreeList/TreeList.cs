@@ -34,7 +34,8 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         #region Properties
-        public int Id { get; private set; }
+        /// <summary>The node's number in its tree, in the order added (renumbered by the tree list's AppendNode).</summary>
+        public int Id { get; internal set; }
         public new TreeListNodes Nodes { get { return m_nodes; } }
         public TreeListNode ParentNode { get { return Parent as TreeListNode; } }
         public bool HasChildren { get { return base.Nodes.Count > 0; } }
@@ -413,6 +414,7 @@ namespace DevExpress.XtraTreeList
         private readonly TreeListOptionsView m_optionsView = new TreeListOptionsView();
         private bool m_silent;
         private TreeListNode m_focused;
+        private int m_nextId;
         #endregion
 
         public TreeList()
@@ -442,10 +444,10 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The focused node.</summary>
+        /// <summary>The focused node; as in the suite, the first node while none has been focused.</summary>
         public TreeListNode FocusedNode
         {
-            get { return SelectedNode as TreeListNode; }
+            get { return SelectedNode as TreeListNode ?? (base.Nodes.Count > 0 ? base.Nodes[0] as TreeListNode : null); }
             set { SelectedNode = value; }
         }
         #endregion
@@ -467,6 +469,12 @@ namespace DevExpress.XtraTreeList
         {
             CheckBoxes = m_optionsView.ShowCheckBoxes;
             var node = new TreeListNode(nodeData as object[] ?? new[] { nodeData });
+            // As in the suite, Ids count the nodes of this tree and start again at 0 once it is cleared.
+            if (base.Nodes.Count == 0)
+            {
+                m_nextId = 0;
+            }
+            node.Id = m_nextId++;
             (parentNode == null ? m_nodes : parentNode.Nodes).Add(node);
             return node;
         }

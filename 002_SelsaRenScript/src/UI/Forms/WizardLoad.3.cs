@@ -844,11 +844,16 @@ namespace SelsaRen.Script.UI.Forms
                 if ((node.Checked) &&
                     (node.Level == 2))
                 {//leaf node
-                    // The display text without spaces must parse as a SqlObjClass name; assembly
-                    // captions do not parse, so any text containing "Assemb" is mapped by hand.
+                    // The node's tag holds its type (TreeAddObjectType); without one, the display
+                    // text without spaces must parse as a SqlObjClass name, and any text
+                    // containing "Assemb" is mapped by hand.
                     string objType = node.GetDisplayText(0).Replace(" ", string.Empty);
                     SqlObjClass sqlObjClass;
-                    if (objType.Contains("Assemb"))
+                    if (node.Tag is SqlObjClass)
+                    {
+                        sqlObjClass = (SqlObjClass)node.Tag;
+                    }
+                    else if (objType.Contains("Assemb"))
                     {
                         sqlObjClass = SqlObjClass.Assembly;
                     }
