@@ -39,7 +39,7 @@ namespace SelsaRen.Tests
         /// Loads SampleDb with every object checked, lets <paramref name="setOptions"/> change the
         /// project's options, and returns the script Model.Process writes.
         /// </summary>
-        private string Script(Action<ProjectOptions> setOptions = null)
+        private string Script(Action<ProjectOptions> setOptions = null, bool manageOwners = true)
         {
             ScriptProject project = new ScriptProject();
             ScriptProject.Instance = project;
@@ -59,14 +59,16 @@ namespace SelsaRen.Tests
                 project.Model.CheckAll(new string[0], new string[0], false);
                 string file = Path.Combine(m_dir, Guid.NewGuid().ToString("N") + ".sql");
                 project.Options.OutputFile = file;
+                project.Options.OutputDirectory = m_dir;
                 project.Options.CreateSeparateFileForEachDatabase = false;
-                // As the console's SetGuiOptions does: owners managed, kept as they are.
-                project.Options.IsManageOwners = true;
+                // As the console's SetGuiOptions does: owners managed, kept as they are (the
+                // window's default leaves them unmanaged).
+                project.Options.IsManageOwners = manageOwners;
                 project.Model.SetOwnerMappings();
                 string error;
                 Assert.True(project.Model.CheckSelected(project.Options.Mode, false, out error), error);
                 Assert.True(project.Model.Process("SampleDb"));
-                return File.ReadAllText(file);
+                return File.Exists(file) ? File.ReadAllText(file) : null;
             }
             finally
             {
@@ -138,6 +140,52 @@ namespace SelsaRen.Tests
             Assert.Contains("IF (NOT EXISTS", checkedScript);
             Assert.Contains("DROP SCHEMA [Sales]", checkedScript);
             Assert.DoesNotContain("DROP SCHEMA [dbo]", checkedScript);
+        }
+
+        [Fact]
+        public void UnmanagedOwnersKeepEachObjectsSchema()
+        {
+            string script = Script(null, false);
+            Assert.Contains("CREATE TABLE [Sales].[Orders] (", script);
+            Assert.Contains("CREATE TABLE [dbo].[Customers] (", script);
+            Assert.Contains("CREATE SCHEMA [Sales]", script);
+        }
+
+        [Fact]
+        public void OwnersLeftOutForEveryObjectOfASchema()
+        {
+            string script = Script(o => o.ManageOwners = SelsaRen.Common.Scripting.IncludingOwners.Default, false);
+            Assert.Contains("CREATE TABLE [Orders] (", script);
+            Assert.Contains("CREATE TABLE [OrderLines] (", script);
+            Assert.Contains("CREATE SCHEMA [Sales]", script);
+        }
+
+        [Fact]
+        public void DataModeNamesTheTableAndOnePartConstraint()
+        {
+            string script = Script(o => o.Mode = Mode.Data);
+            Assert.Contains("ALTER TABLE [Sales].[Orders] NOCHECK CONSTRAINT [FK_Orders_Customers]", script);
+            Assert.Contains("ALTER TABLE [dbo].[Products] CHECK CONSTRAINT [CK_Products_Price]", script);
+        }
+
+        [Fact]
+        public void ScriptFolderUsesTheKindsNamesAndSkipsBareBuiltInSchemas()
+        {
+            bool gui = ScriptProject.IsGuiMode;
+            // As the console runs: no window to hand the folder on to.
+            ScriptProject.IsGuiMode = false;
+            try
+            {
+                Script(o => o.OutputType = OutputType.ScriptFolder);
+            }
+            finally
+            {
+                ScriptProject.IsGuiMode = gui;
+            }
+            Assert.True(File.Exists(Path.Combine(m_dir, "Table", "dbo.Customers.sql")));
+            Assert.True(File.Exists(Path.Combine(m_dir, "Procedure", "Sales.usp_GetOrdersByCustomer.sql")));
+            Assert.True(File.Exists(Path.Combine(m_dir, "Schema", "Sales.sql")));
+            Assert.False(File.Exists(Path.Combine(m_dir, "Schema", "dbo.sql")));
         }
 
         #endregion

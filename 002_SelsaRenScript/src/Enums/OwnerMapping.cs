@@ -8,8 +8,10 @@ namespace SelsaRen.Script.Enums
 		Suppress,
 		Explicit,
 		Change,
-		// Other names: the owner kept as stored (Explicit), or left out (Suppress).
-		AsIs = Explicit,
+		// The bodies of modules as stored; no option sets it (as another name of Explicit it
+		// would take Explicit's branch in BaseRow's owner mapping of bodies).
+		AsIs,
+		// Other names: the owner left out (Suppress).
 		Exclude = Suppress,
 		Ignore = Suppress
 	}

@@ -103,7 +103,7 @@ namespace SelsaRen.Script.UI.Controls
             this.rbDefault.Name = "rbDefault";
             this.rbDefault.Size = new System.Drawing.Size(280, 20);
             this.rbDefault.TabIndex = 1;
-            this.rbDefault.Text = "Each object's own owner";
+            this.rbDefault.Text = "No owner (the user's default schema)";
             // 
             // rbNone
             // 
@@ -111,7 +111,7 @@ namespace SelsaRen.Script.UI.Controls
             this.rbNone.Name = "rbNone";
             this.rbNone.Size = new System.Drawing.Size(280, 20);
             this.rbNone.TabIndex = 2;
-            this.rbNone.Text = "No owner";
+            this.rbNone.Text = "Each object's own owner";
             // 
             // rbDbo
             // 

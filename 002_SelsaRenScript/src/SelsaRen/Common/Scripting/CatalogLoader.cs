@@ -79,6 +79,11 @@ namespace SelsaRen.Common.Scripting
             m_scripting.CheckCancel();
             LoadExtendedProperties();
             LoadPermissions();
+            // A built-in schema (dbo, guest, sys ...) has nothing to script but its permissions.
+            foreach (Sql2005Schema schema in m_scripting.Schemas.FindAll(s => s.IsSystemObject && s.Permissions.Count == 0))
+            {
+                m_scripting.Unlist(schema);
+            }
         }
 
         #region Principals and schemas

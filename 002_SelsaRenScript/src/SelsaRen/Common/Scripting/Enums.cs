@@ -65,17 +65,18 @@ namespace SelsaRen.Common.Scripting
     }
 
     /// <summary>
-    /// Which owner (schema) the scripted objects get.
+    /// Which objects lose their owner (schema) in the scripts; None, the default of a new project,
+    /// takes none away.
     /// </summary>
     public enum IncludingOwners
     {
-        /// <summary>The object's own owner.</summary>
-        Default,
-        /// <summary>No owner at all.</summary>
+        /// <summary>Every object keeps its own owner.</summary>
         None,
-        /// <summary>dbo.</summary>
+        /// <summary>No object keeps its owner: the script's user's default schema applies.</summary>
+        Default,
+        /// <summary>Only objects of dbo keep their owner.</summary>
         Dbo,
-        /// <summary>The user who runs the script.</summary>
+        /// <summary>Only objects of the connected user keep their owner.</summary>
         CreatorUser
     }
 

@@ -54,6 +54,7 @@ namespace SelsaRen.Common.Scripting
         private readonly ObjectsCollection<Sql2005Schema> m_schemas = new ObjectsCollection<Sql2005Schema>();
         private readonly ObjectsCollection<SqlTrigger> m_triggers = new ObjectsCollection<SqlTrigger>();
         private readonly ObjectsCollection<SqlUser> m_users = new ObjectsCollection<SqlUser>();
+        private readonly Dictionary<string, Sql2005Schema> m_unlistedSchemas = new Dictionary<string, Sql2005Schema>(StringComparer.OrdinalIgnoreCase);
         private string m_connectionString;
 
         #endregion
@@ -204,10 +205,21 @@ namespace SelsaRen.Common.Scripting
         }
 
         /// <summary>
-        /// Adds a loaded object to Objects and to its kind's list.
+        /// Adds a loaded object to Objects and to its kind's list; an object of a schema is bound
+        /// to the schema object of its owner (one not loaded is made once per name, unlisted).
         /// </summary>
         internal void Add(SqlObject obj)
         {
+            if (obj is ISql2005SchemaScopedObject && !string.IsNullOrEmpty(obj.Owner))
+            {
+                Sql2005Schema schema = FindSchema(obj.Owner);
+                if (schema == null && !m_unlistedSchemas.TryGetValue(obj.Owner, out schema))
+                {
+                    schema = new Sql2005Schema(this, obj.Owner, null);
+                    m_unlistedSchemas[obj.Owner] = schema;
+                }
+                obj.BindSchema(schema);
+            }
             m_objects.Add(obj);
             if (obj is SqlTable)
             {
@@ -231,6 +243,16 @@ namespace SelsaRen.Common.Scripting
             }
         }
 
+        /// <summary>
+        /// Takes a schema out of Objects and Schemas; the objects bound to it keep it.
+        /// </summary>
+        internal void Unlist(Sql2005Schema schema)
+        {
+            m_objects.Remove(schema);
+            m_schemas.Remove(schema);
+            m_unlistedSchemas[schema.Name] = schema;
+        }
+
         private void Clear()
         {
             m_objects.Clear();
@@ -239,6 +261,7 @@ namespace SelsaRen.Common.Scripting
             m_schemas.Clear();
             m_triggers.Clear();
             m_users.Clear();
+            m_unlistedSchemas.Clear();
         }
 
         #endregion

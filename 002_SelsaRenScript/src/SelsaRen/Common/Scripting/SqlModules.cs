@@ -174,7 +174,7 @@ namespace SelsaRen.Common.Scripting
 
         public Sql2005Schema Schema
         {
-            get { return Scripting.FindSchema(Owner); }
+            get { return BoundSchema; }
         }
 
         public string SchemaName
@@ -200,7 +200,7 @@ namespace SelsaRen.Common.Scripting
 
         public Sql2005Schema Schema
         {
-            get { return Scripting.FindSchema(Owner); }
+            get { return BoundSchema; }
         }
 
         public string SchemaName
@@ -231,7 +231,7 @@ namespace SelsaRen.Common.Scripting
 
         public Sql2005Schema Schema
         {
-            get { return Scripting.FindSchema(Owner); }
+            get { return BoundSchema; }
         }
 
         public string SchemaName
@@ -327,7 +327,7 @@ namespace SelsaRen.Common.Scripting
 
         public Sql2005Schema Schema
         {
-            get { return Scripting.FindSchema(Owner); }
+            get { return BoundSchema; }
         }
 
         public string SchemaName
@@ -358,7 +358,7 @@ namespace SelsaRen.Common.Scripting
 
         public Sql2005Schema Schema
         {
-            get { return Scripting.FindSchema(Owner); }
+            get { return BoundSchema; }
         }
 
         public string SchemaName

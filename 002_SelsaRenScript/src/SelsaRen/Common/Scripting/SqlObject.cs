@@ -33,6 +33,8 @@ namespace SelsaRen.Common.Scripting
         private readonly Scripting m_scripting;
         private readonly List<SqlExProperty> m_exProperties = new List<SqlExProperty>();
         private readonly List<string> m_permissions = new List<string>();
+        private string m_owner;
+        private Sql2005Schema m_schema;
 
         #endregion
 
@@ -52,7 +54,22 @@ namespace SelsaRen.Common.Scripting
 
         public int Id { get; set; }
         public string Name { get; set; }
-        public virtual string Owner { get; set; }
+
+        /// <summary>
+        /// The owner; for an object of a schema, the name of the schema object it belongs to, so
+        /// renaming that schema (owner mapping) renames the owner of every object in it. Setting
+        /// the owner takes the object out of its schema object.
+        /// </summary>
+        public virtual string Owner
+        {
+            get { return m_schema != null ? m_schema.Name : m_owner; }
+            set
+            {
+                m_owner = value;
+                m_schema = null;
+            }
+        }
+
         public SqlObjClass ObjectClass { get; protected set; }
         public bool IsSystemObject { get; set; }
 
@@ -60,6 +77,15 @@ namespace SelsaRen.Common.Scripting
         public virtual string ObjectClassName
         {
             get { return ObjectClass.ToString(); }
+        }
+
+        /// <summary>
+        /// The schema object the object belongs to (bound when the engine adds a schema-scoped
+        /// object), or null.
+        /// </summary>
+        protected Sql2005Schema BoundSchema
+        {
+            get { return m_schema; }
         }
 
         /// <summary>The engine that loaded the object.</summary>
@@ -126,6 +152,15 @@ namespace SelsaRen.Common.Scripting
         #endregion
 
         #region Methods
+
+        /// <summary>
+        /// Makes <paramref name="schema"/> the schema object the object belongs to.
+        /// </summary>
+        internal void BindSchema(Sql2005Schema schema)
+        {
+            m_owner = schema.Name;
+            m_schema = schema;
+        }
 
         /// <summary>
         /// Scripts the object's CREATE (or ALTER) with what belongs to it.

@@ -314,12 +314,21 @@ namespace SelsaRen.Common.Scripting
         public bool IsDisabled { get; set; }
         public bool IsNotForReplication { get; set; }
 
+        /// <summary>
+        /// [name]: a constraint is named by one part where its table is given (ALTER TABLE ...
+        /// NOCHECK CONSTRAINT [name]).
+        /// </summary>
+        public override string QualifiedName
+        {
+            get { return Formater.SquareQuoted(Name); }
+        }
+
         public override string ExistsStatement
         {
             get
             {
                 return string.Format("EXISTS(SELECT * FROM sys.objects WHERE [object_id] = OBJECT_ID(N{0}) AND [parent_object_id] = OBJECT_ID(N{1}))",
-                    Formater.SqlQuoted(QualifiedName), Formater.SqlQuoted(Parent.QualifiedName));
+                    Formater.SqlQuoted(base.QualifiedName), Formater.SqlQuoted(Parent.QualifiedName));
             }
         }
 

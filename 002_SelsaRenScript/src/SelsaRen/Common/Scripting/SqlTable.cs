@@ -16,6 +16,7 @@ namespace SelsaRen.Common.Scripting
     /// </summary>
     public interface ISql2005SchemaScopedObject
     {
+        /// <summary>The schema object the object belongs to; its Name is the object's owner.</summary>
         Sql2005Schema Schema { get; }
         string SchemaName { get; }
     }
@@ -244,7 +245,7 @@ namespace SelsaRen.Common.Scripting
 
         public Sql2005Schema Schema
         {
-            get { return Scripting.FindSchema(Owner); }
+            get { return BoundSchema; }
         }
 
         public string SchemaName
