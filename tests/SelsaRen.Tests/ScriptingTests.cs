@@ -113,6 +113,8 @@ namespace SelsaRen.Tests
             Assert.Contains("INSERT INTO [Sales].[OrderLines] ([OrderId], [LineNo], [ProductId], [Quantity], [UnitPrice]) VALUES (1, 1, 1, 3, 3.50)", script);
             Assert.DoesNotContain("No rows are in", script);
             Assert.DoesNotContain("CREATE TABLE", script);
+            Assert.Contains("ALTER TABLE [Sales].[Orders] NOCHECK CONSTRAINT [FK_Orders_Customers]", script);
+            Assert.Contains("ALTER TABLE [dbo].[Products] CHECK CONSTRAINT [CK_Products_Price]", script);
         }
 
         [Fact]
@@ -158,14 +160,6 @@ namespace SelsaRen.Tests
             Assert.Contains("CREATE TABLE [Orders] (", script);
             Assert.Contains("CREATE TABLE [OrderLines] (", script);
             Assert.Contains("CREATE SCHEMA [Sales]", script);
-        }
-
-        [Fact]
-        public void DataModeNamesTheTableAndOnePartConstraint()
-        {
-            string script = Script(o => o.Mode = Mode.Data);
-            Assert.Contains("ALTER TABLE [Sales].[Orders] NOCHECK CONSTRAINT [FK_Orders_Customers]", script);
-            Assert.Contains("ALTER TABLE [dbo].[Products] CHECK CONSTRAINT [CK_Products_Price]", script);
         }
 
         [Fact]

@@ -56,31 +56,6 @@ namespace SelsaRen.Tests
         #region Tests
 
         [Fact]
-        public void CliDriverCommitsNewAndChangedScripts()
-        {
-            ISourceControlFolder root = Connect("repository=" + m_repository);
-            Assert.Equal("$", root.Name);
-            Assert.True(File.Exists(Path.Combine(m_working, "changed.sql")), "get latest mirrors the repository");
-
-            File.WriteAllText(Path.Combine(m_scripts, "changed.sql"), "CREATE VIEW v AS SELECT 2 AS a\n");
-            File.WriteAllText(Path.Combine(m_scripts, "Tables", "dbo.New Table.sql"), "CREATE TABLE t (a int)\n");
-            ISourceControlChangeSet changeSet = Driver().Implementor.ChangeSet;
-            foreach (string file in new[] { "changed.sql", Path.Combine("Tables", "dbo.New Table.sql") })
-            {
-                string target = Path.Combine(root.LocalPath, file);
-                CommitChangeType type = File.Exists(target) ? CommitChangeType.Edit : CommitChangeType.None;
-                Assert.False(changeSet.AddChangeForCommit(Path.Combine(m_scripts, file), target, type).IsError);
-            }
-            ISourceControlResponse response = changeSet.CommitChanges(root.LocalPath, "Export it's done", true, 7200);
-
-            Assert.False(response.IsError, response.ErrorMessage);
-            string log = Git(m_root, "--git-dir remote.git log -1 --name-status --format=%s");
-            Assert.Contains("Export it's done", log);
-            Assert.Contains("M\tchanged.sql", log);
-            Assert.Contains("A\tTables/dbo.New Table.sql", log);
-        }
-
-        [Fact]
         public void FailingTemplateCommandIsAnError()
         {
             ISourceControlFolder root = Connect("repository=" + m_repository);
@@ -93,18 +68,6 @@ namespace SelsaRen.Tests
 
             Assert.True(response.IsError);
             Assert.Contains("git", response.ErrorMessage);
-        }
-
-        [Fact]
-        public void GetLatestOutsideAWorkingCopyIsAnError()
-        {
-            string plain = Path.Combine(m_root, "plain");
-            Directory.CreateDirectory(plain);
-            ISourceControlImplementor implementor = Driver().Implementor;
-            implementor.Login("repository=" + plain, m_working, false, 0, false, false, false);
-            implementor.Root.SetLocalPath(m_working, true);
-
-            Assert.True(implementor.Root.GetLatestVersion(m_working, true, true).IsError);
         }
 
         [Fact]

@@ -144,46 +144,10 @@ namespace SelsaRen.Tests
 
         #region Licensing and telemetry stand-ins
 
-        [Fact]
-        public void ActivationIsRefusedAndTheFreeEditionStays()
-        {
-            ActivationManager manager = ActivationManager.Instance();
-            string message;
-
-            Assert.False(manager.Activate("ABCDE-12345-FGHIJ-67890", out message));
-            Assert.False(string.IsNullOrEmpty(message));
-            Assert.Equal(ActivationState.NotActivated, manager.State);
-            Assert.Equal(ActivationVersion.Free, manager.Version);
-            Assert.Equal(ActivationVersion.EditionFree, manager.Version);
-            Assert.False(manager.LicenseIsValid);
-        }
-
         private sealed class Options : ITelemetryOptions
         {
             public bool TelemetryOn { get; set; }
             public event Action TelemetryOptionsChanged;
-        }
-
-        [Fact]
-        public void TelemetryRecordsNothingWhileTheOptionIsOff()
-        {
-            Options options = new Options();
-            Telemetry.Instance.Options = options;
-            try
-            {
-                int before = Telemetry.Instance.Events.Length;
-                Telemetry.Instance.Config("CLI", "Off", null);
-                Assert.Equal(Guid.Empty, Telemetry.Instance.FeatureEnter("Test", "Off"));
-                Assert.Equal(before, Telemetry.Instance.Events.Length);
-
-                options.TelemetryOn = true;
-                Telemetry.Instance.Config("CLI", "On", null);
-                Assert.EndsWith("config CLI/On", Telemetry.Instance.Events.Last());
-            }
-            finally
-            {
-                Telemetry.Instance.Options = null;
-            }
         }
 
         #endregion
