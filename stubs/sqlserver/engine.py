@@ -931,7 +931,8 @@ def exec_args(toks):
 XP_ARGS = ['name', 'value', 'level0type', 'level0name', 'level1type', 'level1name', 'level2type', 'level2name']
 
 
-def add_extended_property(db, args):
+def _xp_target(db, args):
+    """The named arguments of an sp_*extendedproperty call and the (class, major, minor, type, name) they reach."""
     a = dict(zip(XP_ARGS, [None] * 8))
     for n, (name, value) in enumerate(args):
         a[name or XP_ARGS[n]] = value
@@ -950,14 +951,58 @@ def add_extended_property(db, args):
             if levels[4]:
                 minor = db.column(o, levels[5]).column_id if levels[4] == 'COLUMN' else 0
                 objtype, objname = levels[4], levels[5]
+    return a, levels, (cls, major, minor, objtype, objname)
+
+
+def _xp_find(db, a, target):
+    return next((p for p in db.ext_props if (p.cls, p.major_id, p.minor_id) == target[:3]
+                 and (p.name or '').lower() == (a['name'] or '').lower()), None)
+
+
+def add_extended_property(db, args):
+    a, levels, (cls, major, minor, objtype, objname) = _xp_target(db, args)
+    if _xp_find(db, a, (cls, major, minor)) is not None:
+        raise SqlError(15233, "Property cannot be added. Property '%s' already exists for '%s'." % (a['name'], objname))
     db.ext_props.append(Rec(cls=cls, major_id=major, minor_id=minor, name=a['name'], value=a['value'], levels=levels,
                             objtype=objtype, objname=objname))
     db.dirty = True
     return None
 
 
+def change_extended_property(db, args, drop):
+    """sp_updateextendedproperty / sp_dropextendedproperty."""
+    a, _, target = _xp_target(db, args)
+    p = _xp_find(db, a, target)
+    if p is None:
+        raise SqlError(15217, "Property cannot be updated or deleted. Property '%s' does not exist for '%s'." % (a['name'], target[4]))
+    if drop:
+        db.ext_props.remove(p)
+    else:
+        p.value = a['value']
+    db.dirty = True
+    return None
+
+
+def call_procedure(server, session, proc, args):
+    """An RPC by procedure name (CommandType.StoredProcedure): [(name without @, value)] -> results as execute_batch."""
+    name = proc.split('.')[-1].strip('[]').lower()
+    with server.lock:
+        server.session = session
+        try:
+            if name not in EXEC:
+                raise SqlError(2812, "Could not find stored procedure '%s'." % proc)
+            result = EXEC[name](server.database(session.database), [((n or '').lstrip('@').lower() or None, v) for n, v in args])
+            return [result] if result is not None else []
+        except SqlError as e:
+            return [('error', e)]
+        finally:
+            server.session = None
+
+
 EXEC = {
     'sp_addextendedproperty': add_extended_property,
+    'sp_updateextendedproperty': lambda db, args: change_extended_property(db, args, False),
+    'sp_dropextendedproperty': lambda db, args: change_extended_property(db, args, True),
     'sp_addrolemember': lambda db, args: _add_member(db, args[0][1], args[1][1]),
 }
 

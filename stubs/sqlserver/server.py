@@ -2,9 +2,10 @@
 """Stand-in for SQL Server, a host these machines lack (Python 3 standard library only).
 
 It speaks enough TDS 7.4 on 127.0.0.1 for the System.Data.SqlClient that Mono ships (PRELOGIN without
-encryption, LOGIN7 with a SQL login, SQL batches, RPC sp_executesql with typed parameters, result sets,
-errors) and answers from SQLite: engine.py keeps the databases and runs statements, tsql.py rewrites T-SQL
-for SQLite, catalog.py fills the sys and information_schema views.
+encryption, LOGIN7 with a SQL login, SQL batches, RPC sp_executesql with typed parameters, RPC of the
+sp_*extendedproperty procedures by name, result sets, errors) and answers from SQLite: engine.py keeps the
+databases and runs statements, tsql.py rewrites T-SQL for SQLite, catalog.py fills the sys and
+information_schema views.
 
     python3 stubs/sqlserver/server.py --port 0 --init stubs/sqlserver/sample.sql
 
@@ -437,7 +438,8 @@ class Handler(socketserver.BaseRequestHandler):
             while r.pos < len(payload) and payload[r.pos] not in (0x80, 0xFF):
                 params.append(read_param(r))
             if proc not in (10, 'sp_executesql') and str(proc).lower() != 'sp_executesql':
-                raise SqlError(2812, "Could not find stored procedure '%s'." % proc)
+                self.reply(engine.call_procedure(self.server.sql, self.session, str(proc), params), True)
+                return
             sql = params[0][1] if params else ''
             values = dict((name, value) for name, value in params[2:])
         except SqlError as e:

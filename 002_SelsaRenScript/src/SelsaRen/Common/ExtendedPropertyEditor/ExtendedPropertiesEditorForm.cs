@@ -104,6 +104,8 @@ namespace SelsaRen.Common.ExtendedPropertyEditor
                 return;
             }
             m_grid.EndEdit();
+            // The row being edited keeps its value as proposed until its edit ends.
+            BindingContext[m_table].EndCurrentEdit();
             try
             {
                 using (SqlConnection connection = new SqlConnection(m_session.ConnectionString))
