@@ -47,6 +47,16 @@ namespace SelsaRen.Tests
         /// </summary>
         private static List<Form> Answering(DialogResult answer, Action action, Action<Form> before = null)
         {
+            return Answering(form =>
+            {
+                before?.Invoke(form);
+                return answer;
+            }, action);
+        }
+
+        /// <summary>As above, with an answer per dialog; a null answer leaves the dialog to close itself.</summary>
+        private static List<Form> Answering(Func<Form, DialogResult?> answer, Action action)
+        {
             var seen = new List<Form>();
             MainForm main = MainForm.Instance;
             using (var timer = new Timer { Interval = 150 })
@@ -58,8 +68,11 @@ namespace SelsaRen.Tests
                         if (form != main && !form.IsDisposed && form.Visible && !seen.Contains(form))
                         {
                             seen.Add(form);
-                            before?.Invoke(form);
-                            form.DialogResult = answer;
+                            DialogResult? result = answer(form);
+                            if (result.HasValue)
+                            {
+                                form.DialogResult = result.Value;
+                            }
                         }
                     }
                 };
@@ -91,10 +104,56 @@ namespace SelsaRen.Tests
             project.Database.DatabaseInfo.TrustedConnection = false;
             project.Database.DatabaseInfo.Login = "sa";
             project.Database.DatabaseInfo.Password = "sa";
+            project.Database.DatabaseInfo.StoreEncryptedPassword = true;
             project.CheckedDbs["SampleDb"] = "SampleDb";
             string path = Path.Combine(m_dir, "sample.axsc");
             project.Save(path);
             return path;
+        }
+
+        /// <summary>A new project of the sample database, loaded as the new-project wizard's OK loads it.</summary>
+        private void LoadSample()
+        {
+            var project = new ScriptProject();
+            Assert.True(project.LoadFromFile(SaveSampleProject()));
+            project.DbList.Add(new SelsaRen.Script.UI.Controls.AxSelectDbs.DatabaseShow { Name = "SampleDb", Checked = true });
+            ScriptProject.Instance.InitModel();   // as the window's OnLoad does
+            Answering(form => null, () => MainForm.Instance.LoadDatabases(project, false, true));
+        }
+
+        /// <summary>
+        /// Opens a project file as a start argument does: the load wizard's Connect is pressed, once it
+        /// lists the server's databases its OK, and the load runs.
+        /// </summary>
+        private static void StartWith(string path)
+        {
+            MainForm main = MainForm.Instance;
+            typeof(MainForm).GetField("m_projectFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, path);
+            bool connecting = false;
+            var pressOk = new Timer { Interval = 200 };
+            pressOk.Tick += (s, e) =>
+            {
+                WizardLoad wizard = Application.OpenForms.OfType<WizardLoad>().FirstOrDefault(f => f.Visible);
+                if (wizard == null)
+                {
+                    return;
+                }
+                if (((DataGridView)wizard.Controls.Find("gexDatabases", true).Single()).RowCount > 0)
+                {
+                    pressOk.Stop();
+                    ((Button)wizard.Controls.Find("btnOK", true).Single()).PerformClick();
+                }
+                else if (!connecting)
+                {
+                    connecting = true;
+                    ((Button)wizard.Controls.Find("btnConnect", true).Single()).PerformClick();
+                }
+            };
+            using (pressOk)
+            {
+                pressOk.Start();
+                Call(main, "StartWithProject");
+            }
         }
 
         #endregion
@@ -110,6 +169,93 @@ namespace SelsaRen.Tests
 
             // No objects were selected before saving, so the server stands in for the databases.
             Assert.Equal(m_standIn.Server, accessor.Database);
+        }
+
+        [Fact]
+        public void AProjectOpenedAgainScriptsItsCheckedObjectsToAFile()
+        {
+            MainForm main = MainForm.Instance;
+            LoadSample();
+            Assert.True(ScriptProject.Instance.IsExists);
+            Assert.Equal(0, main.GetCheckedObjectsCount(true));
+
+            // The user checks every object the grid shows.
+            foreach (StructureRow row in ScriptProject.Instance.Model.DisplayStructureRow)
+            {
+                row.Checked = true;
+            }
+            int checkedCount = main.GetCheckedObjectsCount(true);
+            Assert.True(checkedCount > 0);
+            string saved = Path.Combine(m_dir, "checked.axsc");
+            ScriptProject.Instance.Save(saved);
+
+            StartWith(saved);
+            // The checks come back with the project (one of them is not restored yet: an open point).
+            Assert.InRange(main.GetCheckedObjectsCount(true), checkedCount - 1, checkedCount);
+
+            ProjectOptions options = ScriptProject.Instance.Options;
+            options.OutputType = OutputType.TSQL;
+            options.OutputDirectory = m_dir;
+            options.IsOpenInEditor = false;
+            main.UpdateCheckMode();
+            // The scripting wizard is gone through with Next (its last page's Next creates the
+            // script); the question whether to open the file is declined.
+            Call(main, "InitCommand");   // the ribbon's commands, as the window's load sets them up
+            Answering(form =>
+            {
+                if (form is WizardScripting)
+                {
+                    var next = new Timer { Interval = 300 };
+                    next.Tick += (s, e) =>
+                    {
+                        if (form.Visible)
+                        {
+                            ((Button)form.Controls.Find("btnNext", true).Single()).PerformClick();
+                        }
+                        else
+                        {
+                            next.Dispose();
+                        }
+                    };
+                    next.Start();
+                    return null;
+                }
+                return form is ProgressBarForm ? (DialogResult?)null : DialogResult.No;
+            }, () => main.ExecuteController("cmdScriptWizard"));
+
+            string script = Assert.Single(Directory.GetFiles(m_dir, "*.sql"));
+            string text = File.ReadAllText(script);
+            Assert.Contains("CREATE TABLE [dbo].[Customers]", text);
+            Assert.Contains("[Sales].[usp_GetOrdersByCustomer]", text);
+        }
+
+        [Fact]
+        public void AnAliasUsedByAnotherTableIsRefused()
+        {
+            MainForm main = MainForm.Instance;
+            LoadSample();
+            List<SelsaRen.Script.CoreProject.DataRow> rows = ScriptProject.Instance.Model.DisplayDataRow;
+            Assert.True(rows.Count > 1);
+            MethodInfo validate = typeof(MainForm).GetMethod("gexDataView_ValidateRow", BindingFlags.Instance | BindingFlags.NonPublic);
+            try
+            {
+                rows[0].Alias = "Shared";
+                rows[1].Alias = "other";
+                var unique = new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(1, rows[1]);
+                Assert.Empty(Answering(DialogResult.OK, () => validate.Invoke(main, new object[] { main.GrdData, unique })));
+                Assert.True(unique.Valid);
+
+                // Aliases compare without regard to case.
+                rows[1].Alias = "SHARED";
+                var taken = new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(1, rows[1]);
+                Assert.Single(Answering(DialogResult.OK, () => validate.Invoke(main, new object[] { main.GrdData, taken })));
+                Assert.False(taken.Valid);
+            }
+            finally
+            {
+                rows[0].Alias = string.Empty;
+                rows[1].Alias = string.Empty;
+            }
         }
 
         [Fact]

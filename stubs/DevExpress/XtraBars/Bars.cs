@@ -104,7 +104,7 @@ namespace DevExpress.XtraBars
         #endregion
 
         #region Methods
-        /// <summary>Raises ItemClick on the item and its manager.</summary>
+        /// <summary>Raises ItemClick on the item (the sender is its manager, as in the suite) and on its manager.</summary>
         public void PerformClick()
         {
             PerformClick(null);
@@ -122,7 +122,7 @@ namespace DevExpress.XtraBars
             {
                 Manager.PressedLink = link ?? new BarItemLink(this, false);
             }
-            ItemClick?.Invoke(this, e);
+            ItemClick?.Invoke((object)Manager ?? this, e);
             Manager?.RaiseItemClick(e);
         }
 

@@ -135,6 +135,7 @@ namespace DevExpress.XtraBars.Ribbon
         private readonly RibbonBarManager m_manager = new RibbonBarManager();
         private readonly RibbonPageCollection m_pages = new RibbonPageCollection();
         private int m_init;
+        private readonly int m_barHeight = SystemFonts.MenuFont.Height + 12;
         #endregion
 
         #region Construction
@@ -180,6 +181,12 @@ namespace DevExpress.XtraBars.Ribbon
         {
             m_init--;
             Rebuild();
+        }
+
+        /// <summary>Keeps the height of a menu bar whatever height the designer gave the ribbon.</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, Math.Min(height, m_barHeight), specified);
         }
 
         /// <summary>Makes one top-level menu per visible page, filled from its groups when opened.</summary>

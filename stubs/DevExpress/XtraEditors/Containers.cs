@@ -45,6 +45,21 @@ namespace DevExpress.XtraEditors
         public object SvgImage { get; set; }
     }
 
+    /// <summary>Shows a caption written in the suite's HTML-like markup as plain text.</summary>
+    internal static class HtmlText
+    {
+        /// <summary>Line breaks become new lines (repeats folded); the other tags are dropped.</summary>
+        public static string Plain(string text)
+        {
+            if (string.IsNullOrEmpty(text) || text.IndexOf('<') < 0)
+            {
+                return text;
+            }
+            string plain = System.Text.RegularExpressions.Regex.Replace(text, @"(<br\s*/?>)+", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            return System.Text.RegularExpressions.Regex.Replace(plain, @"</?(br|b|i|u|s|size|color|backcolor|font|href)\b[^>]*>", string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+        }
+    }
+
     /// <summary>A push button.</summary>
     public class SimpleButton : Button
     {
@@ -163,6 +178,13 @@ namespace DevExpress.XtraEditors
             m_imageOptions = new ButtonImageOptions(this);
         }
         #endregion
+
+        /// <summary>The caption; markup shows as plain text.</summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = HtmlText.Plain(value); }
+        }
 
         #region Properties
         public ButtonImageOptions ImageOptions { get { return m_imageOptions; } }

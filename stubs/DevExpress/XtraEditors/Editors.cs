@@ -600,7 +600,7 @@ namespace DevExpress.XtraEditors
         public event EventHandler EditValueChanged;
     }
 
-    /// <summary>A progress bar; Position is its value.</summary>
+    /// <summary>A progress bar; Position is its value. A negative range (an unknown count) shows as empty.</summary>
     public class ProgressBarControl : ProgressBar
     {
         private readonly RepositoryItemProgressBar m_properties = new RepositoryItemProgressBar();
@@ -609,8 +609,8 @@ namespace DevExpress.XtraEditors
         {
             m_properties.Changed += (s, e) =>
             {
-                Minimum = m_properties.Minimum;
-                Maximum = m_properties.Maximum;
+                Minimum = Math.Max(0, m_properties.Minimum);
+                Maximum = Math.Max(Minimum, m_properties.Maximum);
                 Step = m_properties.Step;
             };
         }

@@ -237,11 +237,22 @@ namespace DevExpress.XtraLayout
             base.OnLayout(levent);
             if (m_init == 0 && m_root != null)
             {
-                Place(m_root, Point.Empty, true);
+                var placed = new List<KeyValuePair<BaseLayoutItem, Rectangle>>();
+                var shown = new Dictionary<BaseLayoutItem, bool>();
+                Place(m_root, Point.Empty, true, placed, shown);
+                Stretch(placed);
+                foreach (KeyValuePair<BaseLayoutItem, Rectangle> p in placed)
+                {
+                    if (p.Key is LayoutControlItem ci && ci.Control != null)
+                    {
+                        PlaceItem(ci, p.Value, shown[ci]);
+                    }
+                }
             }
         }
 
-        private void Place(LayoutControlGroup group, Point origin, bool visible)
+        /// <summary>Works out where each item lies, relative to the layout, as designed.</summary>
+        private void Place(LayoutControlGroup group, Point origin, bool visible, List<KeyValuePair<BaseLayoutItem, Rectangle>> placed, Dictionary<BaseLayoutItem, bool> shownItems)
         {
             group.Owner = this;
             Point inner = origin;
@@ -256,13 +267,61 @@ namespace DevExpress.XtraLayout
                 var at = new Point(inner.X + item.Location.X, inner.Y + item.Location.Y);
                 if (item is LayoutControlGroup child)
                 {
-                    Place(child, at, shown);
+                    Place(child, at, shown, placed, shownItems);
                 }
-                else if (item is LayoutControlItem ci && ci.Control != null)
+                else
                 {
-                    PlaceItem(ci, new Rectangle(at, item.Size), shown && item.Visibility != LayoutVisibility.Never);
+                    placed.Add(new KeyValuePair<BaseLayoutItem, Rectangle>(item, new Rectangle(at, item.Size)));
+                    shownItems[item] = shown && item.Visibility != LayoutVisibility.Never;
                 }
             }
+        }
+
+        /// <summary>
+        /// Fits the designed layout to the control's size, as the real layout resizes its items: the
+        /// span of the widest (tallest) item takes up the difference, what lies beyond it moves along.
+        /// </summary>
+        private void Stretch(List<KeyValuePair<BaseLayoutItem, Rectangle>> placed)
+        {
+            if (placed.Count == 0)
+            {
+                return;
+            }
+            int right = 0;
+            int bottom = 0;
+            Rectangle widest = Rectangle.Empty;
+            Rectangle tallest = Rectangle.Empty;
+            foreach (KeyValuePair<BaseLayoutItem, Rectangle> p in placed)
+            {
+                right = Math.Max(right, p.Value.Right);
+                bottom = Math.Max(bottom, p.Value.Bottom);
+                widest = p.Value.Width > widest.Width ? p.Value : widest;
+                tallest = p.Value.Height > tallest.Height ? p.Value : tallest;
+            }
+            int dx = ClientSize.Width - Math.Max(right, m_root.Size.Width);
+            int dy = ClientSize.Height - Math.Max(bottom, m_root.Size.Height);
+            for (int i = 0; i < placed.Count; i++)
+            {
+                Rectangle r = placed[i].Value;
+                int x = Map(r.Left, widest.Left, widest.Right, dx);
+                int y = Map(r.Top, tallest.Top, tallest.Bottom, dy);
+                r = Rectangle.FromLTRB(x, y, Math.Max(x + 1, Map(r.Right, widest.Left, widest.Right, dx)), Math.Max(y + 1, Map(r.Bottom, tallest.Top, tallest.Bottom, dy)));
+                placed[i] = new KeyValuePair<BaseLayoutItem, Rectangle>(placed[i].Key, r);
+            }
+        }
+
+        /// <summary>Moves a coordinate: before the span it stays, within it it scales, after it it shifts.</summary>
+        private static int Map(int v, int from, int to, int delta)
+        {
+            if (v <= from || to <= from)
+            {
+                return v;
+            }
+            if (v >= to)
+            {
+                return v + delta;
+            }
+            return from + (int)((long)(v - from) * Math.Max(1, to - from + delta) / (to - from));
         }
 
         private void PlaceItem(LayoutControlItem item, Rectangle bounds, bool visible)

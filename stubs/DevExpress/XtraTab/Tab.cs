@@ -9,6 +9,29 @@ namespace DevExpress.XtraTab
     public class XtraTabPage : TabPage
     {
         public bool PageVisible { get; set; } = true;
+
+        /// <summary>A control anchored on all sides at the page's corner fills the page, as the designer sized it.</summary>
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            foreach (Control c in Controls)
+            {
+                if (c.Dock == DockStyle.None && c.Location.IsEmpty && c.Anchor == (AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right))
+                {
+                    c.Size = ClientSize;
+                }
+            }
+        }
+
+        /// <summary>Lays out the page's anchored controls again when the page is shown.</summary>
+        protected override void OnVisibleChanged(System.EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+            {
+                PerformLayout();
+            }
+        }
     }
 
     /// <summary>A tab control; SelectedTabPage is the shown page.</summary>
@@ -26,7 +49,23 @@ namespace DevExpress.XtraTab
 
         public BorderStyles BorderStylePage { get; set; }
         public BorderStyles BorderStyle { get; set; }
-        public DefaultBoolean ShowTabHeader { get; set; }
+        /// <summary>False hides the tab headers: the pages fill the control.</summary>
+        public DefaultBoolean ShowTabHeader
+        {
+            get { return m_showTabHeader; }
+            set
+            {
+                m_showTabHeader = value;
+                OnResize(System.EventArgs.Empty);
+            }
+        }
+
+        private DefaultBoolean m_showTabHeader;
+
+        public override System.Drawing.Rectangle DisplayRectangle
+        {
+            get { return m_showTabHeader == DefaultBoolean.False ? ClientRectangle : base.DisplayRectangle; }
+        }
 
         public XtraTabPage SelectedTabPage
         {
