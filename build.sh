@@ -7,6 +7,8 @@ dotnet build SelsaRen.sln -c Debug -nologo -v:q -clp:ErrorsOnly
 if [ "${1:-}" = "test" ]; then
     runner="$(find "${NUGET_PACKAGES:-$HOME/.nuget/packages}" -path '*xunit.runner.console/2.9.3/tools/net48/xunit.console.exe' | head -n 1)"
     out="$(mktemp)"
+    # The program keeps its options under the user's folders: the tests start from none.
+    export HOME="$(mktemp -d)" XDG_DATA_HOME= XDG_CONFIG_HOME=
     status=0
     run() { mono "$runner" tests/SelsaRen.Tests/bin/Debug/SelsaRen.Tests.dll -noshadow -noappdomain; }
     if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then
