@@ -164,6 +164,9 @@ namespace SelsaRen.Script
                 case SqlObjClass.SQLASSEMBLY:
                     type1 = "Assembly";
                     break;
+                case SqlObjClass.AsymmetricKey:
+                    type1 = "Asymmetric key";
+                    break;
                 case SqlObjClass.SQLAQ:
                     type1 = "Application role";
                     break;

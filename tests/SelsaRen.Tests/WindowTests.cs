@@ -9,6 +9,8 @@ using SelsaRen.Script;
 using SelsaRen.Script.CoreProject;
 using SelsaRen.Script.Enums;
 using SelsaRen.Script.UI;
+using DevExpress.XtraTreeList.Nodes;
+using SelsaRen.Script.UI.Controls;
 using SelsaRen.Script.UI.Controls.Script;
 using SelsaRen.Script.UI.Forms;
 using Xunit;
@@ -186,12 +188,14 @@ namespace SelsaRen.Tests
             }
             int checkedCount = main.GetCheckedObjectsCount(true);
             Assert.True(checkedCount > 0);
+            string[] checkedIds = CheckedIdentifiers();
             string saved = Path.Combine(m_dir, "checked.axsc");
             ScriptProject.Instance.Save(saved);
 
             StartWith(saved);
-            // The checks come back with the project (one of them is not restored yet: an open point).
-            Assert.InRange(main.GetCheckedObjectsCount(true), checkedCount - 1, checkedCount);
+            // Every check comes back with the project.
+            Assert.Equal(checkedIds, CheckedIdentifiers());
+            Assert.Equal(checkedCount, main.GetCheckedObjectsCount(true));
 
             ProjectOptions options = ScriptProject.Instance.Options;
             options.OutputType = OutputType.TSQL;
@@ -201,6 +205,7 @@ namespace SelsaRen.Tests
             // The scripting wizard is gone through with Next (its last page's Next creates the
             // script); the question whether to open the file is declined.
             Call(main, "InitCommand");   // the ribbon's commands, as the window's load sets them up
+            var questions = new List<string>();
             Answering(form =>
             {
                 if (form is WizardScripting)
@@ -220,13 +225,55 @@ namespace SelsaRen.Tests
                     next.Start();
                     return null;
                 }
-                return form is ProgressBarForm ? (DialogResult?)null : DialogResult.No;
+                if (form is ProgressBarForm)
+                {
+                    return null;
+                }
+                // Mono's message box keeps its text in this field.
+                questions.Add(form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string);
+                return DialogResult.No;
             }, () => main.ExecuteController("cmdScriptWizard"));
 
             string script = Assert.Single(Directory.GetFiles(m_dir, "*.sql"));
+            // The question names the file written, its tags expanded.
+            Assert.Contains(questions, q => q != null && q.StartsWith("Script has been saved to " + script + "\n"));
             string text = File.ReadAllText(script);
             Assert.Contains("CREATE TABLE [dbo].[Customers]", text);
             Assert.Contains("[Sales].[usp_GetOrdersByCustomer]", text);
+        }
+
+        [Fact]
+        public void EveryKindInTheObjectFilterHasACaption()
+        {
+            AxObjectFilter filter = MainForm.Instance.AxObjectFilter;
+            filter.SetupTree();
+            var tree = (axTreeView)typeof(AxObjectFilter).GetField("tvObjects", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(filter);
+            var kinds = new List<TreeListNode>();
+            var pending = new Stack<TreeNode>(tree.TreeView.Nodes.Cast<TreeNode>());
+            while (pending.Count > 0)
+            {
+                TreeNode node = pending.Pop();
+                if (node.Tag is SelsaRen.Common.Scripting.SqlObjClass)
+                {
+                    kinds.Add((TreeListNode)node);
+                }
+                foreach (TreeNode child in node.Nodes)
+                {
+                    pending.Push(child);
+                }
+            }
+
+            Assert.Contains(kinds, n => n.Tag.Equals(SelsaRen.Common.Scripting.SqlObjClass.AsymmetricKey) && n.GetDisplayText(0) == "Asymmetric keys");
+            Assert.DoesNotContain(kinds, n => string.IsNullOrEmpty(n.GetDisplayText(0)));
+        }
+
+        /// <summary>
+        /// The identifiers of the checked rows the grid shows, sorted.
+        /// </summary>
+        private static string[] CheckedIdentifiers()
+        {
+            return ScriptProject.Instance.Model.DisplayStructureRow.Where(row => row.Checked)
+                .Select(row => row.Identifier).OrderBy(id => id, StringComparer.Ordinal).ToArray();
         }
 
         [Fact]

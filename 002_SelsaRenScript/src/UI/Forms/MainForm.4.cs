@@ -582,8 +582,7 @@ namespace SelsaRen.Script.UI.Forms
                         OutputType type = ScriptProject.Instance.Options.OutputType;
                         if (multipleFiles.Count == 1 && type == OutputType.SQL)
                         {
-                            string sqlFileName = Path.Combine(OutputDir, ApplicationOptions.Instance.FilenameTemplateSingle);
-                            string question = "Script has been saved to " + sqlFileName + ".sql\n\nDo you want to open the file?";
+                            string question = "Script has been saved to " + multipleFiles[0] + "\n\nDo you want to open the file?";
 
                             if (MetroMessage.Question(this, question, MessageBoxButtons.YesNo) == DialogResult.Yes)
                             {

@@ -19,7 +19,7 @@ namespace SelsaRen.Common.Scripting
         Tables = Table, TABLES = Table, SQLTABLE = Table, DAG_TABLE = Table, Table_REG = Table,
         Table = 1UL << 0,
 
-        sqlServerRole = DatabaseRole, DBRole = DatabaseRole, Database_Role = DatabaseRole,
+        sqlServerRole = DatabaseRole,
         DatabaseRole = 1UL << 1,
 
         Views = View, ObjClass_View = View, ObjClass_View_SchemaBound = View, VIEWS = View, SQLVIEW = View, DAG_VIEW = View, View_REG = View, view = View,
@@ -61,7 +61,9 @@ namespace SelsaRen.Common.Scripting
         Triggers = Trigger, TRIGGERS = Trigger, SQLTRIGGER = Trigger, DAG_DML_TRIGGER = Trigger, Trigger_REG = Trigger,
         Trigger = 1UL << 12,
 
-        Roles = Role, ROLES = Role, SQLROLE = Role, DAG_ROLE = Role, role = Role,
+        /// <summary>A database role: the engine loads database roles under this kind, so the
+        /// program's database-role spellings (the load wizard's type list) name it too.</summary>
+        Roles = Role, ROLES = Role, SQLROLE = Role, DAG_ROLE = Role, role = Role, DBRole = Role, Database_Role = Role,
         Role = 1UL << 13,
 
         FullTextCatalog = FulltextCatalog, FulltextCatalogs = FulltextCatalog, FULLTEXTCATALOG = FulltextCatalog,
