@@ -1,3 +1,4 @@
+// Stand-in for the DevExpress WinForms suite (not served by any registry): written for this project, called members only.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+// Part of the stand-in for the maker's licensing service (see ActivationManager.cs).
 namespace SelsaRen.Activation
 {
     /// <summary>

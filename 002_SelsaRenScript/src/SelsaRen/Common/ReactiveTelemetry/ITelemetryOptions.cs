@@ -1,3 +1,4 @@
+// Part of the stand-in for the maker's telemetry service (see Telemetry.cs).
 using System;
 
 namespace SelsaRen.Common.ReactiveTelemetry
