@@ -22,7 +22,7 @@ namespace SelsaRen.Script
         private static int Main(string[] args)
         {
             SelsaRen.Common.ReactiveTelemetry.Telemetry.Instance.Options = ApplicationOptions.Instance;
-            if (args.Length > 0 && (args[0].StartsWith("/") || args[0].StartsWith("-")))
+            if (args.Length > 0 && (args[0].StartsWith("/") || args[0].StartsWith("-")) && !File.Exists(args[0]))
             {
                 ScriptProject.IsGuiMode = false;
                 Commons.IsGUIMode = false;

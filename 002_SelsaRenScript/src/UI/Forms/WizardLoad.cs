@@ -343,6 +343,7 @@ namespace SelsaRen.Script.UI.Forms
 
             isDirtyBeforeLoad = scriptProject.IsDirty;
 
+            Shown += WizardLoad_Shown;
             return ShowDialog(MainForm.Instance);
         }
 

@@ -217,6 +217,10 @@ namespace SelsaRen.Common.Db
                 Encrypt = session.Encrypt;
                 StoreEncryptedPassword = session.StoreEncryptedPassword;
             }
+            else if (info is SelsaRen.Common.UI.Controls.SqlServerDatasourceEditor editor)
+            {
+                StoreEncryptedPassword = editor.StoreEncryptedPassword;
+            }
         }
 
         #endregion

@@ -2,12 +2,12 @@ namespace SelsaRen.Common.Editor
 {
     /// <summary>
     /// Where a script is opened: the built-in editors, Management Studio of a SQL Server version,
-    /// or a user-named program.
+    /// or a user-named program. SelsaRenText, the default, is the built-in editor the program opens as AEC.
     /// </summary>
     public enum EditorType
     {
         SelsaRenText,
-        AEC,
+        AEC = SelsaRenText,
         AEEX,
         Text,
         Other,

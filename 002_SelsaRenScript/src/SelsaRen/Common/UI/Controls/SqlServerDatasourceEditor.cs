@@ -26,6 +26,7 @@ namespace SelsaRen.Common.UI.Controls
         private readonly ComboBox m_authentication = new ComboBox();
         private readonly TextBox m_login = new TextBox();
         private readonly TextBox m_password = new TextBox();
+        private readonly CheckBox m_savePassword = new CheckBox();
         private bool m_azureAuthenticationEnabled;
         private bool m_loading;
 
@@ -47,8 +48,10 @@ namespace SelsaRen.Common.UI.Controls
             AddRow(table, "Authentication:", m_authentication);
             AddRow(table, "Login:", m_login);
             AddRow(table, "Password:", m_password);
+            AddRow(table, string.Empty, m_savePassword);
             Controls.Add(table);
-            Size = new System.Drawing.Size(420, 120);
+            Size = new System.Drawing.Size(420, 145);
+            m_savePassword.Text = "Save password";
 
             m_authentication.DropDownStyle = ComboBoxStyle.DropDownList;
             m_password.UseSystemPasswordChar = true;
@@ -175,6 +178,13 @@ namespace SelsaRen.Common.UI.Controls
         /// <summary>Whether the connection is encrypted.</summary>
         public bool Encrypt { get; set; }
 
+        /// <summary>Whether the password is kept (encrypted) in the saved project: the "Save password" box.</summary>
+        public bool StoreEncryptedPassword
+        {
+            get { return m_savePassword.Checked; }
+            set { m_savePassword.Checked = value; }
+        }
+
         /// <summary>Connect timeout in seconds.</summary>
         public uint Timeout { get; set; }
 
@@ -209,6 +219,7 @@ namespace SelsaRen.Common.UI.Controls
                     AuthenticationMethod = session.AuthenticationMethod;
                     Encrypt = session.Encrypt;
                     Timeout = session.Timeout;
+                    StoreEncryptedPassword = session.StoreEncryptedPassword;
                 }
             }
             finally
