@@ -72,15 +72,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             };
             grid.CurrentCellDirtyStateChanged += (s, e) =>
             {
-                if (grid.IsCurrentCellDirty && grid.CurrentCell != null)
+                if (grid.IsCurrentCellDirty)
                 {
-                    GridColumn c = ColumnOf(grid.CurrentCell.ColumnIndex);
-                    object value = grid.CurrentCell is DataGridViewCheckBoxCell ? grid.CurrentCell.EditedFormattedValue : grid.EditingControl?.Text;
-                    CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(grid.CurrentCell.RowIndex, c, value));
-                    if (grid.CurrentCell is DataGridViewCheckBoxCell)
-                    {
-                        grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
-                    }
+                    OnCurrentCellEdited();
                 }
             };
             grid.RowValidating += OnRowValidating;
@@ -159,7 +153,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 foreach (GridColumn column in m_columns.OrderBy(c => c.Visible ? c.VisibleIndex : int.MaxValue))
                 {
                     bool check = column.ColumnEdit is RepositoryItemCheckEdit || GetColumnType(column) == typeof(bool);
-                    DataGridViewColumn c = check ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { ThreeState = false }
+                    DataGridViewColumn c = check ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { ThreeState = false, CellTemplate = new GridCheckCell() }
                         : new DataGridViewColumn(new GridTextCell());
                     c.Name = string.IsNullOrEmpty(column.Name) ? column.FieldName : column.Name;
                     c.HeaderText = column.OptionsColumn.ShowCaption ? column.Caption : string.Empty;
@@ -357,6 +351,23 @@ namespace DevExpress.XtraGrid.Views.Grid
         #endregion
 
         #region Hit testing, layout and editing
+        /// <summary>Raises CellValueChanging for the current cell's edit; a check box edit is committed at once.</summary>
+        internal void OnCurrentCellEdited()
+        {
+            GridControl grid = GridControl;
+            if (grid?.CurrentCell == null)
+            {
+                return;
+            }
+            GridColumn c = ColumnOf(grid.CurrentCell.ColumnIndex);
+            object value = grid.CurrentCell is DataGridViewCheckBoxCell ? grid.CurrentCell.EditedFormattedValue : grid.EditingControl?.Text;
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(grid.CurrentCell.RowIndex, c, value));
+            if (grid.CurrentCell is DataGridViewCheckBoxCell)
+            {
+                grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            }
+        }
+
         /// <summary>What lies under the point (grid client coordinates).</summary>
         public GridHitInfo CalcHitInfo(Point pt)
         {
@@ -506,6 +517,30 @@ namespace DevExpress.XtraGrid.Views.Grid
             return c == null ? -1 : c.Index;
         }
         #endregion
+    }
+
+    /// <summary>A check box cell that hands its toggle to the view at once (Mono's grid raises no CurrentCellDirtyStateChanged).</summary>
+    internal class GridCheckCell : DataGridViewCheckBoxCell
+    {
+        protected override void OnContentClick(DataGridViewCellEventArgs e)
+        {
+            base.OnContentClick(e);
+            NotifyToggled();
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e, int rowIndex)
+        {
+            base.OnKeyUp(e, rowIndex);
+            NotifyToggled();
+        }
+
+        private void NotifyToggled()
+        {
+            if (DataGridView != null && IsInEditMode && EditingCellValueChanged && !DataGridView.IsCurrentCellDirty)
+            {
+                ((DataGridView as GridControl)?.MainView as GridView)?.OnCurrentCellEdited();
+            }
+        }
     }
 
     /// <summary>A text cell edited by a GridEditingTextBox.</summary>
