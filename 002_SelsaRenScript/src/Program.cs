@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using SelsaRen.Common.Cli;
 using SelsaRen.Script.Console;
@@ -21,7 +20,6 @@ namespace SelsaRen.Script
         [STAThread]
         private static int Main(string[] args)
         {
-            SelsaRen.Common.ReactiveTelemetry.Telemetry.Instance.Options = ApplicationOptions.Instance;
             if (args.Length > 0 && (args[0].StartsWith("/") || args[0].StartsWith("-")) && !File.Exists(args[0]))
             {
                 ScriptProject.IsGuiMode = false;

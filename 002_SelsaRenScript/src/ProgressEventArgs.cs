@@ -9,22 +9,16 @@ namespace SelsaRen.Script
     {
         /// <param name="message">What is being done.</param>
         /// <param name="percent">Progress of the whole work, 0 to 100.</param>
-        /// <param name="item">The item being worked on, or null.</param>
-        /// <param name="itemPercent">Progress of the item, or -1 when not known.</param>
+        /// <param name="item">Not kept: the callers pass null.</param>
+        /// <param name="itemPercent">Not kept: the callers pass -1.</param>
         public ProgressEventArgs(string message, int percent, object item, int itemPercent)
         {
             Message = message;
             Percent = percent;
-            Item = item;
-            ItemPercent = itemPercent;
         }
 
         public string Message { get; private set; }
 
         public int Percent { get; private set; }
-
-        public object Item { get; private set; }
-
-        public int ItemPercent { get; private set; }
     }
 }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using SelsaRen.Activation;
 using SelsaRen.Common.Db;
-using SelsaRen.Common.ReactiveTelemetry;
 using SelsaRen.Common.UI;
 using SelsaRen.Common.UI.Controls;
 using Xunit;
@@ -138,16 +137,6 @@ namespace SelsaRen.Tests
                 Assert.True(editor.ValidateUserInput(true));
                 Assert.True(new SqlConnectionStringBuilder(editor.ConnectionString).IntegratedSecurity);
             }
-        }
-
-        #endregion
-
-        #region Licensing and telemetry stand-ins
-
-        private sealed class Options : ITelemetryOptions
-        {
-            public bool TelemetryOn { get; set; }
-            public event Action TelemetryOptionsChanged;
         }
 
         #endregion

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using SelsaRen.Common.UI;
 using SelsaRen.Common.UI.Forms;
 
-using static SelsaRen.Script.UI.Controls.AxSelectDbs;
+using SelsaRen.Script.UI.Controls.AxSelectDbs;
 using SelsaRen.Script.UI.Forms;
 using SelsaRen.Script.Core;
 

@@ -147,15 +147,8 @@ namespace DevExpress.LookAndFeel
 
         public string SkinName { get; set; } = "Default";
         public bool UseDefaultLookAndFeel { get; set; } = true;
-        public bool UseWindowsXPTheme { get; set; }
 
         /// <summary>The look in force: this one, or Default when it defers to it.</summary>
         public UserLookAndFeel ActiveLookAndFeel { get { return UseDefaultLookAndFeel && this != Default ? Default : this; } }
-
-        public void SetSkinStyle(string skinName)
-        {
-            SkinName = skinName;
-            UseDefaultLookAndFeel = false;
-        }
     }
 }

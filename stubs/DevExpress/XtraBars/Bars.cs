@@ -31,7 +31,6 @@ namespace DevExpress.XtraBars
         }
 
         public Image Image { get { return m_image; } set { m_image = value; m_owner.UpdateLinks(); } }
-        public Image LargeImage { get; set; }
         public object SvgImage { get; set; }
     }
 
@@ -180,7 +179,6 @@ namespace DevExpress.XtraBars
 
         public BarButtonStyle ButtonStyle { get; set; }
         public PopupMenu DropDownControl { get; set; }
-        public bool ActAsDropDown { get; set; }
 
         /// <summary>Pressed state of a Check-style button.</summary>
         public bool Down { get { return m_down; } set { m_down = value; UpdateLinks(); } }
@@ -556,8 +554,6 @@ namespace DevExpress.XtraBars
         /// <summary>Raised just before the menu shows.</summary>
         public event EventHandler Popup;
 
-        /// <summary>Raised after the menu closes.</summary>
-        public event EventHandler CloseUp;
         #endregion
 
         #region Methods
@@ -578,15 +574,9 @@ namespace DevExpress.XtraBars
             if (m_strip == null)
             {
                 m_strip = new ContextMenuStrip();
-                m_strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             }
             Fill(m_strip.Items);
             m_strip.Show(screenPoint);
-        }
-
-        public void HidePopup()
-        {
-            m_strip?.Close();
         }
 
         internal void Fill(ToolStripItemCollection items)

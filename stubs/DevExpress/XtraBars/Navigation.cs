@@ -96,17 +96,14 @@ namespace DevExpress.XtraBars.Navigation
     /// <summary>A page is selected.</summary>
     public class SelectedPageChangedEventArgs : EventArgs
     {
-        public SelectedPageChangedEventArgs(NavigationPageBase oldPage, NavigationPageBase page)
+        public SelectedPageChangedEventArgs(NavigationPageBase page)
         {
-            OldPage = oldPage;
             Page = page;
         }
 
-        public INavigationPageBase OldPage { get; private set; }
         public INavigationPageBase Page { get; private set; }
     }
 
-    public delegate void SelectedPageChangedEventHandler(object sender, SelectedPageChangedEventArgs e);
 
     /// <summary>A panel showing one of its pages at a time.</summary>
     public class NavigationFrame : Panel, System.ComponentModel.ISupportInitialize
@@ -135,7 +132,6 @@ namespace DevExpress.XtraBars.Navigation
         public NavigationPageCollection Pages { get { return m_pages; } }
         public TransitionAnimationProperties TransitionAnimationProperties { get; } = new TransitionAnimationProperties();
         public Transitions TransitionType { get; set; }
-        public DevExpress.Utils.DefaultBoolean AllowTransitionAnimation { get; set; }
 
         /// <summary>The page shown.</summary>
         public NavigationPageBase SelectedPage
@@ -147,10 +143,8 @@ namespace DevExpress.XtraBars.Navigation
                 {
                     return;
                 }
-                NavigationPageBase old = m_selected;
                 m_selected = value;
                 UpdatePages();
-                SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(old, value));
             }
         }
 
@@ -161,7 +155,6 @@ namespace DevExpress.XtraBars.Navigation
         }
         #endregion
 
-        public event SelectedPageChangedEventHandler SelectedPageChanged;
 
         #region Methods
         protected override void OnControlAdded(ControlEventArgs e)
@@ -413,7 +406,6 @@ namespace DevExpress.XtraBars.Docking
         public Size OriginalSize { get; set; }
         public double SavedSizeFactor { get; set; }
         public DockManager DockManager { get; internal set; }
-        public DockPanelOptions Options { get; } = new DockPanelOptions();
 
         /// <summary>The edge the panel docks to.</summary>
         public new DockingStyle Dock
@@ -454,15 +446,6 @@ namespace DevExpress.XtraBars.Docking
             base.OnResize(eventargs);
             DockManager?.RaiseSizing(this);
         }
-    }
-
-    public class DockPanelOptions
-    {
-        public bool ShowCloseButton { get; set; } = true;
-        public bool ShowAutoHideButton { get; set; } = true;
-        public bool ShowMaximizeButton { get; set; } = true;
-        public bool AllowFloating { get; set; } = true;
-        public bool AllowDockFill { get; set; } = true;
     }
 
     /// <summary>The root panels of a dock manager.</summary>

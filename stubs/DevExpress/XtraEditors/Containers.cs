@@ -81,8 +81,6 @@ namespace DevExpress.XtraEditors
         public ButtonImageOptions ImageOptions { get { return m_imageOptions; } }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
         public BorderStyles ButtonStyle { get; set; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
         public DefaultBoolean ShowFocusRectangle { get; set; }
@@ -190,7 +188,6 @@ namespace DevExpress.XtraEditors
         public ButtonImageOptions ImageOptions { get { return m_imageOptions; } }
         public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
-        public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
         public BorderStyles ButtonStyle { get; set; }
         public DefaultBoolean AllowHtmlDraw { get; set; }
         public IStyleController StyleController { get; set; }
@@ -254,8 +251,6 @@ namespace DevExpress.XtraEditors
         #region Properties
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public IStyleController StyleController { get; set; }
-        public bool AllowHtmlString { get; set; }
-        public bool LineVisible { get; set; }
 
         /// <summary>Horizontal sizes to the text; None and Vertical keep the set width.</summary>
         public LabelAutoSizeMode AutoSizeMode
@@ -436,7 +431,6 @@ namespace DevExpress.XtraEditors
     {
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
         public AppearanceObject Appearance { get; } = new AppearanceObject();
-        public bool AllowFormSkin { get; set; }
     }
 
     /// <summary>Base of the scroll bars.</summary>

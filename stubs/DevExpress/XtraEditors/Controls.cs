@@ -288,6 +288,5 @@ namespace DevExpress.XtraEditors.Mask
         public string EditMask { get; set; }
         public MaskType MaskType { get; set; }
         public AutoCompleteType AutoComplete { get; set; }
-        public bool UseMaskAsDisplayFormat { get; set; }
     }
 }

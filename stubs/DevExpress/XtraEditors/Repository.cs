@@ -36,9 +36,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool AllowFocused { get; set; } = true;
         public BorderStyles BorderStyle { get; set; }
         public AppearanceObject Appearance { get { return m_appearance; } }
-        public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
         public bool UseReadOnlyAppearance { get; set; } = true;
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo EditFormat { get; } = new FormatInfo();
@@ -106,7 +103,6 @@ namespace DevExpress.XtraEditors.Repository
         public bool NullValuePromptShowForEmptyValue { get; set; }
         public bool ShowNullValuePromptWhenFocused { get; set; }
         public int MaxLength { get; set; }
-        public char PasswordChar { get; set; }
         public override string EditorTypeName { get { return "TextEdit"; } }
 
         /// <summary>Raised before the editor's context menu shows.</summary>
@@ -152,11 +148,6 @@ namespace DevExpress.XtraEditors.Repository
         {
             ButtonClick?.Invoke(sender, e);
             Click?.Invoke(sender, EventArgs.Empty);
-        }
-
-        internal void RaiseCustomDrawButton(object sender, CustomDrawButtonEventArgs e)
-        {
-            CustomDrawButton?.Invoke(sender, e);
         }
     }
 

@@ -35,7 +35,6 @@ namespace DevExpress.XtraGrid.Columns
         public AutoFilterCondition AutoFilterCondition { get; set; }
         public FilterPopupMode FilterPopupMode { get; set; }
         public bool AllowFilter { get; set; } = true;
-        public bool AllowAutoFilter { get; set; } = true;
     }
 
     /// <summary>A column filter written as "[Field] == value".</summary>
@@ -308,14 +307,6 @@ namespace DevExpress.XtraGrid.Columns
         {
             var c = new GridColumn { FieldName = fieldName, Name = "col" + fieldName };
             Add(c);
-            return c;
-        }
-
-        /// <summary>Adds a shown column for the field.</summary>
-        public GridColumn AddVisible(string fieldName)
-        {
-            GridColumn c = AddField(fieldName);
-            c.Visible = true;
             return c;
         }
 

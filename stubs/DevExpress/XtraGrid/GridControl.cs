@@ -18,11 +18,9 @@ namespace DevExpress.XtraGrid
         public PaintExEventArgs(PaintEventArgs e)
         {
             Graphics = e.Graphics;
-            ClipRectangle = e.ClipRectangle;
         }
 
         public System.Drawing.Graphics Graphics { get; private set; }
-        public System.Drawing.Rectangle ClipRectangle { get; private set; }
     }
 
     public delegate void PaintExEventHandler(object sender, PaintExEventArgs e);
@@ -127,7 +125,6 @@ namespace DevExpress.XtraGrid
         public ViewRepositoryCollection ViewCollection { get { return m_views; } }
         public ViewRepositoryCollection Views { get { return m_views; } }
         public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-        public bool UseEmbeddedNavigator { get; set; }
         #endregion
 
         #region Events

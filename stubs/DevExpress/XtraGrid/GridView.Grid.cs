@@ -225,7 +225,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (!(GridControl.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
             {
-                e.Value = DisplayText(e.RowIndex, column, e.Value);
+                e.Value = DisplayText(column, e.Value);
                 e.FormattingApplied = true;
             }
         }
@@ -416,7 +416,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridCellInfo GetCellInfo(int rowHandle, GridColumn column, Rectangle bounds)
         {
             object value = GetRowCellValue(rowHandle, column);
-            return new GridCellInfo(rowHandle, column, bounds, value, DisplayText(rowHandle, column, value), column?.ColumnEdit);
+            return new GridCellInfo(rowHandle, column, bounds, value, DisplayText(column, value), column?.ColumnEdit);
         }
 
         /// <summary>Opens the editor of the focused cell.</summary>
@@ -432,11 +432,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 GridControl.EndEdit();
             }
-        }
-
-        public void HideEditor()
-        {
-            GridControl?.CancelEdit();
         }
 
         /// <summary>Sizes the shown columns to their content.</summary>
@@ -485,7 +480,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
         }
 
-        private string DisplayText(int rowHandle, GridColumn column, object value)
+        private string DisplayText(GridColumn column, object value)
         {
             string text = column?.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(value)
                 : value == null || value == DBNull.Value ? string.Empty
@@ -493,7 +488,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 : value.ToString();
             if (CustomColumnDisplayText != null && column != null)
             {
-                var args = new CustomColumnDisplayTextEventArgs(column, value, text, rowHandle);
+                var args = new CustomColumnDisplayTextEventArgs(column, value, text);
                 CustomColumnDisplayText(this, args);
                 text = args.DisplayText;
             }

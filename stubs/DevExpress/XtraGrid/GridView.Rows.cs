@@ -66,12 +66,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return IsDataRow(rowHandle) ? m_rows[rowHandle] : null;
         }
 
-        /// <summary>The DataRow behind the row when the source is a table.</summary>
-        public System.Data.DataRow GetDataRow(int rowHandle)
-        {
-            return (GetRow(rowHandle) as DataRowView)?.Row;
-        }
-
         public object GetFocusedRow()
         {
             return GetRow(m_focusedRow);
@@ -101,7 +95,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
-            return DisplayText(rowHandle, column, GetRowCellValue(rowHandle, column));
+            return DisplayText(column, GetRowCellValue(rowHandle, column));
         }
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
@@ -579,9 +573,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            int prev = m_focusedRow;
             m_focusedRow = rowHandle;
-            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, rowHandle));
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(rowHandle));
         }
         #endregion
     }

@@ -25,7 +25,6 @@ namespace DevExpress.XtraGrid.Views.Base
         private GridControl m_grid;
 
         public string Name { get; set; }
-        public string LevelName { get; set; }
         public object Images { get; set; }
         public object HtmlImages { get; set; }
 
@@ -108,21 +107,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GroupDrawMode GroupDrawMode { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public DefaultBoolean ShowVerticalLines { get; set; }
-        public DefaultBoolean ShowHorizontalLines { get; set; }
         public bool ShowGroupedColumns { get; set; }
         public bool ShowDetailButtons { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
-        public bool EnableAppearanceOddRow { get; set; }
-        public bool RowAutoHeight { get; set; }
     }
 
     public class GridOptionsSelection
     {
         public bool MultiSelect { get; set; }
-        public object MultiSelectMode { get; set; }
         public bool EnableAppearanceFocusedCell { get; set; } = true;
         public bool EnableAppearanceFocusedRow { get; set; } = true;
-        public bool EnableAppearanceHideSelection { get; set; } = true;
         public int CheckBoxSelectorColumnWidth { get; set; }
         public bool UseIndicatorForSelection { get; set; } = true;
         public DefaultBoolean ShowCheckBoxSelectorInColumnHeader { get; set; }
@@ -156,24 +150,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean AllowDeleteRows { get; set; }
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
-        public bool AutoExpandAllGroups { get; set; }
     }
 
     public class GridOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
-        public bool EnableGroupPanelMenu { get; set; } = true;
-        public bool EnableFooterMenu { get; set; } = true;
-        public bool ShowAutoFilterRowItem { get; set; } = true;
     }
 
     public class GridOptionsFilter
     {
-        public bool AllowFilterEditor { get; set; } = true;
         public bool ShowAllTableValuesInFilterPopup { get; set; }
-        public bool AllowColumnMRUFilterList { get; set; } = true;
-        public bool AllowMRUFilterList { get; set; } = true;
-        public DevExpress.Utils.Filtering.ExcelFilterOptions FilterPopupExcel { get; } = new DevExpress.Utils.Filtering.ExcelFilterOptions();
     }
     #endregion
 
@@ -225,7 +211,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public string GroupFormat { get; set; }
         public int FixedLineWidth { get; set; }
         public int LevelIndent { get; set; }
-        public int RowHeight { get; set; } = -1;
 
         /// <summary>Shown columns in their order.</summary>
         public override List<GridColumn> VisibleColumns

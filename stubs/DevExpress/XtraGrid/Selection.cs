@@ -41,8 +41,6 @@ namespace DevExpress.XtraGrid.Selection
         #region Properties
         /// <summary>The check column.</summary>
         public GridColumn CheckMarkColumn { get { return m_column; } }
-
-        public int SelectedCount { get { return m_selection.Count; } }
         #endregion
 
         #region Events
@@ -55,11 +53,6 @@ namespace DevExpress.XtraGrid.Selection
         public int GetSelectedIndex(object row)
         {
             return m_selection.IndexOf(row);
-        }
-
-        public object GetSelectedRow(int index)
-        {
-            return m_selection[index];
         }
 
         /// <summary>Checks or unchecks a row object.</summary>

@@ -53,18 +53,16 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>Lets a handler replace the text shown for a value.</summary>
     public class CustomColumnDisplayTextEventArgs : EventArgs
     {
-        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText, int rowHandle)
+        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText)
         {
             Column = column;
             Value = value;
             DisplayText = displayText;
-            ListSourceRowIndex = rowHandle;
         }
 
         public GridColumn Column { get; private set; }
         public object Value { get; private set; }
         public string DisplayText { get; set; }
-        public int ListSourceRowIndex { get; private set; }
         public bool IsForGroupRow { get { return false; } }
         public int GroupRowHandle { get { return 0; } }
     }
@@ -74,13 +72,11 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>The focused row moved.</summary>
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        public FocusedRowChangedEventArgs(int focusedRowHandle)
         {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
             FocusedRowHandle = focusedRowHandle;
         }
 
-        public int PrevFocusedRowHandle { get; private set; }
         public int FocusedRowHandle { get; private set; }
     }
 
@@ -319,7 +315,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
         public bool InDataRow { get { return InRow && RowHandle >= 0; } }
         public bool InGroupRow { get { return false; } }
-        public bool InColumn { get { return HitTest == GridHitTest.Column; } }
         public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; } }
     }
 

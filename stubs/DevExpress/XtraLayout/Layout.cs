@@ -102,7 +102,6 @@ namespace DevExpress.XtraLayout
 
         public string Name { get; set; }
         public string Text { get; set; }
-        public string CustomizationFormText { get; set; }
         public bool TextVisible { get; set; } = true;
         public Size TextSize { get; set; }
         public Point Location { get; set; }
@@ -113,7 +112,6 @@ namespace DevExpress.XtraLayout
         public Utils.Padding Spacing { get; set; }
         public Utils.Padding Padding { get; set; }
         public bool AllowHotTrack { get; set; }
-        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
         internal LayoutControl Owner { get; set; }
 
         /// <summary>Never hides the item and its control.</summary>

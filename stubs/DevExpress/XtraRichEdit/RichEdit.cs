@@ -38,11 +38,9 @@ namespace DevExpress.XtraRichEdit
         internal RichEditControlOptions(RichTextBox owner)
         {
             VerticalScrollbar = new ScrollbarOptions(owner, true);
-            HorizontalScrollbar = new ScrollbarOptions(owner, false);
         }
 
         public ScrollbarOptions VerticalScrollbar { get; private set; }
-        public ScrollbarOptions HorizontalScrollbar { get; private set; }
     }
 
     /// <summary>A rich text editor over a RichTextBox.</summary>

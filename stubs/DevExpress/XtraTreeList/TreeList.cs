@@ -133,7 +133,6 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Count { get { return m_nodes.Count; } }
         public TreeListNode this[int index] { get { return (TreeListNode)m_nodes[index]; } }
         public TreeListNode FirstNode { get { return m_nodes.Count > 0 ? (TreeListNode)m_nodes[0] : null; } }
-        public TreeListNode LastNode { get { return m_nodes.Count > 0 ? (TreeListNode)m_nodes[m_nodes.Count - 1] : null; } }
 
         internal void Add(TreeListNode node)
         {
@@ -299,18 +298,6 @@ namespace DevExpress.XtraTreeList
 
     public delegate void BeforeFocusNodeEventHandler(object sender, BeforeFocusNodeEventArgs e);
 
-    public class FocusedNodeChangedEventArgs : EventArgs
-    {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node)
-        {
-            OldNode = oldNode;
-            Node = node;
-        }
-
-        public TreeListNode OldNode { get; private set; }
-        public TreeListNode Node { get; private set; }
-    }
-
     public class CheckNodeEventArgs : NodeEventArgs
     {
         public CheckNodeEventArgs(TreeListNode node, CheckState prevState, CheckState state)
@@ -371,9 +358,7 @@ namespace DevExpress.XtraTreeList
         public bool ShowVertLines { get; set; } = true;
         public bool ShowRoot { get; set; } = true;
         public bool ShowButtons { get; set; } = true;
-        public bool ShowFocusedFrame { get; set; } = true;
         public LineStyle TreeLineStyle { get; set; }
-        public DefaultBoolean ShowIndentAsRowStyle { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
     }
 
@@ -381,7 +366,6 @@ namespace DevExpress.XtraTreeList
     {
         public bool AllowRecursiveNodeChecking { get; set; }
         public bool Editable { get; set; } = true;
-        public bool AllowIndeterminateCheckState { get; set; }
     }
 
     public class TreeListOptionsSelection
@@ -455,7 +439,6 @@ namespace DevExpress.XtraTreeList
         #region Events
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         public event NodeEventHandler AfterFocusNode;
-        public event EventHandler<FocusedNodeChangedEventArgs> FocusedNodeChanged;
         public event EventHandler SelectionChanged;
         public event CheckNodeEventHandler BeforeCheckNode;
         public event NodeEventHandler AfterCheckNode;
@@ -616,10 +599,8 @@ namespace DevExpress.XtraTreeList
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            TreeListNode old = m_focused;
             m_focused = e.Node as TreeListNode;
             AfterFocusNode?.Invoke(this, new NodeEventArgs(m_focused));
-            FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, m_focused));
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
 

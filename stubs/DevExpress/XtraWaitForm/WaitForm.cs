@@ -23,7 +23,6 @@ namespace DevExpress.XtraWaitForm
         public string Description { get { return m_description.Text; } set { m_description.Text = value; } }
         public bool ShowDescription { get { return m_description.Visible; } set { m_description.Visible = value; } }
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
-        public AppearanceObject AppearanceDescription { get; } = new AppearanceObject();
         public int BarAnimationElementThickness { get; set; }
         public bool ShowToolTips { get; set; }
         public IStyleController StyleController { get; set; }

@@ -1,5 +1,4 @@
 // Stand-in for the Janus WinForms controls: only the names and members the program uses.
-using System.ComponentModel;
 
 namespace Janus.Windows.GridEX
 {
@@ -22,22 +21,6 @@ namespace Janus.Windows.GridEX
     }
 
     /// <summary>
-    /// Comparison of a filter condition.
-    /// </summary>
-    public enum ConditionOperator
-    {
-        Equal
-    }
-
-    /// <summary>
-    /// How a filter condition joins the one before it.
-    /// </summary>
-    public enum LogicalOperator
-    {
-        And
-    }
-
-    /// <summary>
     /// Horizontal placement of text in the grid's edit controls.
     /// </summary>
     public enum TextAlignment
@@ -55,12 +38,5 @@ namespace Janus.Windows.GridEX
     {
         Office2003,
         Office2007
-    }
-
-    /// <summary>
-    /// Arguments of a change to the grid's grouping; Cancel keeps the grouping as it was.
-    /// </summary>
-    public class GroupsChangingEventArgs : CancelEventArgs
-    {
     }
 }

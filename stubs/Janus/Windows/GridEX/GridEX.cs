@@ -13,33 +13,7 @@ namespace Janus.Windows.GridEX
     {
         #region Fields
 
-        private readonly GridEXTable m_RootTable;
         private readonly Dictionary<DataGridViewRow, RowCheckState> m_CheckStates = new Dictionary<DataGridViewRow, RowCheckState>();
-
-        #endregion
-
-        public GridEX()
-        {
-            m_RootTable = new GridEXTable(this);
-        }
-
-        #region Properties
-
-        /// <summary>
-        /// The table of the grid's columns.
-        /// </summary>
-        public GridEXTable RootTable
-        {
-            get { return m_RootTable; }
-        }
-
-        /// <summary>
-        /// Index of the current column, or -1 when no cell is current.
-        /// </summary>
-        public int Col
-        {
-            get { return CurrentCell == null ? -1 : CurrentCell.ColumnIndex; }
-        }
 
         #endregion
 
@@ -59,17 +33,9 @@ namespace Janus.Windows.GridEX
             return m_CheckStates.TryGetValue(row, out state) ? state : RowCheckState.Unchecked;
         }
 
-        /// <summary>
-        /// Keeps the row's check state and shows it in the column that acts as selector, if there is one.
-        /// </summary>
         internal void SetCheckState(DataGridViewRow row, RowCheckState state)
         {
             m_CheckStates[row] = state;
-            GridEXColumn selector = m_RootTable.Columns.Selector;
-            if (selector != null && row.Index >= 0)
-            {
-                row.Cells[selector.Column.Index].Value = state == RowCheckState.Checked;
-            }
         }
 
         protected override void OnDataSourceChanged(System.EventArgs e)

@@ -171,16 +171,6 @@ namespace SelsaRen.Common.Scripting
             : base(scripting, owner, name, text)
         {
         }
-
-        public Sql2005Schema Schema
-        {
-            get { return BoundSchema; }
-        }
-
-        public string SchemaName
-        {
-            get { return Owner; }
-        }
     }
 
     /// <summary>
@@ -196,16 +186,6 @@ namespace SelsaRen.Common.Scripting
         public override string ObjectClassName
         {
             get { return "Procedure"; }
-        }
-
-        public Sql2005Schema Schema
-        {
-            get { return BoundSchema; }
-        }
-
-        public string SchemaName
-        {
-            get { return Owner; }
         }
 
         public override string ExistsStatement
@@ -227,16 +207,6 @@ namespace SelsaRen.Common.Scripting
         public override string ObjectClassName
         {
             get { return "Function"; }
-        }
-
-        public Sql2005Schema Schema
-        {
-            get { return BoundSchema; }
-        }
-
-        public string SchemaName
-        {
-            get { return Owner; }
         }
 
         public override string ExistsStatement
@@ -325,16 +295,6 @@ namespace SelsaRen.Common.Scripting
             get { return "Rule"; }
         }
 
-        public Sql2005Schema Schema
-        {
-            get { return BoundSchema; }
-        }
-
-        public string SchemaName
-        {
-            get { return Owner; }
-        }
-
         public override string ExistsStatement
         {
             get { return ObjectExists("'R'"); }
@@ -354,16 +314,6 @@ namespace SelsaRen.Common.Scripting
         public override string ObjectClassName
         {
             get { return "Default"; }
-        }
-
-        public Sql2005Schema Schema
-        {
-            get { return BoundSchema; }
-        }
-
-        public string SchemaName
-        {
-            get { return Owner; }
         }
 
         public override string ExistsStatement

@@ -81,11 +81,17 @@ namespace SelsaRen.Common.Scripting
 
         /// <summary>
         /// The schema object the object belongs to (bound when the engine adds a schema-scoped
-        /// object), or null.
+        /// object), or null; its Name is the object's owner.
         /// </summary>
-        protected Sql2005Schema BoundSchema
+        public Sql2005Schema Schema
         {
             get { return m_schema; }
+        }
+
+        /// <summary>The name of the object's schema (its owner).</summary>
+        public string SchemaName
+        {
+            get { return Owner; }
         }
 
         /// <summary>The engine that loaded the object.</summary>

@@ -34,24 +34,6 @@ namespace SelsaRen.Common.Scripting
             get { return true; }
         }
 
-        /// <summary>The catalog view and column that find the object by name (set by the loader).</summary>
-        public string ExistsView { get; set; }
-
-        public override string ExistsStatement
-        {
-            get
-            {
-                if (ExistsView == null)
-                {
-                    return null;
-                }
-                return string.IsNullOrEmpty(Owner)
-                    ? string.Format("EXISTS(SELECT * FROM {0} WHERE [name] = N{1})", ExistsView, Formater.SqlQuoted(Name))
-                    : string.Format("EXISTS(SELECT * FROM {0} WHERE [name] = N{1} AND [schema_id] = SCHEMA_ID(N{2}))",
-                        ExistsView, Formater.SqlQuoted(Name), Formater.SqlQuoted(Owner));
-            }
-        }
-
         public override string CreateStatement()
         {
             return m_create;

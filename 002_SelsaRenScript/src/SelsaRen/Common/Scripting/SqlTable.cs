@@ -242,15 +242,5 @@ namespace SelsaRen.Common.Scripting
             : base(scripting, owner, name)
         {
         }
-
-        public Sql2005Schema Schema
-        {
-            get { return BoundSchema; }
-        }
-
-        public string SchemaName
-        {
-            get { return Owner; }
-        }
     }
 }

@@ -34,8 +34,7 @@ namespace SelsaRen.Common.UI
     /// </summary>
     public enum OverlaySize
     {
-        Small,
-        Large
+        Small
     }
 
     /// <summary>

@@ -11,7 +11,6 @@ namespace SelsaRen.Common.UI
         #region Fields
 
         private static float s_horz;
-        private static float s_vert;
 
         #endregion
 
@@ -24,16 +23,6 @@ namespace SelsaRen.Common.UI
             {
                 Measure();
                 return s_horz;
-            }
-        }
-
-        /// <summary>Vertical DPI divided by 96.</summary>
-        public static float ScaleFactorVert
-        {
-            get
-            {
-                Measure();
-                return s_vert;
             }
         }
 
@@ -50,16 +39,15 @@ namespace SelsaRen.Common.UI
                 using (Graphics g = Graphics.FromHwnd(IntPtr.Zero))
                 {
                     s_horz = g.DpiX / 96f;
-                    s_vert = g.DpiY / 96f;
                 }
             }
             catch (Exception)
             {
-                s_horz = s_vert = 1f;
+                s_horz = 1f;
             }
-            if (s_horz <= 0 || s_vert <= 0)
+            if (s_horz <= 0)
             {
-                s_horz = s_vert = 1f;
+                s_horz = 1f;
             }
         }
     }

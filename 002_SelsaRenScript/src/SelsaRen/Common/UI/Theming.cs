@@ -1,5 +1,3 @@
-using System;
-
 namespace SelsaRen.Common.UI
 {
     /// <summary>
@@ -14,13 +12,6 @@ namespace SelsaRen.Common.UI
 
         #endregion
 
-        #region Properties
-
-        /// <summary>The theme last applied.</summary>
-        public static string CurrentTheme { get; private set; } = Themes[0];
-
-        #endregion
-
         #region Methods
 
         /// <summary>The theme used when none was chosen.</summary>
@@ -30,17 +21,11 @@ namespace SelsaRen.Common.UI
         }
 
         /// <summary>
-        /// Applies the theme of <paramref name="options"/>; an unknown or empty name gives the
-        /// default theme.
+        /// Applies the theme of <paramref name="options"/>. The windows here are plain controls with
+        /// one look, so there is nothing to repaint.
         /// </summary>
         public static void ApplyThemes(IThemeOptions options)
         {
-            string theme = options == null ? null : options.Theme;
-            if (Array.IndexOf(Themes, theme) < 0)
-            {
-                theme = GetDefaultTheme();
-            }
-            CurrentTheme = theme;
         }
 
         #endregion

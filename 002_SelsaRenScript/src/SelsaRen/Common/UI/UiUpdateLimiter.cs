@@ -10,7 +10,7 @@ namespace SelsaRen.Common.UI
         #region Fields
 
         /// <summary>Shortest time between two redraws, in milliseconds.</summary>
-        public const int Interval = 100;
+        private const int Interval = 100;
 
         private readonly Stopwatch m_watch = new Stopwatch();
         private bool m_first = true;

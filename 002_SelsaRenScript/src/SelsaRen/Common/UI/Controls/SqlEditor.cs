@@ -15,7 +15,6 @@ namespace SelsaRen.Common.UI.Controls
 
         private readonly RichTextBox m_text = new RichTextBox();
         private readonly ContextMenuStrip m_menu = new ContextMenuStrip();
-        private SqlEditorScrollBarType m_scrollBarType;
         private string m_file;
 
         #endregion
@@ -29,6 +28,7 @@ namespace SelsaRen.Common.UI.Controls
             m_text.WordWrap = false;
             m_text.AcceptsTab = true;
             m_text.DetectUrls = false;
+            m_text.ScrollBars = RichTextBoxScrollBars.Both;
             m_text.TextChanged += (s, e) => OnTextChanged(e);
             m_menu.Items.Add("Cut", null, (s, e) => m_text.Cut());
             m_menu.Items.Add("Copy", null, (s, e) => m_text.Copy());
@@ -36,7 +36,6 @@ namespace SelsaRen.Common.UI.Controls
             m_menu.Items.Add("Select all", null, (s, e) => m_text.SelectAll());
             m_text.ContextMenuStrip = m_menu;
             Controls.Add(m_text);
-            SqlEditorScrollBarType = SqlEditorScrollBarType.Simple;
         }
 
         #region Properties
@@ -93,16 +92,8 @@ namespace SelsaRen.Common.UI.Controls
             }
         }
 
-        /// <summary>The scroll bars shown.</summary>
-        public SqlEditorScrollBarType SqlEditorScrollBarType
-        {
-            get { return m_scrollBarType; }
-            set
-            {
-                m_scrollBarType = value;
-                m_text.ScrollBars = value == SqlEditorScrollBarType.None ? RichTextBoxScrollBars.None : RichTextBoxScrollBars.Both;
-            }
-        }
+        /// <summary>The scroll bars shown: both, when needed.</summary>
+        public SqlEditorScrollBarType SqlEditorScrollBarType { get; set; }
 
         #endregion
 

@@ -6,8 +6,6 @@ namespace SelsaRen.Common.UI.Controls
     public enum SqlEditorScrollBarType
     {
         /// <summary>Both scroll bars, shown when needed.</summary>
-        Simple,
-        /// <summary>No scroll bars.</summary>
-        None
+        Simple
     }
 }

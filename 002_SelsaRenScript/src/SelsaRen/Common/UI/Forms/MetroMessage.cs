@@ -12,7 +12,7 @@ namespace SelsaRen.Common.UI.Forms
         #region Fields
 
         /// <summary>Caption of every message box.</summary>
-        public const string Caption = "SelsaRen Script";
+        private const string Caption = "SelsaRen Script";
 
         #endregion
 
