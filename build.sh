@@ -10,11 +10,21 @@ if [ "${1:-}" = "test" ]; then
     # The program keeps its options under the user's folders: the tests start from none.
     export HOME="$(mktemp -d)" XDG_DATA_HOME= XDG_CONFIG_HOME=
     status=0
-    run() { mono "$runner" tests/SelsaRen.Tests/bin/Debug/SelsaRen.Tests.dll -noshadow -noappdomain; }
-    if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then
-        xvfb-run -a bash -c "$(declare -f run); runner='$runner'; run" 2>&1 | tee "$out" || status=$?
-    else
-        run 2>&1 | tee "$out" || status=$?
+    run() { timeout 900 mono "$runner" tests/SelsaRen.Tests/bin/Debug/SelsaRen.Tests.dll -noshadow -noappdomain -parallel none; }
+    tests() {
+        status=0
+        if [ -z "${DISPLAY:-}" ] && command -v xvfb-run >/dev/null; then
+            xvfb-run -a bash -c "$(declare -f run); runner='$runner'; run" 2>&1 | tee "$out" || status=$?
+        else
+            run 2>&1 | tee "$out" || status=$?
+        fi
+    }
+    tests
+    # The test classes share the program's singletons, so they run one after another (-parallel none). Mono itself
+    # has aborted inside fontconfig under Xvfb: a run that died before its summary is run again once.
+    if ! grep -q '^=== TEST EXECUTION SUMMARY ===' "$out"; then
+        echo "The test runner died before its summary; running the tests again."
+        tests
     fi
     line="$(grep -E '^=== TEST EXECUTION SUMMARY ===' -A 3 "$out" | grep -E 'Total: [0-9]+' | tail -n 1 || true)"
     total="$(sed -E 's/.*Total: ([0-9]+).*/\1/' <<<"$line")"

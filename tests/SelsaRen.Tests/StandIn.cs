@@ -20,9 +20,11 @@ namespace SelsaRen.Tests
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
-                RedirectStandardError = false,
+                RedirectStandardError = true,
             };
             m_process = Process.Start(info);
+            // Its log is read and dropped: a stand-in left behind by a crashed run holds no pipe of the runner's.
+            m_process.BeginErrorReadLine();
             string line;
             while ((line = m_process.StandardOutput.ReadLine()) != null)
             {
