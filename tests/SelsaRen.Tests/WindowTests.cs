@@ -140,7 +140,8 @@ namespace SelsaRen.Tests
                 {
                     return;
                 }
-                if (((DataGridView)wizard.Controls.Find("gexDatabases", true).Single()).RowCount > 0)
+                // The databases come under the grid's filter row.
+                if (((DataGridView)wizard.Controls.Find("gexDatabases", true).Single()).RowCount > 1)
                 {
                     pressOk.Stop();
                     ((Button)wizard.Controls.Find("btnOK", true).Single()).PerformClick();
@@ -274,6 +275,49 @@ namespace SelsaRen.Tests
         {
             return ScriptProject.Instance.Model.DisplayStructureRow.Where(row => row.Checked)
                 .Select(row => row.Identifier).OrderBy(id => id, StringComparer.Ordinal).ToArray();
+        }
+
+        [Fact]
+        public void TheViewCommandsGroupAndFilterTheObjectGrid()
+        {
+            MainForm main = MainForm.Instance;
+            LoadSample();
+            Call(main, "InitCommand");
+            DevExpress.XtraGrid.Views.Grid.GridView grid = main.GrdStructures;
+            bool byDatabase = ApplicationOptions.Instance.GroupByDatabase;
+            try
+            {
+                ApplicationOptions.Instance.GroupByDatabase = false;
+                main.ExecuteController("cmdGroupByDatabase");
+                // The database groups come first, over any type groups.
+                Assert.Equal("Database", GridViewHelper.GetGroupColumnNames(grid)[0]);
+                int[] groups = GridViewHelper.GetAllGroupRows(grid);
+                Assert.Equal("SampleDb", grid.GetGroupRowValue(groups[0]));
+                Assert.NotEmpty(GridViewHelper.GetChildRows(grid, groups[0]));
+
+                main.ExecuteController("cmdGroupByDatabase");
+                Assert.DoesNotContain("Database", GridViewHelper.GetGroupColumnNames(grid));
+
+                // A condition typed in the filter row narrows the rows; hiding the row drops it and
+                // leaves the object filter's own.
+                main.AxObjectFilter.SetupTree();
+                main.AxObjectFilter.InitTvObjectsNodes((SelsaRen.Common.Scripting.SqlObjClass)Enum.GetValues(typeof(SelsaRen.Common.Scripting.SqlObjClass))
+                    .Cast<object>().Aggregate(0L, (kinds, kind) => kinds | Convert.ToInt64(kind)));
+                main.ObjectFilter_DataChanged(this, EventArgs.Empty);
+                int all = grid.DataRowCount;
+                Assert.True(all > 2);
+                main.ExecuteController("cmdShowFilterRow");
+                Assert.True(main.GrdData.OptionsView.ShowAutoFilterRow);
+                grid.SetRowCellValue(DevExpress.XtraGrid.GridControl.AutoFilterRowHandle, grid.Columns["Name"], "Ord");
+                Assert.Equal(new[] { "OrderLines", "Orders" }, GridViewHelper.GetAllRows(grid).Select(r => grid.GetRowCellValue(r, "Name")).OrderBy(n => n));
+                main.ExecuteController("cmdShowFilterRow");
+                Assert.False(grid.OptionsView.ShowAutoFilterRow);
+                Assert.Equal(all, grid.DataRowCount);
+            }
+            finally
+            {
+                ApplicationOptions.Instance.GroupByDatabase = byDatabase;
+            }
         }
 
         [Fact]

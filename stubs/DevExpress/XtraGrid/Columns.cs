@@ -105,6 +105,9 @@ namespace DevExpress.XtraGrid.Columns
 
         /// <summary>Writes the value of an unbound column to a row object.</summary>
         internal Action<object, object> UnboundSet { get; set; }
+
+        /// <summary>The value typed into the auto filter row for this column, or null.</summary>
+        internal object AutoFilterValue { get; set; }
         public int AbsoluteIndex { get { return View == null ? -1 : View.Columns.IndexOf(this); } }
         public Type ColumnType { get { return View?.GetColumnType(this) ?? typeof(object); } }
         public int VisibleWidth { get { return m_visible ? m_width : 0; } }

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
@@ -51,12 +52,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellValuePushed += OnCellValuePushed;
             grid.CellFormatting += OnCellFormatting;
             grid.CellPainting += OnCellPainting;
-            grid.CurrentCellChanged += (s, e) => SetFocused(grid.CurrentCell == null ? GridControl.InvalidRowHandle : grid.CurrentCell.RowIndex);
+            grid.CurrentCellChanged += (s, e) => SetFocused(grid.CurrentCell == null ? GridControl.InvalidRowHandle : HandleAt(grid.CurrentCell.RowIndex));
             grid.SelectionChanged += (s, e) => RaiseSelectionChanged(new SelectionChangedEventArgs());
             grid.CellBeginEdit += (s, e) =>
             {
-                var args = new CancelEventArgs();
-                ShowingEditor?.Invoke(this, args);
+                int rowHandle = HandleAt(e.RowIndex);
+                var args = new CancelEventArgs(IsGroupRow(rowHandle) || (rowHandle != GridControl.AutoFilterRowHandle && IsReadOnly(ColumnOf(e.ColumnIndex))));
+                if (!args.Cancel)
+                {
+                    ShowingEditor?.Invoke(this, args);
+                }
                 e.Cancel = args.Cancel;
             };
             grid.EditingControlShowing += (s, e) =>
@@ -81,6 +86,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.MouseDown += (s, e) => MouseDown?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
             grid.MouseWheel += (s, e) => MouseWheel?.Invoke(this, e);
             grid.MouseDoubleClick += (s, e) => DoubleClick?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
+            grid.CellMouseClick += OnGroupRowClick;
+            grid.CellMouseDoubleClick += OnGroupRowClick;
+            grid.RowPrePaint += OnRowPrePaint;
             grid.MouseUp += OnMouseUp;
             grid.ColumnWidthChanged += (s, e) =>
             {
@@ -148,6 +156,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             m_building = true;
             try
             {
+                grid.RowCount = 0;
                 grid.Columns.Clear();
                 int order = 0;
                 foreach (GridColumn column in m_columns.OrderBy(c => c.Visible ? c.VisibleIndex : int.MaxValue))
@@ -158,11 +167,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                     c.Name = string.IsNullOrEmpty(column.Name) ? column.FieldName : column.Name;
                     c.HeaderText = column.OptionsColumn.ShowCaption ? column.Caption : string.Empty;
                     c.Tag = column;
-                    c.Visible = column.Visible;
+                    c.Visible = ShownInRows(column);
                     c.MinimumWidth = Math.Max(2, column.MinWidth);
                     c.Width = Math.Max(c.MinimumWidth, column.Width);
-                    c.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || !OptionsBehavior.Editable
-                        || OptionsBehavior.ReadOnly || (column.UnboundSet == null && (Property(column.FieldName)?.IsReadOnly ?? true));
+                    c.ReadOnly = !OptionsView.ShowAutoFilterRow && IsReadOnly(column);
                     c.SortMode = DataGridViewColumnSortMode.Programmatic;
                     c.AutoSizeMode = OptionsView.ColumnAutoWidth && !column.OptionsColumn.FixedWidth
                         ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.None;
@@ -176,7 +184,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.RowHeadersVisible = OptionsView.ShowIndicator;
                 grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
                 grid.MultiSelect = OptionsSelection.MultiSelect;
-                grid.RowCount = m_rows.Count;
+                grid.RowCount = grid.Columns.Count == 0 ? 0 : m_shown.Count;
             }
             finally
             {
@@ -184,10 +192,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>True when the column's cells of data rows cannot be edited (the auto filter row's always can).</summary>
+        private bool IsReadOnly(GridColumn column)
+        {
+            return !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly || !OptionsBehavior.Editable
+                || OptionsBehavior.ReadOnly || (column.UnboundSet == null && (Property(column.FieldName)?.IsReadOnly ?? true));
+        }
+
         private object CellValue(int rowIndex, int columnIndex)
         {
             GridColumn column = ColumnOf(columnIndex);
-            return column == null ? null : GetRowCellValue(rowIndex, column);
+            return column == null ? null : GetRowCellValue(HandleAt(rowIndex), column);
         }
 
         private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
@@ -195,21 +210,27 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = ColumnOf(e.ColumnIndex);
             if (column != null)
             {
-                SetRowCellValue(e.RowIndex, column, e.Value);
+                SetRowCellValue(HandleAt(e.RowIndex), column, e.Value);
             }
         }
 
         private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
             GridColumn column = ColumnOf(e.ColumnIndex);
-            if (column == null || !IsDataRow(e.RowIndex))
+            int rowHandle = HandleAt(e.RowIndex);
+            if (rowHandle == GridControl.AutoFilterRowHandle)
+            {
+                e.CellStyle.BackColor = e.CellStyle.SelectionBackColor = SystemColors.Info;
+                e.CellStyle.SelectionForeColor = e.CellStyle.ForeColor;
+            }
+            if (column == null || !IsDataRow(rowHandle))
             {
                 return;
             }
             if (RowCellStyle != null)
             {
                 var appearance = new AppearanceObject();
-                RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, column, e.Value, appearance));
+                RowCellStyle(this, new RowCellStyleEventArgs(rowHandle, column, e.Value, appearance));
                 if (appearance.Font != null)
                 {
                     e.CellStyle.Font = appearance.Font;
@@ -225,7 +246,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             if (!(GridControl.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
             {
-                e.Value = DisplayText(column, e.Value);
+                e.Value = DisplayText(column, e.Value, rowHandle);
                 e.FormattingApplied = true;
             }
         }
@@ -247,11 +268,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 }
                 return;
             }
-            if (CustomDrawCell == null || !IsDataRow(e.RowIndex))
+            if (CustomDrawCell == null || !IsDataRow(HandleAt(e.RowIndex)))
             {
                 return;
             }
-            GridCellInfo cell = GetCellInfo(e.RowIndex, column, e.CellBounds);
+            GridCellInfo cell = GetCellInfo(HandleAt(e.RowIndex), column, e.CellBounds);
             var draw = new RowCellCustomDrawEventArgs(e.Graphics, e.CellBounds, cell, new AppearanceObject());
             CustomDrawCell(this, draw);
             var info = cell.ViewInfo as TextEditViewInfo;
@@ -279,17 +300,18 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void OnRowValidating(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (ValidateRow == null || !IsDataRow(e.RowIndex))
+            int rowHandle = HandleAt(e.RowIndex);
+            if (ValidateRow == null || !IsDataRow(rowHandle))
             {
                 return;
             }
-            var args = new ValidateRowEventArgs(e.RowIndex, GetRow(e.RowIndex));
+            var args = new ValidateRowEventArgs(rowHandle, GetRow(rowHandle));
             ValidateRow(this, args);
             if (args.Valid)
             {
                 return;
             }
-            var invalid = new InvalidRowExceptionEventArgs(e.RowIndex, args.Row, args.ErrorText);
+            var invalid = new InvalidRowExceptionEventArgs(rowHandle, args.Row, args.ErrorText);
             InvalidRowException?.Invoke(this, invalid);
             if (invalid.ExceptionMode == ExceptionMode.DisplayError)
             {
@@ -350,6 +372,73 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         #endregion
 
+        #region Group rows
+        /// <summary>Draws a group row across the grid: its expand box, the grouped column's caption and value, and its row count.</summary>
+        private void OnRowPrePaint(object sender, DataGridViewRowPrePaintEventArgs e)
+        {
+            int rowHandle = HandleAt(e.RowIndex);
+            if (!IsGroupRow(rowHandle))
+            {
+                return;
+            }
+            GroupRow group = Group(rowHandle);
+            bool selected = (e.State & DataGridViewElementStates.Selected) != 0;
+            Rectangle bounds = e.RowBounds;
+            e.Graphics.FillRectangle(selected ? SystemBrushes.Highlight : SystemBrushes.Control, bounds);
+            Rectangle box = GroupBox(e.RowIndex, group.Level);
+            e.Graphics.DrawRectangle(SystemPens.ControlDark, box);
+            e.Graphics.DrawLine(SystemPens.ControlText, box.Left + 2, box.Top + box.Height / 2, box.Right - 2, box.Top + box.Height / 2);
+            if (!group.Expanded)
+            {
+                e.Graphics.DrawLine(SystemPens.ControlText, box.Left + box.Width / 2, box.Top + 2, box.Left + box.Width / 2, box.Bottom - 2);
+            }
+            string text = string.Format("{0}: {1} ({2})", group.Column.Caption, DisplayText(group.Column, group.Value, rowHandle), group.DataRowCount);
+            int x = box.Right + 6;
+            // The text may name images of HtmlImages as <image=name>: they are drawn in its place.
+            foreach (string part in Regex.Split(text, "(<image=[^>]*>)"))
+            {
+                Match tag = Regex.Match(part, "^<image=([^>]*)>$");
+                Image image = tag.Success ? (HtmlImages as ImageCollection)?.Images[tag.Groups[1].Value] : null;
+                if (image != null)
+                {
+                    e.Graphics.DrawImage(image, x, bounds.Y + (bounds.Height - image.Height) / 2);
+                    x += image.Width;
+                }
+                else if (!tag.Success)
+                {
+                    TextRenderer.DrawText(e.Graphics, part, GridControl.Font, new Rectangle(x, bounds.Y, Math.Max(0, bounds.Right - x), bounds.Height),
+                        selected ? SystemColors.HighlightText : SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPadding | TextFormatFlags.EndEllipsis);
+                    x += TextRenderer.MeasureText(e.Graphics, part, GridControl.Font, Size.Empty, TextFormatFlags.NoPadding).Width;
+                }
+            }
+            e.Handled = true;
+        }
+
+        /// <summary>The expand box of the group row the grid shows at the index.</summary>
+        private Rectangle GroupBox(int index, int level)
+        {
+            Rectangle bounds = GridControl.GetRowDisplayRectangle(index, false);
+            int left = bounds.X + (GridControl.RowHeadersVisible ? GridControl.RowHeadersWidth : 0) + 4 + level * 16;
+            return new Rectangle(left, bounds.Y + (bounds.Height - 9) / 2, 9, 9);
+        }
+
+        /// <summary>A click on a group row's expand box, or a double click on the row, expands or collapses it.</summary>
+        private void OnGroupRowClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            int rowHandle = HandleAt(e.RowIndex);
+            if (!IsGroupRow(rowHandle) || e.Button != MouseButtons.Left || e.ColumnIndex < 0)
+            {
+                return;
+            }
+            Rectangle box = GroupBox(e.RowIndex, Group(rowHandle).Level);
+            int x = GridControl.GetCellDisplayRectangle(e.ColumnIndex, e.RowIndex, false).X + e.X;
+            if (e.Clicks > 1 || (x >= box.Left - 2 && x <= box.Right + 2))
+            {
+                SetExpanded(new[] { Group(rowHandle) }, !Group(rowHandle).Expanded);
+            }
+        }
+        #endregion
+
         #region Hit testing, layout and editing
         /// <summary>Raises CellValueChanging for the current cell's edit; a check box edit is committed at once.</summary>
         internal void OnCurrentCellEdited()
@@ -361,7 +450,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             GridColumn c = ColumnOf(grid.CurrentCell.ColumnIndex);
             object value = grid.CurrentCell is DataGridViewCheckBoxCell ? grid.CurrentCell.EditedFormattedValue : grid.EditingControl?.Text;
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(grid.CurrentCell.RowIndex, c, value));
+            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(HandleAt(grid.CurrentCell.RowIndex), c, value));
             if (grid.CurrentCell is DataGridViewCheckBoxCell)
             {
                 grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
@@ -381,12 +470,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             switch (hit.Type)
             {
                 case DataGridViewHitTestType.Cell:
-                    info.HitTest = GridHitTest.RowCell;
-                    info.RowHandle = hit.RowIndex;
+                    info.RowHandle = HandleAt(hit.RowIndex);
+                    info.HitTest = IsGroupRow(info.RowHandle) ? GridHitTest.Row : GridHitTest.RowCell;
                     break;
                 case DataGridViewHitTestType.RowHeader:
                     info.HitTest = GridHitTest.RowIndicator;
-                    info.RowHandle = hit.RowIndex;
+                    info.RowHandle = HandleAt(hit.RowIndex);
                     break;
                 case DataGridViewHitTestType.ColumnHeader:
                     info.HitTest = GridHitTest.Column;
@@ -409,14 +498,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal GridCellInfo GetCellInfo(int rowHandle, GridColumn column)
         {
             DataGridViewColumn c = FindGridColumn(column);
-            Rectangle bounds = GridControl != null && c != null && IsDataRow(rowHandle) ? GridControl.GetCellDisplayRectangle(c.Index, rowHandle, false) : Rectangle.Empty;
+            Rectangle bounds = GridControl != null && c != null && ShownIndex(rowHandle) >= 0 ? GridControl.GetCellDisplayRectangle(c.Index, ShownIndex(rowHandle), false) : Rectangle.Empty;
             return GetCellInfo(rowHandle, column, bounds);
         }
 
         private GridCellInfo GetCellInfo(int rowHandle, GridColumn column, Rectangle bounds)
         {
             object value = GetRowCellValue(rowHandle, column);
-            return new GridCellInfo(rowHandle, column, bounds, value, DisplayText(column, value), column?.ColumnEdit);
+            return new GridCellInfo(rowHandle, column, bounds, value, DisplayText(column, value, rowHandle), column?.ColumnEdit);
         }
 
         /// <summary>Opens the editor of the focused cell.</summary>
@@ -480,7 +569,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
         }
 
-        private string DisplayText(GridColumn column, object value)
+        private string DisplayText(GridColumn column, object value, int rowHandle)
         {
             string text = column?.ColumnEdit != null ? column.ColumnEdit.GetDisplayText(value)
                 : value == null || value == DBNull.Value ? string.Empty
@@ -488,7 +577,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 : value.ToString();
             if (CustomColumnDisplayText != null && column != null)
             {
-                var args = new CustomColumnDisplayTextEventArgs(column, value, text);
+                var args = new CustomColumnDisplayTextEventArgs(column, value, text, rowHandle);
                 CustomColumnDisplayText(this, args);
                 text = args.DisplayText;
             }

@@ -18,7 +18,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public partial class GridView
     {
         #region Rows and values
-        /// <summary>True for a handle of a shown data row.</summary>
+        /// <summary>True for a handle of a data row left after filtering.</summary>
         public bool IsDataRow(int rowHandle)
         {
             return rowHandle >= 0 && rowHandle < m_rows.Count;
@@ -26,38 +26,44 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool IsValidRowHandle(int rowHandle)
         {
-            return IsDataRow(rowHandle);
+            return IsDataRow(rowHandle) || IsGroupRow(rowHandle);
         }
 
-        /// <summary>Always false: the stand-in shows no group rows.</summary>
         public bool IsGroupRow(int rowHandle)
         {
-            return false;
+            return rowHandle < 0 && rowHandle >= -m_groups.Count;
         }
 
+        /// <summary>The grouping level of a group row; data rows lie one level below the last group.</summary>
         public int GetRowLevel(int rowHandle)
         {
-            return 0;
+            return IsGroupRow(rowHandle) ? Group(rowHandle).Level : m_groups.Count == 0 ? 0 : GroupCount;
         }
 
+        /// <summary>The group row holding the row, or InvalidRowHandle.</summary>
         public int GetParentRowHandle(int rowHandle)
         {
-            return GridControl.InvalidRowHandle;
+            if (IsGroupRow(rowHandle))
+            {
+                return Group(rowHandle).Parent;
+            }
+            int index = m_groups.FindIndex(g => g.Children.Contains(rowHandle) && IsDataRow(rowHandle));
+            return index < 0 ? GridControl.InvalidRowHandle : -index - 1;
         }
 
         public int GetChildRowCount(int rowHandle)
         {
-            return 0;
+            return IsGroupRow(rowHandle) ? Group(rowHandle).Children.Count : 0;
         }
 
         public int GetChildRowHandle(int rowHandle, int childIndex)
         {
-            return GridControl.InvalidRowHandle;
+            return GetChildRowCount(rowHandle) > childIndex && childIndex >= 0 ? Group(rowHandle).Children[childIndex] : GridControl.InvalidRowHandle;
         }
 
         public object GetGroupRowValue(int rowHandle)
         {
-            return null;
+            return IsGroupRow(rowHandle) ? Group(rowHandle).Value : null;
         }
 
         /// <summary>The data object of the row, or null.</summary>
@@ -74,16 +80,26 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The value of the row's field shown by the column.</summary>
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
-            if (column != null && column.UnboundGet != null)
+            if (rowHandle == GridControl.AutoFilterRowHandle)
             {
-                return IsDataRow(rowHandle) ? column.UnboundGet(m_rows[rowHandle]) : null;
+                return column?.AutoFilterValue;
             }
-            string expr = column?.UnboundExpression;
+            return IsDataRow(rowHandle) && column != null ? ItemValue(m_rows[rowHandle], column) : null;
+        }
+
+        /// <summary>The value a column shows for a row object: unbound, a quoted literal expression or its field.</summary>
+        private object ItemValue(object item, GridColumn column)
+        {
+            if (column.UnboundGet != null)
+            {
+                return column.UnboundGet(item);
+            }
+            string expr = column.UnboundExpression;
             if (!string.IsNullOrEmpty(expr) && expr.Length >= 2 && expr[0] == '\'' && expr[expr.Length - 1] == '\'')
             {
-                return IsDataRow(rowHandle) ? expr.Substring(1, expr.Length - 2) : null;
+                return expr.Substring(1, expr.Length - 2);
             }
-            return column == null ? null : GetRowCellValue(rowHandle, column.FieldName);
+            return Property(column.FieldName)?.GetValue(item);
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName)
@@ -95,12 +111,24 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
         {
-            return DisplayText(column, GetRowCellValue(rowHandle, column));
+            return DisplayText(column, GetRowCellValue(rowHandle, column), rowHandle);
         }
 
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
-            if (column != null && column.UnboundSet != null)
+            if (rowHandle == GridControl.AutoFilterRowHandle && column != null)
+            {
+                column.AutoFilterValue = value is bool b && !b ? null : value;
+                if (GridControl != null && GridControl.IsHandleCreated)
+                {
+                    GridControl.BeginInvoke(new Action(RefreshData));
+                }
+                else
+                {
+                    RefreshData();
+                }
+            }
+            else if (column != null && column.UnboundSet != null)
             {
                 if (IsDataRow(rowHandle))
                 {
@@ -129,7 +157,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, m_columns.ColumnByFieldName(fieldName), value));
         }
 
-        /// <summary>Re-reads the rows from the data source, applying filters and sorting.</summary>
+        /// <summary>Re-reads the rows from the data source, applying filters, sorting and grouping.</summary>
         public override void RefreshData()
         {
             if (m_building || InitCount > 0)
@@ -137,13 +165,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             object focused = GetFocusedRow();
-            HashSet<object> selected = new HashSet<object>(GetSelectedRows().Select(GetRow));
+            int focusedGroup = m_focusedRow;
+            List<object> selected = GetSelectedRows().Where(IsDataRow).Select(GetRow).ToList();
             m_rows.Clear();
             if (m_list != null)
             {
                 foreach (object item in m_list)
                 {
-                    if (m_columns.All(c => c.FilterInfo.Accepts(Property(c.FieldName)?.GetValue(item))))
+                    if (m_columns.All(c => c.FilterInfo.Accepts(Property(c.FieldName)?.GetValue(item)) && AutoFilterAccepts(c, ItemValue(item, c))))
                     {
                         m_rows.Add(item);
                     }
@@ -152,6 +181,36 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (m_sortLock == 0)
             {
                 Sort();
+            }
+            BuildGroups();
+            bool typing = GridControl != null && GridControl.ContainsFocus && focusedGroup == GridControl.AutoFilterRowHandle;
+            int focus = focused != null ? m_rows.IndexOf(focused) : typing || IsGroupRow(focusedGroup) ? focusedGroup : -1;
+            ShowRows(selected.Select(r => m_rows.IndexOf(r)), focus);
+        }
+
+        /// <summary>Gives the grid the rows to show, then selects and focuses the given rows (or their shown group rows).</summary>
+        private void ShowRows(IEnumerable<int> selected, int focus)
+        {
+            m_shown.Clear();
+            if (OptionsView.ShowAutoFilterRow)
+            {
+                m_shown.Add(GridControl.AutoFilterRowHandle);
+            }
+            if (m_groups.Count == 0)
+            {
+                m_shown.AddRange(Enumerable.Range(0, m_rows.Count));
+            }
+            for (int i = 0; i < m_groups.Count; i++)
+            {
+                if (m_groups[i].Level == 0)
+                {
+                    AddShown(-i - 1);
+                }
+            }
+            m_shownIndex.Clear();
+            for (int i = 0; i < m_shown.Count; i++)
+            {
+                m_shownIndex[m_shown[i]] = i;
             }
             var grid = GridControl;
             if (grid == null)
@@ -162,28 +221,34 @@ namespace DevExpress.XtraGrid.Views.Grid
             try
             {
                 grid.RowCount = 0;
-                grid.RowCount = m_rows.Count;
-                grid.ClearSelection();
-                for (int i = 0; i < m_rows.Count; i++)
+                foreach (DataGridViewColumn c in grid.Columns)
                 {
-                    if (selected.Contains(m_rows[i]))
-                    {
-                        grid.Rows[i].Selected = true;
-                    }
+                    GridColumn column = (GridColumn)c.Tag;
+                    c.Visible = ShownInRows(column);
+                    c.ReadOnly = !OptionsView.ShowAutoFilterRow && IsReadOnly(column);
+                }
+                grid.RowCount = grid.Columns.Count == 0 ? 0 : m_shown.Count;
+                grid.ClearSelection();
+                foreach (int i in selected.Select(ShownIndex).Where(i => i >= 0 && i < grid.RowCount))
+                {
+                    grid.Rows[i].Selected = true;
                 }
             }
             finally
             {
                 m_selectionLock--;
             }
-            int index = focused == null ? -1 : m_rows.IndexOf(focused);
-            if (index < 0 && m_rows.Count > 0)
+            while (focus != GridControl.InvalidRowHandle && ShownIndex(focus) < 0)
             {
-                index = 0;
+                focus = IsValidRowHandle(focus) ? GetParentRowHandle(focus) : GridControl.InvalidRowHandle;
             }
-            if (index >= 0)
+            if (focus == GridControl.InvalidRowHandle)
             {
-                FocusedRowHandle = index;
+                focus = m_shown.FirstOrDefault(h => h != GridControl.AutoFilterRowHandle);
+            }
+            if (ShownIndex(focus) >= 0)
+            {
+                FocusedRowHandle = focus;
             }
             else
             {
@@ -192,11 +257,38 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.Invalidate();
         }
 
+        private void AddShown(int rowHandle)
+        {
+            m_shown.Add(rowHandle);
+            if (IsGroupRow(rowHandle) && Group(rowHandle).Expanded)
+            {
+                Group(rowHandle).Children.ForEach(AddShown);
+            }
+        }
+
+        /// <summary>The grid row showing the handle, or -1.</summary>
+        internal int ShownIndex(int rowHandle)
+        {
+            int index;
+            return m_shownIndex.TryGetValue(rowHandle, out index) ? index : -1;
+        }
+
+        /// <summary>The handle of the row the grid shows at the index, or InvalidRowHandle.</summary>
+        internal int HandleAt(int index)
+        {
+            return index >= 0 && index < m_shown.Count ? m_shown[index] : GridControl.InvalidRowHandle;
+        }
+
+        private bool ShownInRows(GridColumn column)
+        {
+            return column.Visible && (OptionsView.ShowGroupedColumns || column.GroupIndex < 0);
+        }
+
         public void RefreshRow(int rowHandle)
         {
-            if (GridControl != null && IsDataRow(rowHandle))
+            if (GridControl != null && ShownIndex(rowHandle) >= 0)
             {
-                GridControl.InvalidateRow(rowHandle);
+                GridControl.InvalidateRow(ShownIndex(rowHandle));
             }
         }
 
@@ -208,9 +300,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void RefreshRowCell(int rowHandle, GridColumn column)
         {
             DataGridViewColumn c = FindGridColumn(column);
-            if (GridControl != null && c != null && IsDataRow(rowHandle))
+            if (GridControl != null && c != null && ShownIndex(rowHandle) >= 0)
             {
-                GridControl.InvalidateCell(c.Index, rowHandle);
+                GridControl.InvalidateCell(c.Index, ShownIndex(rowHandle));
             }
         }
 
@@ -223,15 +315,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowVisibleState IsRowVisible(int rowHandle)
         {
             var grid = GridControl;
-            if (grid == null || !IsDataRow(rowHandle))
+            int index = ShownIndex(rowHandle);
+            if (grid == null || index < 0)
             {
                 return RowVisibleState.Hidden;
             }
-            if (grid.Rows[rowHandle].Displayed)
+            if (grid.Rows[index].Displayed)
             {
                 int full = grid.DisplayedRowCount(false);
                 int first = Math.Max(0, grid.FirstDisplayedScrollingRowIndex);
-                return rowHandle < first + full ? RowVisibleState.Visible : RowVisibleState.PartiallyVisible;
+                return index < first + full ? RowVisibleState.Visible : RowVisibleState.PartiallyVisible;
             }
             return RowVisibleState.Hidden;
         }
@@ -275,10 +368,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool IsRowSelected(int rowHandle)
         {
-            return GridControl != null && IsDataRow(rowHandle) && GridControl.Rows[rowHandle].Selected;
+            return GridControl != null && ShownIndex(rowHandle) >= 0 && GridControl.Rows[ShownIndex(rowHandle)].Selected;
         }
 
-        /// <summary>Handles of the selected rows, in row order.</summary>
+        /// <summary>Handles of the selected group and data rows, in the order shown.</summary>
         public int[] GetSelectedRows()
         {
             var grid = GridControl;
@@ -286,7 +379,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return new int[0];
             }
-            return grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).ToArray();
+            return grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i).Select(HandleAt)
+                .Where(IsValidRowHandle).ToArray();
         }
 
         public void SelectAll()
@@ -311,14 +405,15 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void SetSelected(int rowHandle, bool selected)
         {
-            if (GridControl == null || !IsDataRow(rowHandle) || GridControl.Rows[rowHandle].Selected == selected)
+            int index = ShownIndex(rowHandle);
+            if (GridControl == null || !IsValidRowHandle(rowHandle) || index < 0 || GridControl.Rows[index].Selected == selected)
             {
                 return;
             }
             m_selectionLock++;
             try
             {
-                GridControl.Rows[rowHandle].Selected = selected;
+                GridControl.Rows[index].Selected = selected;
             }
             finally
             {
@@ -378,6 +473,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (GridColumn c in m_columns)
             {
                 c.FilterInfo = null;
+                c.AutoFilterValue = null;
             }
             EndSort();
         }
@@ -389,22 +485,109 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void ExpandAllGroups()
         {
+            SetExpanded(m_groups, true);
         }
 
         public void CollapseAllGroups()
         {
+            SetExpanded(m_groups, false);
         }
 
         public void ExpandGroupRow(int rowHandle)
         {
+            SetExpanded(m_groups.Where((g, i) => -i - 1 == rowHandle), true);
         }
 
         public void CollapseGroupRow(int rowHandle)
         {
+            SetExpanded(m_groups.Where((g, i) => -i - 1 == rowHandle), false);
         }
 
         public void ExpandGroupLevel(int level)
         {
+            SetExpanded(m_groups.Where(g => g.Level == level), true);
+        }
+
+        /// <summary>Expands or collapses the groups (kept across refreshes by their values), keeping selection and focus.</summary>
+        private void SetExpanded(IEnumerable<GroupRow> groups, bool expanded)
+        {
+            foreach (GroupRow g in groups.ToList())
+            {
+                g.Expanded = expanded;
+                if (expanded)
+                {
+                    m_expandedGroups.Add(g.Key);
+                }
+                else
+                {
+                    m_expandedGroups.Remove(g.Key);
+                }
+            }
+            ShowRows(GetSelectedRows(), m_focusedRow);
+        }
+
+        /// <summary>Makes the group rows of the grouped columns over the sorted rows.</summary>
+        private void BuildGroups()
+        {
+            m_groups.Clear();
+            List<GridColumn> grouped = GroupedColumns;
+            var open = new int[grouped.Count];
+            for (int row = 0; row < m_rows.Count && grouped.Count > 0; row++)
+            {
+                bool opened = row == 0;
+                for (int level = 0; level < grouped.Count; level++)
+                {
+                    object value = ItemValue(m_rows[row], grouped[level]);
+                    if (opened || !Equals(Group(open[level]).Value, value))
+                    {
+                        int parent = level == 0 ? GridControl.InvalidRowHandle : open[level - 1];
+                        string key = (level == 0 ? string.Empty : Group(parent).Key) + "\u0001" + Convert.ToString(value);
+                        m_groups.Add(new GroupRow { Level = level, Column = grouped[level], Value = value, Parent = parent, Key = key, Expanded = m_expandedGroups.Contains(key) });
+                        open[level] = -m_groups.Count;
+                        if (level > 0)
+                        {
+                            Group(parent).Children.Add(open[level]);
+                        }
+                        opened = true;
+                    }
+                    Group(open[level]).DataRowCount++;
+                }
+                Group(open[grouped.Count - 1]).Children.Add(row);
+            }
+        }
+
+        private GroupRow Group(int rowHandle)
+        {
+            return m_groups[-rowHandle - 1];
+        }
+
+        /// <summary>True when the row's value passes the column's auto filter row condition.</summary>
+        private static bool AutoFilterAccepts(GridColumn column, object value)
+        {
+            string wanted = Convert.ToString(column.AutoFilterValue);
+            string text = Convert.ToString(value) ?? string.Empty;
+            switch (column.OptionsFilter.AutoFilterCondition)
+            {
+                case AutoFilterCondition.Equals:
+                    return wanted.Length == 0 || string.Equals(text, wanted, StringComparison.OrdinalIgnoreCase);
+                case AutoFilterCondition.Contains:
+                    return text.IndexOf(wanted, StringComparison.OrdinalIgnoreCase) >= 0;
+                default:
+                    return text.StartsWith(wanted, StringComparison.OrdinalIgnoreCase);
+            }
+        }
+
+        /// <summary>A group row: the rows sharing one value of a grouped column under their parent group.</summary>
+        private class GroupRow
+        {
+            public int Level { get; set; }
+            public GridColumn Column { get; set; }
+            public object Value { get; set; }
+            public int Parent { get; set; }
+            public string Key { get; set; }
+            public bool Expanded { get; set; }
+            public int DataRowCount { get; set; }
+            public List<int> Children { get; } = new List<int>();
         }
 
         private void Sort()

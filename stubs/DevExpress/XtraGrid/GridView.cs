@@ -99,15 +99,25 @@ namespace DevExpress.XtraGrid.Views.Grid
     #region Options
     public class GridOptionsView
     {
+        private bool m_showAutoFilterRow;
+        private bool m_showGroupedColumns;
+
+        /// <summary>Called when an option that changes the shown rows or columns is set.</summary>
+        internal Action Changed { get; set; }
+
         public bool ColumnAutoWidth { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
-        public bool ShowAutoFilterRow { get; set; }
+
+        /// <summary>Shows an editable row above the data rows whose values filter the columns.</summary>
+        public bool ShowAutoFilterRow { get { return m_showAutoFilterRow; } set { m_showAutoFilterRow = value; Changed?.Invoke(); } }
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public DefaultBoolean ShowVerticalLines { get; set; }
-        public bool ShowGroupedColumns { get; set; }
+
+        /// <summary>Shows the grouped columns in the data rows as well.</summary>
+        public bool ShowGroupedColumns { get { return m_showGroupedColumns; } set { m_showGroupedColumns = value; Changed?.Invoke(); } }
         public bool ShowDetailButtons { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
     }
@@ -164,8 +174,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     #endregion
 
     /// <summary>
-    /// A table view over its GridControl (a DataGridView in virtual mode). Row handles are indexes into the
-    /// rows left after filtering and sorting; there are no group rows, so grouping only orders the rows.
+    /// A table view over its GridControl (a DataGridView in virtual mode). Data row handles are indexes into
+    /// the rows left after filtering and sorting; group rows have the handles -1, -2, ... in the order they
+    /// are made; the grid shows the auto filter row, the group rows and the data rows of expanded groups.
     /// </summary>
     public partial class GridView : ColumnView
     {
@@ -181,6 +192,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int m_focusedRow = GridControl.InvalidRowHandle;
         private bool m_building;
         private readonly HashSet<int> m_expandedMasters = new HashSet<int>();
+        private readonly List<GroupRow> m_groups = new List<GroupRow>();
+        private readonly HashSet<string> m_expandedGroups = new HashSet<string>();
+        private readonly List<int> m_shown = new List<int>();
+        private readonly Dictionary<int, int> m_shownIndex = new Dictionary<int, int>();
         #endregion
 
         #region Construction
@@ -188,6 +203,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             m_columns = new GridColumnCollection(this);
             m_sortInfo = new GridColumnSortInfoCollection(this);
+            OptionsView.Changed = RefreshData;
         }
 
         public GridView(IContainer container)
@@ -244,8 +260,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return m_columns.Where(c => c.SortOrder != ColumnSortOrder.None).ToList(); }
         }
 
-        /// <summary>Number of rows shown.</summary>
-        public int RowCount { get { return m_rows.Count; } }
+        /// <summary>Number of group and data rows shown.</summary>
+        public int RowCount { get { return m_shown.Count - (OptionsView.ShowAutoFilterRow ? 1 : 0); } }
 
         public int DataRowCount { get { return m_rows.Count; } }
 
@@ -258,14 +274,15 @@ namespace DevExpress.XtraGrid.Views.Grid
             set
             {
                 var grid = GridControl;
-                if (grid == null || value < 0 || value >= m_rows.Count)
+                int index = ShownIndex(value);
+                if (grid == null || index < 0 || index >= grid.RowCount)
                 {
                     return;
                 }
                 int col = grid.CurrentCell != null ? grid.CurrentCell.ColumnIndex : FirstVisibleGridColumn();
                 if (col >= 0)
                 {
-                    grid.CurrentCell = grid.Rows[value].Cells[col];
+                    grid.CurrentCell = grid.Rows[index].Cells[col];
                 }
                 SetFocused(value);
             }
@@ -283,9 +300,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 var grid = GridControl;
                 DataGridViewColumn c = FindGridColumn(value);
-                if (grid != null && c != null && m_focusedRow >= 0 && c.Visible)
+                if (grid != null && c != null && ShownIndex(m_focusedRow) >= 0 && c.Visible)
                 {
-                    grid.CurrentCell = grid.Rows[m_focusedRow].Cells[c.Index];
+                    grid.CurrentCell = grid.Rows[ShownIndex(m_focusedRow)].Cells[c.Index];
                 }
             }
         }
@@ -299,7 +316,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return GridControl == null ? 0 : Math.Max(0, GridControl.FirstDisplayedScrollingRowIndex); }
             set
             {
-                if (GridControl != null && value >= 0 && value < m_rows.Count)
+                if (GridControl != null && value >= 0 && value < m_shown.Count)
                 {
                     GridControl.FirstDisplayedScrollingRowIndex = value;
                 }

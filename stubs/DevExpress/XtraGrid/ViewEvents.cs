@@ -53,18 +53,19 @@ namespace DevExpress.XtraGrid.Views.Base
     /// <summary>Lets a handler replace the text shown for a value.</summary>
     public class CustomColumnDisplayTextEventArgs : EventArgs
     {
-        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText)
+        public CustomColumnDisplayTextEventArgs(GridColumn column, object value, string displayText, int groupRowHandle)
         {
             Column = column;
             Value = value;
             DisplayText = displayText;
+            GroupRowHandle = groupRowHandle;
         }
 
         public GridColumn Column { get; private set; }
         public object Value { get; private set; }
         public string DisplayText { get; set; }
-        public bool IsForGroupRow { get { return false; } }
-        public int GroupRowHandle { get { return 0; } }
+        public bool IsForGroupRow { get { return GroupRowHandle < 0 && GroupRowHandle > GridControl.AutoFilterRowHandle; } }
+        public int GroupRowHandle { get; private set; }
     }
 
     public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
@@ -314,7 +315,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InRow { get { return HitTest == GridHitTest.RowCell || HitTest == GridHitTest.Row || HitTest == GridHitTest.RowIndicator; } }
         public bool InRowCell { get { return HitTest == GridHitTest.RowCell; } }
         public bool InDataRow { get { return InRow && RowHandle >= 0; } }
-        public bool InGroupRow { get { return false; } }
+        public bool InGroupRow { get { return InRow && RowHandle < 0 && RowHandle > GridControl.AutoFilterRowHandle; } }
         public bool InColumnPanel { get { return HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel; } }
     }
 
@@ -366,11 +367,12 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridRowInfo GetGridRowInfo(int rowHandle)
         {
             var grid = m_view.GridControl;
-            if (grid == null || rowHandle < 0 || rowHandle >= grid.RowCount)
+            int index = m_view.ShownIndex(rowHandle);
+            if (grid == null || index < 0)
             {
                 return null;
             }
-            return new GridRowInfo { RowHandle = rowHandle, Bounds = grid.GetRowDisplayRectangle(rowHandle, false) };
+            return new GridRowInfo { RowHandle = rowHandle, Bounds = grid.GetRowDisplayRectangle(index, false) };
         }
 
         public GridCellInfo GetGridCellInfo(int rowHandle, GridColumn column)

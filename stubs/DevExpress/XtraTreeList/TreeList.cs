@@ -223,8 +223,13 @@ namespace DevExpress.XtraTreeList.Columns
             }
         }
 
+        /// <summary>Adds the column at the index; a column the tree list holds already is not added twice.</summary>
         protected override void InsertItem(int index, TreeListColumn item)
         {
+            if (Contains(item))
+            {
+                return;
+            }
             base.InsertItem(index, item);
             for (int i = 0; i < Count; i++)
             {
