@@ -25,6 +25,9 @@ x varbinary, v sql_variant sent as nvarchar); to add one, add an entry to VIEWS 
                      is_filetable temporal_type is_memory_optimized
   sys.views          OBJECT_COLS + with_check_option is_date_correlation_view has_opaque_metadata
   sys.procedures     OBJECT_COLS + is_auto_executed
+  sys.synonyms       OBJECT_COLS + base_object_name
+  sys.sequences      OBJECT_COLS + start_value increment minimum_value maximum_value is_cycling is_cached
+                     cache_size system_type_id user_type_id precision scale current_value
   sys.columns        object_id name column_id system_type_id user_type_id max_length precision scale
                      collation_name is_nullable is_ansi_padded is_rowguidcol is_identity is_computed
                      is_filestream is_replicated is_xml_document xml_collection_id default_object_id
@@ -32,7 +35,7 @@ x varbinary, v sql_variant sent as nvarchar); to add one, add an entry to VIEWS 
   sys.identity_columns  object_id name column_id seed_value increment_value last_value
   sys.types          name system_type_id user_type_id schema_id principal_id max_length precision scale
                      collation_name is_nullable is_user_defined is_assembly_type default_object_id
-                     rule_object_id is_table_type
+                     rule_object_id is_table_type   (the system types, then the alias types)
   sys.indexes        object_id name index_id type type_desc is_unique data_space_id ignore_dup_key
                      is_primary_key is_unique_constraint fill_factor is_padded is_disabled is_hypothetical
                      allow_row_locks allow_page_locks has_filter filter_definition
@@ -104,7 +107,7 @@ TYPE_DESC = {
     'U': 'USER_TABLE', 'V': 'VIEW', 'P': 'SQL_STORED_PROCEDURE', 'FN': 'SQL_SCALAR_FUNCTION',
     'IF': 'SQL_INLINE_TABLE_VALUED_FUNCTION', 'TF': 'SQL_TABLE_VALUED_FUNCTION', 'TR': 'SQL_TRIGGER',
     'PK': 'PRIMARY_KEY_CONSTRAINT', 'UQ': 'UNIQUE_CONSTRAINT', 'F': 'FOREIGN_KEY_CONSTRAINT',
-    'C': 'CHECK_CONSTRAINT', 'D': 'DEFAULT_CONSTRAINT',
+    'C': 'CHECK_CONSTRAINT', 'D': 'DEFAULT_CONSTRAINT', 'SN': 'SYNONYM', 'SO': 'SEQUENCE_OBJECT',
 }
 
 ACTIONS = ['NO_ACTION', 'CASCADE', 'SET_NULL', 'SET_DEFAULT']
@@ -165,11 +168,22 @@ def procedures(db):
     return (_obj(o) + (0,) for o in _of(db, 'P'))
 
 
+def synonyms(db):
+    return (_obj(o) + (o.base_object_name,) for o in _of(db, 'SN'))
+
+
+def sequences(db):
+    for o in _of(db, 'SO'):
+        yield _obj(o) + (str(o.start_value), str(o.increment), str(o.minimum_value), str(o.maximum_value), o.is_cycling,
+                         o.is_cached, o.cache_size, o.system_type_id, o.user_type_id, o.precision, o.scale,
+                         str(o.start_value))
+
+
 def columns(db):
     for o in _of(db, 'U', 'V'):
         for c in o.columns:
             t = TYPES.get(c.type, TYPES['sql_variant'])
-            yield (o.object_id, c.name, c.column_id, t[0], t[1], c.max_length, c.precision, c.scale,
+            yield (o.object_id, c.name, c.column_id, t[0], getattr(c, 'user_type_id', None) or t[1], c.max_length, c.precision, c.scale,
                    COLLATION if t[5] else None, c.nullable, 1 if t[5] else 0, 0, 1 if c.identity else 0, 0, 0, 0,
                    0, 0, c.default_id, 0, 0, 0)
 
@@ -184,6 +198,10 @@ def identity_columns(db):
 def types(db):
     for name, t in sorted(TYPES.items(), key=lambda kv: kv[1][1]):
         yield (name, t[0], t[1], 4, None, t[2], t[3], t[4], COLLATION if t[5] else None, 1, 0, 0, 0, 0, 0)
+    for u in db.types:
+        t = TYPES[u.base]
+        yield (u.name, t[0], u.user_type_id, u.schema_id, None, u.max_length, u.precision, u.scale,
+               COLLATION if t[5] else None, u.nullable, 1, 0, 0, 0, 0)
 
 
 def indexes(db):
@@ -352,6 +370,10 @@ VIEWS = {
                    'is_filetable:b temporal_type:t is_memory_optimized:b', tables),
     'sys.views': (OBJECT_COLS + 'with_check_option:b is_date_correlation_view:b has_opaque_metadata:b', views),
     'sys.procedures': (OBJECT_COLS + 'is_auto_executed:b', procedures),
+    'sys.synonyms': (OBJECT_COLS + 'base_object_name:s', synonyms),
+    'sys.sequences': (OBJECT_COLS + 'start_value:v increment:v minimum_value:v maximum_value:v is_cycling:b '
+                      'is_cached:b cache_size:i system_type_id:t user_type_id:i precision:t scale:t current_value:v',
+                      sequences),
     'sys.columns': ('object_id:i name:s column_id:i system_type_id:t user_type_id:i max_length:h precision:t '
                     'scale:t collation_name:s is_nullable:b is_ansi_padded:b is_rowguidcol:b is_identity:b '
                     'is_computed:b is_filestream:b is_replicated:b is_xml_document:b xml_collection_id:i '

@@ -2,8 +2,8 @@
 
 Every database is a set of shared-cache in-memory SQLite stores: `main` holds schema dbo, each other schema is
 an attached store of its own name, and `sys` / `information_schema` hold the catalog (catalog.py). The DDL
-handlers (DDL) keep a model of what was created (objects, columns, constraints, indexes, principals,
-extended properties) from which the catalog is refilled; everything else is rewritten (tsql.py) and run by
+handlers (DDL) keep a model of what was created (objects, columns, constraints, indexes, principals, alias
+types, extended properties) from which the catalog is refilled; everything else is rewritten (tsql.py) and run by
 SQLite. All execution is serialised by Server.lock.
 """
 
@@ -203,6 +203,7 @@ class Database(object):
         self.objects = {}
         self.indexes = []
         self.principals = []
+        self.types = []
         self.role_members = []
         self.ext_props = []
         self.dirty = True
@@ -271,6 +272,12 @@ class Database(object):
 
     def principal(self, name):
         return next((p for p in self.principals if p.name.lower() == name.lower()), None)
+
+    def user_type(self, parts):
+        """The alias type a (possibly schema-qualified) name gives, or None."""
+        schema = parts[-2].lower() if len(parts) >= 2 and parts[-2] else None
+        return next((t for t in self.types if t.name.lower() == (parts[-1] or '').lower()
+                     and schema in (None, self.schema_name(t.schema_id).lower())), None)
 
     def last_identity(self, table, column):
         row = self.conn.execute('SELECT max("%s") FROM "%s"."%s"' % (column.name, self.alias(table.schema_id), table.name)).fetchone()
@@ -549,23 +556,14 @@ def _sqlite_expr(db, toks):
 
 def _column_def(db, table, item, sql_cols, sql_cons):
     col = Rec(name=ident(item[0]), column_id=len(table.columns) + 1, nullable=1, identity=None, default_id=0)
-    col.type = (ident(item[1]) or '').lower()
-    k, args = 2, []
-    if k < len(item) and item[k].text == '(':
-        end = close_paren(item, k)
-        args = [t.low for t in item[k + 1:end] if t.text != ',']
-        k = end + 1
-    t = catalog.TYPES.get(col.type, catalog.TYPES['sql_variant'])
-    col.max_length, col.precision, col.scale = t[2], t[3], t[4]
-    if col.type in ('nvarchar', 'nchar', 'varchar', 'char', 'varbinary', 'binary'):
-        n = -1 if args[:1] == ['max'] else int(args[0]) if args else 1
-        col.max_length = n * 2 if col.type in ('nvarchar', 'nchar') and n > 0 else n
-    elif col.type in ('decimal', 'numeric'):
-        col.precision = int(args[0]) if args else 18
-        col.scale = int(args[1]) if len(args) > 1 else 0
-        col.max_length = 5 if col.precision <= 9 else 9 if col.precision <= 19 else 13 if col.precision <= 28 else 17
-    elif col.type in ('time', 'datetime2') and args:
-        col.scale = int(args[0])
+    parts, k = parse_name(item, 1)
+    col.type = (parts[-1] or '').lower()
+    alias = db.user_type(parts) if col.type not in catalog.TYPES else None
+    col.max_length, col.precision, col.scale, k = _sized(col.type, item, k)
+    if alias:
+        # Stored as its base type; sys.columns names the alias type.
+        col.type, col.user_type_id, col.nullable = alias.base, alias.user_type_id, alias.nullable
+        col.max_length, col.precision, col.scale = alias.max_length, alias.precision, alias.scale
     table.columns.append(col)
     decl = ['"%s"' % col.name, col.type or 'blob']
     pending = None
@@ -631,6 +629,27 @@ def _column_def(db, table, item, sql_cols, sql_cons):
         decl.append('NOT NULL')
     sql_cols.append(decl)
     return col
+
+
+def _sized(kind, toks, k):
+    """(max_length, precision, scale, next index) of type `kind` with its optional '(args)' at k."""
+    args = []
+    if k < len(toks) and toks[k].text == '(':
+        end = close_paren(toks, k)
+        args = [t.low for t in toks[k + 1:end] if t.text != ',']
+        k = end + 1
+    t = catalog.TYPES.get(kind, catalog.TYPES['sql_variant'])
+    max_length, precision, scale = t[2], t[3], t[4]
+    if kind in ('nvarchar', 'nchar', 'varchar', 'char', 'varbinary', 'binary'):
+        n = -1 if args[:1] == ['max'] else int(args[0]) if args else 1
+        max_length = n * 2 if kind in ('nvarchar', 'nchar') and n > 0 else n
+    elif kind in ('decimal', 'numeric'):
+        precision = int(args[0]) if args else 18
+        scale = int(args[1]) if len(args) > 1 else 0
+        max_length = 5 if precision <= 9 else 9 if precision <= 19 else 13 if precision <= 28 else 17
+    elif kind in ('time', 'datetime2') and args:
+        scale = int(args[0])
+    return max_length, precision, scale, k
 
 
 def _key(db, table, name, kind, cols, clustering):
@@ -888,6 +907,84 @@ def alter_role(db, toks, text):
     return None
 
 
+def create_type(db, toks, text):
+    """CREATE TYPE name FROM base[(args)] [NOT] NULL: an alias type (table and CLR types are not kept)."""
+    schema, name, k = _name_at(db, toks, 2)
+    if k >= len(toks) or toks[k].low != 'from':
+        raise SqlError(102, 'The stand-in keeps alias types only (CREATE TYPE .. FROM ..).')
+    base = (ident(toks[k + 1]) or '').lower()
+    if base not in catalog.TYPES:
+        raise SqlError(2715, 'Column, parameter, or variable #1: Cannot find data type %s.' % base)
+    if db.user_type([schema.name, name]):
+        raise SqlError(219, "The type '%s.%s' already exists, or you do not have permission to create it." % (schema.name, name))
+    max_length, precision, scale, k = _sized(base, toks, k + 2)
+    db.types.append(Rec(user_type_id=max([t.user_type_id for t in db.types] + [256]) + 1, name=name,
+                        schema_id=schema.schema_id, base=base, max_length=max_length, precision=precision, scale=scale,
+                        nullable=0 if k < len(toks) and toks[k].low == 'not' else 1))
+    db.dirty = True
+    return None
+
+
+def create_synonym(db, toks, text):
+    """CREATE SYNONYM name FOR base: kept with the base's name fully quoted, as sys.synonyms shows it."""
+    schema, name, k = _name_at(db, toks, 2)
+    if k >= len(toks) or toks[k].low != 'for':
+        raise SqlError(102, "Incorrect syntax near '%s'." % (toks[k].text if k < len(toks) else name))
+    parts = parse_name(toks, k + 1)[0]
+    db.add_object('SN', name, schema.schema_id, base_object_name='.'.join('[%s]' % p if p else '' for p in parts))
+    return None
+
+
+#: integer type of a sequence -> (minimum, maximum)
+SEQUENCE_RANGES = {'tinyint': (0, 255), 'smallint': (-2 ** 15, 2 ** 15 - 1), 'int': (-2 ** 31, 2 ** 31 - 1),
+                   'bigint': (-2 ** 63, 2 ** 63 - 1)}
+
+
+def _number(toks, k):
+    """A signed whole number at k -> (value or None, next index)."""
+    j = k + 1 if k < len(toks) and toks[k].text in ('-', '+') else k
+    if j < len(toks) and toks[j].kind == 'num':
+        return int(decimal.Decimal(toks[j].text)) * (-1 if j > k and toks[k].text == '-' else 1), j + 1
+    return None, k
+
+
+def create_sequence(db, toks, text):
+    """CREATE SEQUENCE name [AS type] [START WITH n] [INCREMENT BY n] [[NO] MINVALUE/MAXVALUE/CYCLE/CACHE [n]]:
+    kept with the values sys.sequences shows (no NEXT VALUE FOR)."""
+    schema, name, k = _name_at(db, toks, 2)
+    kind, opts = 'bigint', {}
+    precision, scale = catalog.TYPES[kind][3], 0
+    while k < len(toks):
+        w = toks[k].low
+        if w == 'as':
+            kind = (ident(toks[k + 1]) or '').lower()
+            _, precision, scale, k = _sized(kind, toks, k + 2)
+        elif w == 'no' and k + 1 < len(toks):
+            opts['no ' + toks[k + 1].low] = True
+            k += 2
+        elif w in ('start', 'increment', 'minvalue', 'maxvalue', 'cycle', 'cache'):
+            opts[w], k = _number(toks, k + (2 if w in ('start', 'increment') else 1))
+        else:
+            raise SqlError(102, "Incorrect syntax near '%s'." % toks[k].text)
+    if kind in ('decimal', 'numeric') and scale == 0:
+        low, high = -(10 ** precision - 1), 10 ** precision - 1
+    elif kind in SEQUENCE_RANGES:
+        low, high = SEQUENCE_RANGES[kind]
+    else:
+        raise SqlError(11702, "The sequence object '%s' must be of data type int, bigint, smallint, tinyint, or decimal "
+                              "or numeric with a scale of 0." % name)
+    increment = opts.get('increment') or 1
+    low = low if opts.get('minvalue') is None else opts['minvalue']
+    high = high if opts.get('maxvalue') is None else opts['maxvalue']
+    start = opts.get('start')
+    start = (low if increment > 0 else high) if start is None else start
+    t = catalog.TYPES[kind]
+    db.add_object('SO', name, schema.schema_id, start_value=start, increment=increment, minimum_value=low,
+                  maximum_value=high, is_cycling=1 if 'cycle' in opts else 0, is_cached=0 if 'no cache' in opts else 1,
+                  cache_size=opts.get('cache'), system_type_id=t[0], user_type_id=t[1], precision=precision, scale=scale)
+    return None
+
+
 def drop(db, toks, text):
     kind = toks[1].low
     k = 4 if len(toks) > 3 and toks[2].low == 'if' else 2
@@ -896,8 +993,22 @@ def drop(db, toks, text):
         db.indexes = [i for i in db.indexes if i.name.lower() != name.lower()]
         db.dirty = True
         return None
+    if kind == 'type':
+        parts = parse_name(toks, k)[0]
+        t = db.user_type(parts)
+        if t is None:
+            if k == 4:
+                return None
+            raise SqlError(218, "Cannot find the type '%s', because it does not exist or you do not have permission." % parts[-1])
+        user = next((o for o in db.objects.values() if any(getattr(c, 'user_type_id', None) == t.user_type_id for c in o.columns)), None)
+        if user is not None:
+            raise SqlError(3732, "Cannot drop type '%s' because it is being referenced by object '%s'. There may be other "
+                                 "objects that reference this type." % (t.name, user.name))
+        db.types.remove(t)
+        db.dirty = True
+        return None
     types = {'table': ('U',), 'view': ('V',), 'proc': ('P',), 'procedure': ('P',), 'function': ('FN', 'IF', 'TF'),
-             'trigger': ('TR',)}.get(kind)
+             'trigger': ('TR',), 'synonym': ('SN',), 'sequence': ('SO',)}.get(kind)
     if types is None:
         return db.run(text)
     for part in split_top(toks[k:]):
@@ -1013,5 +1124,6 @@ DDL = [
     ('create proc', create_module), ('create function', create_module), ('create trigger', create_module),
     ('alter view', create_module), ('alter procedure', create_module), ('alter proc', create_module),
     ('alter function', create_module), ('alter trigger', create_module), ('create user', create_principal),
-    ('create role', create_principal), ('alter role', alter_role), ('drop', drop),
+    ('create role', create_principal), ('alter role', alter_role), ('create type', create_type),
+    ('create synonym', create_synonym), ('create sequence', create_sequence), ('drop', drop),
 ]

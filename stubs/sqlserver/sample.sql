@@ -1,10 +1,13 @@
 -- Sample database of the SQL Server stand-in: two schemas, keys and constraints of each kind, an index,
--- the common column types, a view, a procedure, a function, a trigger, a user and a role.
+-- the common column types, an alias type, a view, a procedure, a function, a trigger, a synonym, a sequence,
+-- a user and a role.
 CREATE DATABASE SampleDb;
 GO
 USE SampleDb;
 GO
 CREATE SCHEMA Sales AUTHORIZATION dbo;
+GO
+CREATE TYPE dbo.Phone FROM nvarchar(20) NULL;
 GO
 CREATE TABLE dbo.Customers (
     CustomerId int IDENTITY(1,1) NOT NULL CONSTRAINT PK_Customers PRIMARY KEY CLUSTERED,
@@ -13,7 +16,8 @@ CREATE TABLE dbo.Customers (
     IsActive bit NOT NULL CONSTRAINT DF_Customers_IsActive DEFAULT (1),
     CreatedAt datetime NOT NULL CONSTRAINT DF_Customers_CreatedAt DEFAULT (getdate()),
     Notes nvarchar(max) NULL,
-    RowGuid uniqueidentifier NOT NULL CONSTRAINT DF_Customers_RowGuid DEFAULT (newid())
+    RowGuid uniqueidentifier NOT NULL CONSTRAINT DF_Customers_RowGuid DEFAULT (newid()),
+    Phone dbo.Phone
 );
 
 CREATE TABLE dbo.Products (
@@ -99,6 +103,8 @@ BEGIN
     WHERE o.OrderId IN (SELECT OrderId FROM inserted UNION SELECT OrderId FROM deleted);
 END
 GO
+CREATE SYNONYM dbo.Clients FOR dbo.Customers;
+CREATE SEQUENCE Sales.InvoiceNumbers AS int START WITH 1000 INCREMENT BY 1;
 CREATE ROLE SalesReaders AUTHORIZATION dbo;
 CREATE USER SampleUser WITHOUT LOGIN WITH DEFAULT_SCHEMA = Sales;
 ALTER ROLE SalesReaders ADD MEMBER SampleUser;

@@ -105,6 +105,18 @@ namespace SelsaRen.Tests
         }
 
         [Fact]
+        public void StructureScriptsAliasTypesSynonymsAndSequences()
+        {
+            string script = Script();
+            int type = At(script, "CREATE TYPE [dbo].[Phone] FROM [nvarchar](20) NULL");
+            Assert.True(type < At(script, "CREATE TABLE [dbo].[Customers]"));
+            Assert.Contains("[Phone] [dbo].[Phone] NULL", script);
+            Assert.Contains("CREATE SYNONYM [dbo].[Clients] FOR [dbo].[Customers]", script);
+            Assert.Contains("CREATE SEQUENCE [Sales].[InvoiceNumbers] AS [int] START WITH 1000 INCREMENT BY 1 "
+                + "MINVALUE -2147483648 MAXVALUE 2147483647", script);
+        }
+
+        [Fact]
         public void DataModeWritesInserts()
         {
             string script = Script(o => o.Mode = Mode.Data);

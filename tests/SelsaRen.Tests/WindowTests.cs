@@ -182,8 +182,9 @@ namespace SelsaRen.Tests
             Assert.True(ScriptProject.Instance.IsExists);
             Assert.Equal(0, main.GetCheckedObjectsCount(true));
 
-            // The user checks every object the grid shows.
-            foreach (StructureRow row in ScriptProject.Instance.Model.DisplayStructureRow)
+            // The user checks the tables and procedures (kinds the load wizard lists, so the project
+            // opened again through it shows them).
+            foreach (StructureRow row in ScriptProject.Instance.Model.DisplayStructureRow.Where(r => r.ObjectTypeName == "Tables" || r.ObjectTypeName == "Procedures"))
             {
                 row.Checked = true;
             }

@@ -19,6 +19,7 @@ namespace SelsaRen.Common.Scripting
         private readonly Dictionary<string, SqlObject> m_principals = new Dictionary<string, SqlObject>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<int, string> m_principalNames = new Dictionary<int, string>();
         private readonly Dictionary<int, string> m_schemaNames = new Dictionary<int, string>();
+        private readonly Dictionary<int, DataRow> m_types = new Dictionary<int, DataRow>();
         private Dictionary<int, string> m_modules;
 
         #endregion
@@ -177,6 +178,7 @@ namespace SelsaRen.Common.Scripting
                 m_modules[Int(row, "object_id")] = Str(row, "definition");
             }
 
+            LoadTypes();
             DataTable objects = Query("SELECT o.object_id, o.name, o.type, o.parent_object_id, o.is_ms_shipped, o.schema_id "
                 + "FROM sys.objects AS o ORDER BY o.object_id");
             List<DataRow> triggers = new List<DataRow>();
@@ -225,12 +227,11 @@ namespace SelsaRen.Common.Scripting
                 }
                 if (obj != null)
                 {
-                    obj.Id = id;
-                    obj.IsSystemObject = Bool(row, "is_ms_shipped");
-                    m_byId[id] = obj;
-                    m_scripting.Add(obj);
+                    Register(obj, row);
                 }
             }
+            LoadSynonyms();
+            LoadSequences();
 
             LoadColumns();
             LoadRowCounts();
@@ -238,6 +239,98 @@ namespace SelsaRen.Common.Scripting
             LoadForeignKeys();
             LoadChecks();
             LoadTriggers(triggers);
+        }
+
+        /// <summary>
+        /// Adds an object of sys.objects (its object_id and is_ms_shipped in <paramref name="row"/>).
+        /// </summary>
+        private void Register(SqlObject obj, DataRow row)
+        {
+            obj.Id = Int(row, "object_id");
+            obj.IsSystemObject = Bool(row, "is_ms_shipped");
+            m_byId[obj.Id] = obj;
+            m_scripting.Add(obj);
+        }
+
+        /// <summary>
+        /// The type <paramref name="userTypeId"/> as T-SQL writes it: [schema].[name] for a user
+        /// type, else the built-in type with the given length, precision and scale.
+        /// </summary>
+        private string TypeName(int userTypeId, int maxLength, int precision, int scale)
+        {
+            DataRow type = m_types[userTypeId];
+            if (!Bool(type, "is_user_defined"))
+            {
+                return SqlColumn.NativeType(Str(type, "name"), maxLength, precision, scale);
+            }
+            m_schemaNames.TryGetValue(Int(type, "schema_id"), out string owner);
+            return m_scripting.FormatProvider.SquareQuoted(owner) + "." + m_scripting.FormatProvider.SquareQuoted(Str(type, "name"));
+        }
+
+        /// <summary>
+        /// Reads every type (the columns' and sequences' types) and, when wanted, the alias types.
+        /// </summary>
+        private void LoadTypes()
+        {
+            foreach (DataRow row in Query("SELECT t.user_type_id, t.system_type_id, t.name, t.schema_id, t.is_user_defined, "
+                + "t.max_length, t.precision, t.scale, t.is_nullable FROM sys.types AS t").Rows)
+            {
+                m_types[Int(row, "user_type_id")] = row;
+            }
+            if (!Wants(SqlObjClass.UserDataType))
+            {
+                return;
+            }
+            foreach (DataRow row in Query("SELECT t.user_type_id, t.system_type_id, t.name, t.schema_id, t.max_length, t.precision, "
+                + "t.scale, t.is_nullable FROM sys.types AS t "
+                + "WHERE t.is_user_defined = 1 AND t.is_table_type = 0 AND t.is_assembly_type = 0 ORDER BY t.user_type_id").Rows)
+            {
+                m_schemaNames.TryGetValue(Int(row, "schema_id"), out string owner);
+                string definition = "FROM " + TypeName(Int(row, "system_type_id"), Int(row, "max_length"), Int(row, "precision"),
+                    Int(row, "scale")) + (Bool(row, "is_nullable") ? " NULL" : " NOT NULL");
+                SqlDataType type = new SqlDataType(m_scripting, owner, Str(row, "name"), definition);
+                type.Id = Int(row, "user_type_id");
+                m_scripting.Add(type);
+            }
+        }
+
+        private void LoadSynonyms()
+        {
+            if (!Wants(SqlObjClass.Synonym))
+            {
+                return;
+            }
+            foreach (DataRow row in Query("SELECT s.object_id, s.name, s.schema_id, s.is_ms_shipped, s.base_object_name "
+                + "FROM sys.synonyms AS s ORDER BY s.object_id").Rows)
+            {
+                m_schemaNames.TryGetValue(Int(row, "schema_id"), out string owner);
+                Register(new Sql2005Synonym(m_scripting, owner, Str(row, "name"), "FOR " + Str(row, "base_object_name")), row);
+            }
+        }
+
+        /// <summary>
+        /// Sequences (SQL Server 2012 and later): type, start, increment, bounds, cycling and cache
+        /// as the catalog gives them.
+        /// </summary>
+        private void LoadSequences()
+        {
+            int version = m_scripting.Description.ServerVersion;
+            if (!Wants(SqlObjClass.Sequence) || (version > 0 && version < 110))
+            {
+                return;
+            }
+            foreach (DataRow row in Query("SELECT s.object_id, s.name, s.schema_id, s.is_ms_shipped, s.user_type_id, s.precision, s.scale, "
+                + "s.start_value, s.increment, s.minimum_value, s.maximum_value, s.is_cycling, s.is_cached, s.cache_size "
+                + "FROM sys.sequences AS s ORDER BY s.object_id").Rows)
+            {
+                m_schemaNames.TryGetValue(Int(row, "schema_id"), out string owner);
+                string definition = string.Format("AS {0} START WITH {1} INCREMENT BY {2} MINVALUE {3} MAXVALUE {4}{5}{6}",
+                    TypeName(Int(row, "user_type_id"), 0, Int(row, "precision"), Int(row, "scale")), Str(row, "start_value"),
+                    Str(row, "increment"), Str(row, "minimum_value"), Str(row, "maximum_value"),
+                    Bool(row, "is_cycling") ? " CYCLE" : string.Empty,
+                    !Bool(row, "is_cached") ? " NO CACHE" : row["cache_size"] == DBNull.Value ? string.Empty : " CACHE " + Str(row, "cache_size"));
+                Register(new SqlSequence(m_scripting, owner, Str(row, "name"), definition), row);
+            }
         }
 
         /// <summary>
@@ -258,12 +351,6 @@ namespace SelsaRen.Common.Scripting
 
         private void LoadColumns()
         {
-            Dictionary<int, DataRow> types = new Dictionary<int, DataRow>();
-            foreach (DataRow row in Query("SELECT t.user_type_id, t.system_type_id, t.name, t.schema_id, t.is_user_defined, "
-                + "t.max_length, t.precision, t.scale, t.is_nullable FROM sys.types AS t").Rows)
-            {
-                types[Int(row, "user_type_id")] = row;
-            }
             Dictionary<string, string> defaults = new Dictionary<string, string>();
             foreach (DataRow row in Query("SELECT d.parent_object_id, d.parent_column_id, d.name, d.definition FROM sys.default_constraints AS d").Rows)
             {
@@ -288,14 +375,14 @@ namespace SelsaRen.Common.Scripting
                 column.UserTypeId = Int(row, "user_type_id");
                 DataRow type;
                 DataRow native;
-                if (types.TryGetValue(column.UserTypeId, out type))
+                if (m_types.TryGetValue(column.UserTypeId, out type))
                 {
                     column.HasUserType = Bool(type, "is_user_defined");
                     column.UserTypeName = Str(type, "name");
                     m_schemaNames.TryGetValue(Int(type, "schema_id"), out string typeSchema);
                     column.UserTypeSchema = typeSchema;
                 }
-                column.NativeTypeName = types.TryGetValue(column.NativeTypeId, out native) ? Str(native, "name") : column.UserTypeName;
+                column.NativeTypeName = m_types.TryGetValue(column.NativeTypeId, out native) ? Str(native, "name") : column.UserTypeName;
                 column.MaxLength = Int(row, "max_length");
                 column.Scale = Int(row, "scale");
                 column.Precision = column.NativeTypeName == "decimal" || column.NativeTypeName == "numeric"
@@ -586,6 +673,14 @@ namespace SelsaRen.Common.Scripting
             if (obj is SqlFunction)
             {
                 return "FUNCTION";
+            }
+            if (obj is Sql2005Synonym)
+            {
+                return "SYNONYM";
+            }
+            if (obj is SqlSequence)
+            {
+                return "SEQUENCE";
             }
             return obj is SqlRule ? "RULE" : "DEFAULT";
         }

@@ -76,26 +76,34 @@ namespace SelsaRen.Common.Scripting
                 {
                     return Formater.SquareQuoted(UserTypeSchema) + "." + Formater.SquareQuoted(UserTypeName);
                 }
-                string type = NativeTypeName;
-                switch (NativeTypeName)
-                {
-                    case "varchar":
-                    case "char":
-                    case "varbinary":
-                    case "binary":
-                    case "nvarchar":
-                    case "nchar":
-                        return string.Format("[{0}]({1})", type, MaxLength == -1 ? "max" : (type.StartsWith("n") ? MaxLength / 2 : MaxLength).ToString());
-                    case "decimal":
-                    case "numeric":
-                        return string.Format("[{0}]({1}, {2})", type, Precision, Scale);
-                    case "datetime2":
-                    case "time":
-                    case "datetimeoffset":
-                        return string.Format("[{0}]({1})", type, Scale);
-                    default:
-                        return "[" + type + "]";
-                }
+                return NativeType(NativeTypeName, MaxLength, Precision, Scale);
+            }
+        }
+
+        /// <summary>
+        /// A built-in type as T-SQL writes it, from its catalog name, max_length (bytes, -1 for
+        /// max), precision and scale.
+        /// </summary>
+        internal static string NativeType(string type, int maxLength, int precision, int scale)
+        {
+            switch (type)
+            {
+                case "varchar":
+                case "char":
+                case "varbinary":
+                case "binary":
+                case "nvarchar":
+                case "nchar":
+                    return string.Format("[{0}]({1})", type, maxLength == -1 ? "max" : (type.StartsWith("n") ? maxLength / 2 : maxLength).ToString());
+                case "decimal":
+                case "numeric":
+                    return string.Format("[{0}]({1}, {2})", type, precision, scale);
+                case "datetime2":
+                case "time":
+                case "datetimeoffset":
+                    return string.Format("[{0}]({1})", type, scale);
+                default:
+                    return "[" + type + "]";
             }
         }
 
