@@ -127,6 +127,10 @@ namespace SelsaRen.Tests
             Assert.DoesNotContain("CREATE TABLE", script);
             Assert.Contains("ALTER TABLE [Sales].[Orders] NOCHECK CONSTRAINT [FK_Orders_Customers]", script);
             Assert.Contains("ALTER TABLE [dbo].[Products] CHECK CONSTRAINT [CK_Products_Price]", script);
+            // The checked trigger is kept from firing while its table's rows go in.
+            int disable = At(script, "ALTER TABLE [Sales].[OrderLines] DISABLE TRIGGER [trg_OrderLines_Total]");
+            Assert.True(disable < At(script, "INSERT INTO [Sales].[OrderLines]"));
+            Assert.True(At(script, "INSERT INTO [Sales].[OrderLines]") < At(script, "ALTER TABLE [Sales].[OrderLines] ENABLE TRIGGER [trg_OrderLines_Total]"));
         }
 
         [Fact]

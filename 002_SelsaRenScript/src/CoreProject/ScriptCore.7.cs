@@ -763,7 +763,7 @@ namespace SelsaRen.Script.CoreProject
 		private Dictionary<string,SqlTrigger> SqlTriggers()
 		{
 			return (from StructureRow structureRow in m_structureRows.Values
-					where structureRow.Checked && structureRow.ObjectTypeName == "Trigger"
+					where structureRow.Checked && structureRow.ObjectTypeName == "Triggers"
 					select structureRow).ToList().ToDictionary(trigger => trigger.StoreFullQualifiedName, trigger => trigger.Reference as SqlTrigger);
 		}
 		/// <summary>

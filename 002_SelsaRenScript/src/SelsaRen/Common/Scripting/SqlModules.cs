@@ -218,7 +218,7 @@ namespace SelsaRen.Common.Scripting
     /// <summary>
     /// A DML trigger of a table or view.
     /// </summary>
-    public class SqlTrigger : SqlCommentedObject
+    public class SqlTrigger : SqlCommentedObject, ISql2005SchemaScopedObject
     {
         public SqlTrigger(SqlObject parent, string name, string text)
             : base(parent.Scripting, SqlObjClass.Trigger, parent.Owner, name, text)
