@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
+using System.Linq;
 
 namespace SelsaRen.Common.Scripting
 {
@@ -272,8 +273,8 @@ namespace SelsaRen.Common.Scripting
         /// </summary>
         private void LoadTypes()
         {
-            foreach (DataRow row in Query("SELECT t.user_type_id, t.system_type_id, t.name, t.schema_id, t.is_user_defined, "
-                + "t.max_length, t.precision, t.scale, t.is_nullable FROM sys.types AS t").Rows)
+            foreach (DataRow row in Query("SELECT t.user_type_id, t.system_type_id, t.name, t.schema_id, t.is_user_defined, t.max_length, "
+                + "t.precision, t.scale, t.is_nullable, t.is_table_type, t.is_assembly_type FROM sys.types AS t ORDER BY t.user_type_id").Rows)
             {
                 m_types[Int(row, "user_type_id")] = row;
             }
@@ -281,9 +282,7 @@ namespace SelsaRen.Common.Scripting
             {
                 return;
             }
-            foreach (DataRow row in Query("SELECT t.user_type_id, t.system_type_id, t.name, t.schema_id, t.max_length, t.precision, "
-                + "t.scale, t.is_nullable FROM sys.types AS t "
-                + "WHERE t.is_user_defined = 1 AND t.is_table_type = 0 AND t.is_assembly_type = 0 ORDER BY t.user_type_id").Rows)
+            foreach (DataRow row in m_types.Values.Where(t => Bool(t, "is_user_defined") && !Bool(t, "is_table_type") && !Bool(t, "is_assembly_type")))
             {
                 m_schemaNames.TryGetValue(Int(row, "schema_id"), out string owner);
                 string definition = "FROM " + TypeName(Int(row, "system_type_id"), Int(row, "max_length"), Int(row, "precision"),
