@@ -490,6 +490,8 @@ def run_script(server, path):
 
 
 NOOP = {'set', 'begin', 'commit', 'rollback', 'print', 'save', 'go', 'checkpoint', 'dbcc'}
+#: Words that begin the statement of an IF (outside parentheses the condition holds none of them).
+STATEMENTS = NOOP | {'select', 'insert', 'update', 'delete', 'create', 'alter', 'drop', 'exec', 'execute', 'use'}
 
 
 def statement(server, session, db, stmt, params):
@@ -505,6 +507,15 @@ def statement(server, session, db, stmt, params):
         return ('use', old, target.name)
     if first in NOOP and not (first == 'begin' and len(words) > 1 and words[1] not in ('tran', 'transaction', 'distributed')):
         return None
+    if first == 'if':
+        # IF <condition> <statement>: the condition is asked as a SELECT, the statement runs when it holds.
+        depth, k = 0, 1
+        while k < len(toks) and (depth or toks[k].low not in STATEMENTS):
+            depth += (toks[k].text == '(') - (toks[k].text == ')')
+            k += 1
+        if not db.run('SELECT CASE WHEN %s THEN 1 ELSE 0 END' % tsql.join(toks[1:k]))[2][0][0]:
+            return None
+        return statement(server, session, db, tsql.join(toks[k:]), params)
     if words[:2] == ['create', 'database']:
         server.create_database(ident(toks[2]))
         return None

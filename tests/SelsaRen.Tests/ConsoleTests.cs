@@ -135,6 +135,15 @@ namespace SelsaRen.Tests
         }
 
         [Fact]
+        public void HeaderOptionsPutTheirLinesInTheHeaderComment()
+        {
+            Assert.Equal(0, RunSample("header.sql", "/include:1:Products", "/output_elements:a,dt,l", "/author:Jane Q", "/legal:(c) Us"));
+            Assert.Matches(@"^/\*\r\nMode:      Structure\r\nDatabase:  SampleDb\r\nDate:      \d\d-\d\d-\d{4} \d\d:\d\d:\d\d\r\n"
+                + @"Server:    127\.0\.0\.1,\d+\r\nUsername:  sa\r\nAuthor:    Jane Q\r\nVersion:   1\.01\.\d{4}\r\nLegal:     \(c\) Us\r\n"
+                + @"\r\nDATABASE:\tSampleDb\r?\n\tTables:\r?\n\t\tProducts\r?\n\*/", Read("header.sql"));
+        }
+
+        [Fact]
         public void WrongPasswordExitsWith21()
         {
             Assert.Equal(21, Run("/server:" + m_standIn.Server, "/user:sa", "/password:wrong", "/database:SampleDb",
