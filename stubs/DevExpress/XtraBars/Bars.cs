@@ -193,12 +193,12 @@ namespace DevExpress.XtraBars
 
         protected override ToolStripItem CreateStripItemCore(bool inMenu)
         {
-            if (DropDownControl != null && !inMenu)
+            if (DropDownControl != null)
             {
-                var split = new ToolStripSplitButton();
-                split.DropDownOpening += (s, e) => DropDownControl.Fill(split.DropDownItems);
-                split.DropDownItems.Add(new ToolStripMenuItem());
-                return split;
+                ToolStripDropDownItem drop = inMenu ? (ToolStripDropDownItem)new ToolStripMenuItem() : new ToolStripSplitButton();
+                drop.DropDownOpening += (s, e) => DropDownControl.Fill(drop.DropDownItems);
+                drop.DropDownItems.Add(new ToolStripMenuItem());
+                return drop;
             }
             return base.CreateStripItemCore(inMenu);
         }
