@@ -326,27 +326,33 @@ namespace SelsaRen.Tests
         {
             MainForm main = MainForm.Instance;
             LoadSample();
+            DevExpress.XtraGrid.Views.Grid.GridView grid = main.GrdData;
             List<SelsaRen.Script.CoreProject.DataRow> rows = ScriptProject.Instance.Model.DisplayDataRow;
-            Assert.True(rows.Count > 1);
-            MethodInfo validate = typeof(MainForm).GetMethod("gexDataView_ValidateRow", BindingFlags.Instance | BindingFlags.NonPublic);
+            SelsaRen.Script.CoreProject.DataRow customers = rows.Single(r => r.Name == "Customers");
+            SelsaRen.Script.CoreProject.DataRow products = rows.Single(r => r.Name == "Products");
+
+            // The alias goes into the table's cell in an edit of the grid, which commits it.
+            Action<SelsaRen.Script.CoreProject.DataRow, string> type = (row, alias) =>
+            {
+                grid.FocusedRowHandle = Enumerable.Range(0, grid.DataRowCount).Single(h => grid.GetRow(h) == row);
+                grid.FocusedColumn = grid.Columns["Alias"];
+                grid.ShowEditor();
+                grid.GridControl.CurrentCell.Value = alias;
+                grid.CloseEditor();
+            };
             try
             {
-                rows[0].Alias = "Shared";
-                rows[1].Alias = "other";
-                var unique = new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(1, rows[1]);
-                Assert.Empty(Answering(DialogResult.OK, () => validate.Invoke(main, new object[] { main.GrdData, unique })));
-                Assert.True(unique.Valid);
+                Assert.Empty(Answering(DialogResult.OK, () => { type(products, "Prod"); type(customers, "Cust"); }));
+                Assert.Equal("Prod", products.Alias);
 
-                // Aliases compare without regard to case.
-                rows[1].Alias = "SHARED";
-                var taken = new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(1, rows[1]);
-                Assert.Single(Answering(DialogResult.OK, () => validate.Invoke(main, new object[] { main.GrdData, taken })));
-                Assert.False(taken.Valid);
+                // Aliases compare without regard to case; the refused row keeps its alias.
+                Assert.Single(Answering(DialogResult.OK, () => type(customers, "prod")));
+                Assert.Equal("Cust", customers.Alias);
             }
             finally
             {
-                rows[0].Alias = string.Empty;
-                rows[1].Alias = string.Empty;
+                customers.Alias = string.Empty;
+                products.Alias = string.Empty;
             }
         }
 

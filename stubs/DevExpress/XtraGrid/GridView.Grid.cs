@@ -63,6 +63,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                     ShowingEditor?.Invoke(this, args);
                 }
                 e.Cancel = args.Cancel;
+                m_editing = !e.Cancel;
+                m_editValue = CellValue(e.RowIndex, e.ColumnIndex);
             };
             grid.EditingControlShowing += (s, e) =>
             {
@@ -82,7 +84,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                     OnCurrentCellEdited();
                 }
             };
-            grid.RowValidating += OnRowValidating;
             grid.MouseDown += (s, e) => MouseDown?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
             grid.MouseWheel += (s, e) => MouseWheel?.Invoke(this, e);
             grid.MouseDoubleClick += (s, e) => DoubleClick?.Invoke(this, DXMouseEventArgs.GetMouseArgs(e));
@@ -205,12 +206,23 @@ namespace DevExpress.XtraGrid.Views.Grid
             return column == null ? null : GetRowCellValue(HandleAt(rowIndex), column);
         }
 
+        /// <summary>
+        /// Writes an edit that changed the cell's value into the row, once (Mono's grid pushes the value again whenever
+        /// it ends or commits an edit), and gives the row back the value the edit began with when ValidateRow refuses it.
+        /// </summary>
         private void OnCellValuePushed(object sender, DataGridViewCellValueEventArgs e)
         {
             GridColumn column = ColumnOf(e.ColumnIndex);
-            if (column != null)
+            int rowHandle = HandleAt(e.RowIndex);
+            if (column == null || !m_editing || Equals(Convert.ToString(m_editValue), Convert.ToString(e.Value)))
             {
-                SetRowCellValue(HandleAt(e.RowIndex), column, e.Value);
+                return;
+            }
+            m_editing = false;
+            SetRowCellValue(rowHandle, column, e.Value);
+            if (!IsRowValid(rowHandle))
+            {
+                SetRowCellValue(rowHandle, column, m_editValue);
             }
         }
 
@@ -298,18 +310,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        private void OnRowValidating(object sender, DataGridViewCellCancelEventArgs e)
+        /// <summary>Raises ValidateRow for a data row; a refused row raises InvalidRowException, whose mode Ignore lets it pass.</summary>
+        private bool IsRowValid(int rowHandle)
         {
-            int rowHandle = HandleAt(e.RowIndex);
             if (ValidateRow == null || !IsDataRow(rowHandle))
             {
-                return;
+                return true;
             }
             var args = new ValidateRowEventArgs(rowHandle, GetRow(rowHandle));
             ValidateRow(this, args);
             if (args.Valid)
             {
-                return;
+                return true;
             }
             var invalid = new InvalidRowExceptionEventArgs(rowHandle, args.Row, args.ErrorText);
             InvalidRowException?.Invoke(this, invalid);
@@ -317,7 +329,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 MessageBox.Show(GridControl, invalid.ErrorText, invalid.WindowCaption, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            e.Cancel = invalid.ExceptionMode != ExceptionMode.Ignore;
+            return invalid.ExceptionMode == ExceptionMode.Ignore;
         }
 
         private void OnColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)

@@ -191,6 +191,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool m_selectionDirty;
         private int m_focusedRow = GridControl.InvalidRowHandle;
         private bool m_building;
+        private bool m_editing;
+        private object m_editValue;
         private readonly HashSet<int> m_expandedMasters = new HashSet<int>();
         private readonly List<GroupRow> m_groups = new List<GroupRow>();
         private readonly HashSet<string> m_expandedGroups = new HashSet<string>();

@@ -83,7 +83,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
 
-    /// <summary>Lets a handler reject a row being left.</summary>
+    /// <summary>Lets a handler refuse a row whose edit is committed.</summary>
     public class ValidateRowEventArgs : EventArgs
     {
         public ValidateRowEventArgs(int rowHandle, object row)
