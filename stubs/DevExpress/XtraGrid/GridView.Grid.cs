@@ -93,7 +93,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.MouseUp += OnMouseUp;
             grid.ColumnWidthChanged += (s, e) =>
             {
-                if (!m_building && e.Column.Tag is GridColumn c)
+                if (!m_building && e.Column.AutoSizeMode != DataGridViewAutoSizeColumnMode.Fill && e.Column.Tag is GridColumn c)
                 {
                     c.Width = e.Column.Width;
                 }
@@ -170,15 +170,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                     c.Tag = column;
                     c.Visible = ShownInRows(column);
                     c.MinimumWidth = Math.Max(2, column.MinWidth);
-                    c.Width = Math.Max(c.MinimumWidth, column.Width);
                     c.ReadOnly = !OptionsView.ShowAutoFilterRow && IsReadOnly(column);
                     c.SortMode = DataGridViewColumnSortMode.Programmatic;
-                    c.AutoSizeMode = OptionsView.ColumnAutoWidth && !column.OptionsColumn.FixedWidth
-                        ? DataGridViewAutoSizeColumnMode.Fill : DataGridViewAutoSizeColumnMode.None;
-                    if (c.AutoSizeMode == DataGridViewAutoSizeColumnMode.Fill)
-                    {
-                        c.FillWeight = Math.Max(1, column.Width);
-                    }
+                    SizeColumn(c, column);
                     grid.Columns.Add(c);
                     c.DisplayIndex = order++;
                 }
@@ -190,6 +184,27 @@ namespace DevExpress.XtraGrid.Views.Grid
             finally
             {
                 m_building = false;
+            }
+        }
+
+        /// <summary>Sizes the grid's columns as ColumnAutoWidth asks.</summary>
+        private void SizeColumns()
+        {
+            foreach (DataGridViewColumn c in GridControl?.Columns.Cast<DataGridViewColumn>() ?? Enumerable.Empty<DataGridViewColumn>())
+            {
+                SizeColumn(c, (GridColumn)c.Tag);
+            }
+        }
+
+        /// <summary>Spreads the column over the grid's width with the others while ColumnAutoWidth is on, else gives it its own width.</summary>
+        private void SizeColumn(DataGridViewColumn c, GridColumn column)
+        {
+            c.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+            c.Width = Math.Max(c.MinimumWidth, column.Width);
+            if (OptionsView.ColumnAutoWidth && !column.OptionsColumn.FixedWidth)
+            {
+                c.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+                c.FillWeight = Math.Max(1, column.Width);
             }
         }
 

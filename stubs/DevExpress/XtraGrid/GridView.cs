@@ -101,11 +101,16 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         private bool m_showAutoFilterRow;
         private bool m_showGroupedColumns;
+        private bool m_columnAutoWidth = true;
 
         /// <summary>Called when an option that changes the shown rows or columns is set.</summary>
         internal Action Changed { get; set; }
 
-        public bool ColumnAutoWidth { get; set; } = true;
+        /// <summary>Called when ColumnAutoWidth is set.</summary>
+        internal Action AutoWidthChanged { get; set; }
+
+        /// <summary>Spreads the columns over the grid's width; off, each column has its own width.</summary>
+        public bool ColumnAutoWidth { get { return m_columnAutoWidth; } set { m_columnAutoWidth = value; AutoWidthChanged?.Invoke(); } }
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
 
@@ -206,6 +211,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             m_columns = new GridColumnCollection(this);
             m_sortInfo = new GridColumnSortInfoCollection(this);
             OptionsView.Changed = RefreshData;
+            OptionsView.AutoWidthChanged = SizeColumns;
         }
 
         public GridView(IContainer container)
