@@ -257,9 +257,6 @@ namespace SelsaRen.Script.UI.Forms
             reloadingObjectListProgressInfo.ProgressForm = progressBarFormForReloading;
             reloadingObjectListProgressInfo.Project = scriptProject;
             reloadingObjectListProgressInfo.OnStartWork += LoadDbDataWorkRoutine;
-            // Project progress events are routed to the progress info so each loading stage moves
-            // the bar.
-            reloadingObjectListProgressInfo.Project.OnUpdateProgress += reloadingObjectListProgressInfo.UpdateProgress;
             if (DialogResult.OK != progressBarFormForReloading.ShowDialog(this))
             {
                 // The field is cleared on both paths so ReportProgressError called later from
