@@ -104,6 +104,9 @@ namespace SelsaRen.Script.UI.Forms
 
 			c = new Controllers.DataCheckFieldController(cmdUncheck.Name, false);
 			m_controllers.Add(cmdUncheck.Name, c);
+
+			c = new Controllers.MiscViewDdlController(cmdViewDDl.Name);
+			m_controllers.Add(cmdViewDDl.Name, c);
 		}
 
 		/// <summary>
