@@ -873,6 +873,7 @@ namespace SelsaRen.Script.UI.Forms
             this.rgProjects.ItemLinks.Add(this.cmdOpen);
             this.rgProjects.ItemLinks.Add(this.cmdEdit);
             this.rgProjects.ItemLinks.Add(this.cmdSave);
+            this.rgProjects.ItemLinks.Add(this.cmdProjectDefaults);
             this.rgProjects.Name = "rgProjects";
             this.rgProjects.ShowCaptionButton = false;
             this.rgProjects.Tag = "rgProjects";
@@ -915,6 +916,7 @@ namespace SelsaRen.Script.UI.Forms
             this.rgTools.AllowTextClipping = false;
             this.rgTools.ItemLinks.Add(this.cmdExPropEditor);
             this.rgTools.ItemLinks.Add(this.cmdApplicationOptions);
+            this.rgTools.ItemLinks.Add(this.cmdGetUpdates);
             this.rgTools.Name = "rgTools";
             this.rgTools.ShowCaptionButton = false;
             this.rgTools.Tag = "rgTools";
