@@ -20,7 +20,7 @@ namespace SelsaRen.Script
         [STAThread]
         private static int Main(string[] args)
         {
-            if (args.Length > 0 && (args[0].StartsWith("/") || args[0].StartsWith("-")) && !File.Exists(args[0]))
+            if (args.Length > 0 && (args[0].StartsWith("/") || args[0].StartsWith("-")) && !File.Exists(args[0]) && args[0].Split(':')[0].LastIndexOf('/') <= 0)
             {
                 ScriptProject.IsGuiMode = false;
                 Commons.IsGUIMode = false;
