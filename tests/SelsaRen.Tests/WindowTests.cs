@@ -125,9 +125,9 @@ namespace SelsaRen.Tests
 
         /// <summary>
         /// Opens a project file as a start argument does: the load wizard's Connect is pressed, once it
-        /// lists the server's databases its OK, and the load runs.
+        /// lists the server's databases <paramref name="beforeOk"/> runs, then its OK, and the load runs.
         /// </summary>
-        private static void StartWith(string path)
+        private static void StartWith(string path, Action<WizardLoad> beforeOk = null)
         {
             MainForm main = MainForm.Instance;
             typeof(MainForm).GetField("m_projectFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(main, path);
@@ -144,6 +144,7 @@ namespace SelsaRen.Tests
                 if (((DataGridView)wizard.Controls.Find("gexDatabases", true).Single()).RowCount > 1)
                 {
                     pressOk.Stop();
+                    beforeOk?.Invoke(wizard);
                     ((Button)wizard.Controls.Find("btnOK", true).Single()).PerformClick();
                 }
                 else if (!connecting)
@@ -242,6 +243,22 @@ namespace SelsaRen.Tests
             string text = File.ReadAllText(script);
             Assert.Contains("CREATE TABLE [dbo].[Customers]", text);
             Assert.Contains("[Sales].[usp_GetOrdersByCustomer]", text);
+        }
+
+        [Fact]
+        public void AProjectWhoseWizardVisitedTheObjectFilterPageLoadsItsObjects()
+        {
+            ScriptProject.Instance.InitModel();   // no objects from an earlier load
+            StartWith(SaveSampleProject(), wizard =>
+            {
+                // SampleDb ticked, the Object filter page loads its objects with the wizard's own progress.
+                wizard.SelectDbs.Databases.Single(db => db.Name == "SampleDb").Checked = true;
+                Func<string, object> field = name => typeof(WizardLoad).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(wizard);
+                ((DevExpress.XtraBars.Navigation.AccordionControl)field("navigationBar")).SelectedElement =
+                    (DevExpress.XtraBars.Navigation.AccordionControlElement)field("btnObjectFilter");
+            });
+
+            Assert.Equal(11, ScriptProject.Instance.Model.DisplayStructureRow.Count);
         }
 
         [Fact]
