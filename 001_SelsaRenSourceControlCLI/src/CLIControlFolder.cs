@@ -221,8 +221,8 @@ namespace SelsaRen.SourceControl.CLI
         {
             ISourceControlResponse response = new SourceControlResponse();
 
-            // Same flow as Get; the localPath, recursive and overwrite arguments are not used, and
-            // the copy always goes to LocalPath.
+            // Same flow as Get; the recursive and overwrite arguments are not used, and the copy
+            // goes to localPath, or to LocalPath when localPath is empty or the same folder.
             string errorMessage = RunCliGetLatestCommand();
             if (!String.IsNullOrEmpty(errorMessage))
             {
@@ -230,7 +230,20 @@ namespace SelsaRen.SourceControl.CLI
                 return response;
             }
 
-            return CheckOut( false, true, string.Empty, true );
+            if (String.IsNullOrEmpty(localPath) || StringHelper.CompareIgnoreCase(PathHelper.Normalize(localPath, PathNormalizeType.UnifySlash | PathNormalizeType.ChangeToLong | PathNormalizeType.RemoveFinalSlash), LocalPath) == true)
+            {
+                return CheckOut( false, true, string.Empty, true );
+            }
+
+            try
+            {
+                GetLatestFromPath(Item, localPath);
+            }
+            catch (Exception ex)
+            {
+                response.AddError(Properties.Resources.SVNCHECKOUTFAILED, ex.GetExceptionInfo());
+            }
+            return response;
         }
 
 		/// <summary>
@@ -590,9 +603,9 @@ namespace SelsaRen.SourceControl.CLI
 
                 foreach ( string localPath in localPathList)
                 {
-                    // Substring test: a path that contains LocalPath anywhere is treated as
-                    // already inside the folder and is not copied.
-                    if (!localPath.Contains(LocalPath))
+                    // A path equal to or under LocalPath is treated as already inside the folder
+                    // and is not copied.
+                    if (!IsSameOrInsidePath(localPath, LocalPath))
                     {
                         // Files outside the folder are copied in first; the recorded path then
                         // points to the copy.
@@ -700,7 +713,7 @@ namespace SelsaRen.SourceControl.CLI
         {
             // A source inside the destination is skipped, which prevents copying a folder into
             // itself forever.
-            if (sourcePath.Contains(destinationPath))
+            if (IsSameOrInsidePath(sourcePath, destinationPath))
             {
                 return;
             }
@@ -748,7 +761,7 @@ namespace SelsaRen.SourceControl.CLI
         private void GetLatestFromPath(string sourcePath, string destinationPath)
         {
             // Same containment test as CopyPath; it also stops syncing a folder into itself.
-            if (sourcePath.Contains(destinationPath))
+            if (IsSameOrInsidePath(sourcePath, destinationPath))
             {
                 return;
             }
@@ -852,6 +865,12 @@ namespace SelsaRen.SourceControl.CLI
             // Neither a folder nor a file: an empty name is returned, and combining it with a
             // folder path gives back the folder path.
             return String.Empty;
+        }
+        private static bool IsSameOrInsidePath(string path, string root)
+        {
+            string p = path.Replace('\\', '/');
+            string r = root.Replace('\\', '/').TrimEnd('/');
+            return p.Equals(r, StringComparison.OrdinalIgnoreCase) || p.StartsWith(r + "/", StringComparison.OrdinalIgnoreCase);
         }
         private string FormatItemPath(string path)
         {
