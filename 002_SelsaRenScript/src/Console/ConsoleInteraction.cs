@@ -54,9 +54,9 @@ namespace SelsaRen.Script.Console
                 case InteractionArgs.Status.CliMessage:
                     // The processor may be null; then the message is dropped without error.
                     m_scriptProcessor?.WriteVerboseLine(e.Message);
-                    // A warning cancels and resets the state to Pending; a plain message overrides
-                    // the earlier cancel value with false.
-                    e.Cancel = e.InvokeStatus == InteractionArgs.Status.ShowWarning;
+                    // A warning cancels and resets the state to Pending; a plain message keeps
+                    // the earlier cancel value.
+                    e.Cancel = e.Cancel || e.InvokeStatus == InteractionArgs.Status.ShowWarning;
                     break;
             }
 
