@@ -487,6 +487,7 @@ namespace SelsaRen.Script.Console
             // name.
             foreach(string databaseName in m_dbsNames)
             {
+                strRealDbName = string.Empty;
                 try
                 {
                     ScriptProject.Instance.Database.DatabaseInfo.DatabaseName = databaseName;
@@ -550,8 +551,8 @@ namespace SelsaRen.Script.Console
 
                 try
                 {
-                    // strRealDbName is never cleared between iterations, so once one database is
-                    // found, a later missing one is not reported.
+                    // strRealDbName is cleared at the start of each iteration, so every missing
+                    // database is reported.
                     if (!strRealDbName.HasLength())
                     {
                         string str = string.Format(CultureInfo.InvariantCulture,
@@ -676,11 +677,11 @@ namespace SelsaRen.Script.Console
             string error;
             ScriptProject.Instance.Options.IsOpenInEditor = true;
             // The profile supplies the selection only when neither include nor exclude is given;
-            // if the profile is invalid, nothing is scripted and the run still returns 0.
+            // if the profile is invalid, the run ends with a fatal error.
             if (m_switches.IsSelectionProfile && !m_switches.IsInclude && !m_switches.IsExclude)
             {
                 if (!LoadProfile())
-                    return;
+                    throw new CliException(16, strings.NotValidProfile);
             }
             ApplyFolderMapping();
 
