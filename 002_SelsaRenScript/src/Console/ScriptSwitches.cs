@@ -683,7 +683,7 @@ namespace SelsaRen.Script.Console
 
         internal bool IsSourceControl
         {
-            get { return m_swScSystem.IsApplied; }
+            get { return m_swScSystem != null && m_swScSystem.IsApplied; }
         }
 
         [CliMode(FIF_MODE)]
@@ -1714,7 +1714,7 @@ namespace SelsaRen.Script.Console
         /// </summary>
         private void CheckEnableSourceSwitches()
         {
-            if (m_swScSystem.IsApplied)
+            if (m_swScSystem == null || m_swScSystem.IsApplied)
             {
                 return;
             }
@@ -1957,7 +1957,7 @@ namespace SelsaRen.Script.Console
 
             if (m_swGuiIncrementVersion.IsApplied)
             {
-                options.IncrementBuildVersion = m_swGuiIncrementVersion.BooleanValue;
+                options.IncrementBuildVersion = !m_swGuiIncrementVersion.BooleanValue;
             }
         }
 
@@ -1982,7 +1982,7 @@ namespace SelsaRen.Script.Console
         {
             ScConnectionInfo connection = ScriptProject.Instance.Options.SourceControlConnection;
 
-            if (!m_swScSystem.IsApplied)
+            if (m_swScSystem == null || !m_swScSystem.IsApplied)
             {
                 return;
             }
@@ -2025,9 +2025,10 @@ namespace SelsaRen.Script.Console
 
             if (connection.SourceControlType.Equals("Git") || connection.SourceControlType.Equals("Mercurial"))
             {
-                string repository = m_swScRepository.StringValue;
-                connection.Server = repository.Remove(repository.LastIndexOf('/'));
-                connection.Repository = repository.Substring(repository.LastIndexOf('/') + 1);
+                string repository = m_swScRepository.StringValue ?? string.Empty;
+                int slash = repository.LastIndexOf('/');
+                connection.Server = repository.Remove(Math.Max(slash, 0));
+                connection.Repository = repository.Substring(slash + 1);
 
                 if (connection.SourceControlType.Equals("Git"))
                 {
@@ -2039,11 +2040,11 @@ namespace SelsaRen.Script.Console
 
             if (connection.SourceControlType.Equals("Subversion"))
             {
-                string repository = m_swScRepository.StringValue;
-                // Subversion uses the same last-'/' split as Git and Mercurial, with the same need
-                // for at least one '/' in the value.
-                connection.Server = repository.Remove(repository.LastIndexOf('/'));
-                connection.Repository = repository.Substring(repository.LastIndexOf('/') + 1);
+                string repository = m_swScRepository.StringValue ?? string.Empty;
+                // Subversion uses the same last-'/' split as Git and Mercurial.
+                int slash = repository.LastIndexOf('/');
+                connection.Server = repository.Remove(Math.Max(slash, 0));
+                connection.Repository = repository.Substring(slash + 1);
             }
 
             if (connection.SourceControlType.Equals("CLI") && m_swScRepository.IsApplied)
