@@ -273,6 +273,7 @@ namespace SelsaRen.Script.Controllers
                                     if (DialogResult.OK != MainForm.Instance.ProgressBarFormForScript.ShowDialog(MainForm.Instance))
                                     {
                                         MainForm.Instance.ProgressBarFormForScript = null;
+                                        MainForm.Instance.RunMode = false;
                                         return;
                                     }
                                     MainForm.Instance.ProgressBarFormForScript = null;
@@ -312,6 +313,7 @@ namespace SelsaRen.Script.Controllers
                                 break;
                             }
                         }
+                        MainForm.Instance.RunMode = false;
                     }
                     else
                     {
