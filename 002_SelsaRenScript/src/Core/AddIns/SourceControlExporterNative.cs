@@ -54,11 +54,15 @@ namespace SelsaRen.Script.Core.AddIns
         protected override bool DoExportInternal(bool silent)
         {
             // The connection is made once per exporter and reused on later exports; Connect
-            // returns null when the provider type cannot be activated, and WorkingFolder then
-            // dereferences null.
+            // returns null when the provider type cannot be activated, and the export then fails
+            // with the provider's error.
             if (m_scRoot == null)
             {
                 m_scRoot = Connect(ScriptProject.Instance.Options);
+            }
+            if (m_scRoot == null)
+            {
+                throw new SourceControlErrorException(SrcControl.Instance.ErrorMessage);
             }
 
             ResetCancel();
