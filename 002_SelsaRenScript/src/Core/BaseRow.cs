@@ -402,7 +402,7 @@ namespace SelsaRen.Script.Core
         {
             get
             {
-                if (m_reference.ObjectClass == SqlObjClass.Database)
+                if (m_reference is SqlUser || m_reference is Sql2005Schema)
                 {
                     // These built-in principals are not created. Only their permissions are
                     // scripted, and if there are none the result is empty, with no header.
@@ -1169,7 +1169,7 @@ namespace SelsaRen.Script.Core
                 if (role.ObjectClass == SqlObjClass.ApplicationRole)
                 {
                     {
-                        role.CreateExProperties(script);
+                        role.DropExProperties(script);
                         script.Write(role.Formater.ProcessSummary(ScriptActionType.ActionDrop, role));
                         role.ScriptCheckBeforeDrop(script);
                         script.Write(string.Format(CultureInfo.InvariantCulture, "EXEC sp_dropapprole N{0}{1}", role.Formater.SqlQuoted(role.Name), role.Formater.Delimiter));
