@@ -1146,7 +1146,7 @@ namespace SelsaRen.Script.Core
                         }
 						foreach (string listItem in list) 
 						{
-							fileGroupStr = this.GetFileGroups(listItem, true, this.DbFile);
+							fileGroupStr = this.GetFileGroups(listItem, true, Path.GetDirectoryName(this.DbFile));
 							if (!String.IsNullOrEmpty(fileGroupStr))
 							{
 								// Each further filegroup continues the ON clause after the primary
@@ -1336,9 +1336,11 @@ namespace SelsaRen.Script.Core
 			if (splits.Length >= 1)
 			{
 				double newSize;
-				// The current culture is tried first, then the invariant culture with thousands
-				// separators, so "1,024.5" is still read where the current culture rejects it.
-				if (!double.TryParse(splits[0], out newSize) &&
+				// The invariant culture without thousands separators is tried first, then the current
+				// culture, then the invariant culture with thousands separators, so "1,024.5" is still
+				// read where the current culture rejects it.
+				if (!double.TryParse(splits[0], NumberStyles.Float, CultureInfo.InvariantCulture, out newSize) &&
+					!double.TryParse(splits[0], out newSize) &&
 					!double.TryParse(splits[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out newSize))
                     return size;
 				if (splits.Length > 1)
