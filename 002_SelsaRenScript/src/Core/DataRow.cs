@@ -450,6 +450,7 @@ namespace SelsaRen.Script.Core
             long totalLen = 0;
             char[] buffer = new char[blockSize];
             ((tr as StreamReader).BaseStream).Position = 0;
+            (tr as StreamReader).DiscardBufferedData();
 
             do
             {
@@ -966,8 +967,8 @@ namespace SelsaRen.Script.Core
 
                     foreach (FieldRow fldObj in Fields.Values)
                     {
-                        // Uses plain Checked without TreatObjsScr, unlike the column filter.
-                        if (fldObj.Checked && fldObj.IsIdentity)
+                        // Uses Checked XOR TreatObjsScr, like the column filter.
+                        if ((fldObj.Checked ^ options.TreatObjsScr) && fldObj.IsIdentity)
                         {
                             flag = true;
                             break;
