@@ -558,8 +558,8 @@ namespace SelsaRen.Script.Core
 					str = fldData.ToString();
 				}
 
-				// Strings are always converted to plain nvarchar with no length.
-				return string.Format("CONVERT(nvarchar, '{0}')", str.Replace("'", "''"));
+				// Strings are always converted to nvarchar(4000), the longest nvarchar a sql_variant can hold.
+				return string.Format("CONVERT(nvarchar(4000), N'{0}')", str.Replace("'", "''"));
 			}
 			else if (val is SqlByte)
 			{
@@ -695,12 +695,12 @@ namespace SelsaRen.Script.Core
 		private static string IsoFormatedDateTimeOffset(DateTimeOffset dto)
 		{
 			// Hours and minutes are taken from the offset separately. An offset of -05:30 gives
-			// "-05:30", because the sign is written alone and Hours passes through Math.Abs.
+			// "-05:30", because the sign is written alone and Hours and Minutes pass through Math.Abs.
 			string isoFormat =
 				String.Format("{0}{1}{2:00}:{3:00}",
 					dto.DateTime.ToString("yyyy-MM-ddTHH:mm:ss.fffffff"),
 					dto.Offset < TimeSpan.Zero ? "-" : "+",
-					Math.Abs(dto.Offset.Hours), dto.Offset.Minutes);
+					Math.Abs(dto.Offset.Hours), Math.Abs(dto.Offset.Minutes));
 
 			return isoFormat;
 		}
@@ -1068,6 +1068,7 @@ namespace SelsaRen.Script.Core
 						return IntegerRepresentation(data);
 					}
 				case "bool":
+				case "boolean":
 					{
 						return "CAST(" + BitRepresentation(data) + " AS bit)";
 					}
