@@ -94,7 +94,7 @@ namespace SelsaRen.Script.Core
             {"tinyint", typeof(byte)},
             {"smallint", typeof(short)},
             {"int", typeof(int)},
-            {"float", typeof(float)},
+            {"float", typeof(double)},
             {"real", typeof(double)},
             {"money", typeof(double)},
             {"smallmoney", typeof(float)},
