@@ -762,10 +762,7 @@ namespace SelsaRen.Script.Core
 					// errors are included.
 					if ((sr.IsNoTransaction != true) || (orgIncludeError != true))
 					{
-						if (sr.IsNoTransaction != true)
-						{
-							sr.WriteDrop(writer);
-						}
+						sr.WriteDrop(writer);
 					}
 				}
 				dbi.Scripting.FormatProvider.Options.IgnoreExtendedProperties = orgIgnoreExtendedProperties;
