@@ -969,21 +969,21 @@ namespace SelsaRen.Script.CoreProject
         /// <param name="needLazyLoadComplete">if set to <c>true</c> [need lazy load complete].</param>
         internal void LazyLoad2(string db, bool needLazyLoadComplete)
         {
-            // Cancel is checked between every expensive step. An early return still passes through
-            // the finally below.
-            if (MainForm.Instance.NeedCancelLazyLoad)
-            {
-                return;
-            }
             DBInfo dbInfo = null;
             if (GetDbInfoByName(db) != null)
             {
                 dbInfo = m_dbs[db];
             }
-            if (dbInfo != null)
+            if (dbInfo != null || needLazyLoadComplete)
             {
                 try
                 {
+                    // Cancel is checked between every expensive step. An early return still passes through
+                    // the finally below.
+                    if (MainForm.Instance.NeedCancelLazyLoad || dbInfo == null)
+                    {
+                        return;
+                    }
                     LoadDbInfo(dbInfo);
                     if (MainForm.Instance.NeedCancelLazyLoad)
                     {
