@@ -1086,7 +1086,7 @@ namespace SelsaRen.Script.Core
                 // ReSharper disable EmptyGeneralCatchClause
                 catch
                 {
-                    name = string.Empty;
+                    check = string.Empty;
                 }
                 // ReSharper restore EmptyGeneralCatchClause
                 try
