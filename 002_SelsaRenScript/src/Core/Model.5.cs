@@ -666,7 +666,7 @@ namespace SelsaRen.Script.Core
                 CleanupFile(NameForTemporaryUpdateFile);
                 CleanupFile(NameForTemporaryValuesFile);   
 
-                m_isScriptProcess = true;
+                m_isScriptProcess = false;
                 m_generatedFiles = null;
             }
 
