@@ -257,7 +257,7 @@ namespace SelsaRen.Script.Core
 								dbi.CloseCursor = dr.GetInt32(6) == 1;
 							if(!dr.IsDBNull(7))
 								dbi.DefCursor = dr.GetInt32(7) == 1
-									? DefCursor.Global : DefCursor.Local;
+									? DefCursor.Local : DefCursor.Global;
 							if(!dr.IsDBNull(8))
 								dbi.AnsiNullDef = dr.GetInt32(8) == 1;
 							if(!dr.IsDBNull(9))
