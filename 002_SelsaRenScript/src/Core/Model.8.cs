@@ -344,6 +344,7 @@ namespace SelsaRen.Script.Core
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
                 }
 
@@ -363,7 +364,7 @@ namespace SelsaRen.Script.Core
                     m_generatedFiles.Add(new SeparateResult(dbi) { Result = filePath });
                 }
             }
-            catch { }
+            catch { throw; }
             finally
             {
                 sw.Close();
@@ -537,6 +538,7 @@ namespace SelsaRen.Script.Core
                     }
                     catch (Exception)
                     {
+                        throw;
                     }
 
                     if (!Options.IsWriteToScc)
@@ -550,7 +552,7 @@ namespace SelsaRen.Script.Core
                         sw.Flush();
                     }
                 }
-                catch { }
+                catch { throw; }
                 finally
                 {
                     sw.Close();
