@@ -41,11 +41,11 @@ namespace SelsaRen.Script.Core
 
         /// <summary>
         /// Maps a plural display name back to its object kind. Any name not listed falls through to
-        /// SqlObjClass.All. Spaces are removed from the input before the switch runs.
+        /// SqlObjClass.All. The input is matched as given, spaces included.
         /// </summary>
         public static SqlObjClass SqlObjClassByName(string className)
         {
-            switch (className.Replace(" ", String.Empty))
+            switch (className)
             {
                 case "Functions":
                     return SqlObjClass.Function;
@@ -531,6 +531,10 @@ namespace SelsaRen.Script.Core
             if ((itemClass & ItemClass.XmlSchemaCollection) == ItemClass.XmlSchemaCollection)
             {
                 result.Add(ItemClassToType(ItemClass.XmlSchemaCollection));
+            }
+            if ((itemClass & ItemClass.FullTextStopList) == ItemClass.FullTextStopList)
+            {
+                result.Add(ItemClassToType(ItemClass.FullTextStopList));
             }
             if ((itemClass & ItemClass.SearchPropertyList) == ItemClass.SearchPropertyList)
             {
