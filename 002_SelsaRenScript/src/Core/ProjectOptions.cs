@@ -1321,7 +1321,7 @@ namespace SelsaRen.Script.Core
 
                 XmlElement root = doc.GetElementsByTagName("Options").Item(0) as XmlElement;
                 if (root != null)
-                    this.ApplyXmlProfile(doc.FirstChild);
+                    this.ApplyXmlProfile(root);
             }
             catch{}
         }
