@@ -176,13 +176,18 @@ namespace SelsaRen.Script.Core
         {
             get
             {
+                if (_PropDesc.IsReadOnly)
+                {
+                    return true;
+                }
+
                 if (_PropDesc.Attributes == null)
                 {
                     return false;
                 }
 
                 // The first ReadOnlyAttribute found decides the result. When there is none, the
-                // property is editable. _PropDesc.IsReadOnly itself is never consulted.
+                // property is editable.
                 foreach (Attribute attribute in _PropDesc.Attributes)
                 {
                     if (attribute is ReadOnlyAttribute)
