@@ -890,11 +890,12 @@ namespace SelsaRen.Script.Core
                     try
                     {
                         // ExportFilter writes the types as Int64 text, such as "4096", and
-                        // Enum.Parse accepts numeric text as well as names. Patterns are cleared
-                        // only when both attributes parse.
+                        // Enum.Parse accepts numeric text as well as names. Patterns and object
+                        // filters are cleared only when both attributes parse.
                         m_checkedTypes = (SqlObjClass) Enum.Parse(typeof (SqlObjClass), el.Attributes["CheckedTypes"].Value, true);
                         m_filteredTypes = (SqlObjClass) Enum.Parse(typeof (SqlObjClass), el.Attributes["FilteredTypes"].Value, true);
                         m_patterns.Clear();
+                        m_filterByObjs.Clear();
                     }
                     catch
                     {
