@@ -65,12 +65,17 @@ namespace SelsaRen.Script.CoreProject.AddIns
         /// <exception cref="T:SelsaRen.Script.Enums.ProjectAbortException"/>
         protected override bool DoExportInternal(bool silent)
         {
-            // Connect can return null when the source control type cannot be activated; m_scRoot
-            // is then dereferenced further down.
+            // Connect can return null when the source control type cannot be activated; the
+            // export then fails with the provider's error.
             if (m_scRoot == null)
             {
                 // re-connect in order to refresh working folder
                 m_scRoot = Connect(ScriptProject.Instance.Options);
+            }
+
+            if (m_scRoot == null)
+            {
+                throw new SourceControlErrorException(SrcControl.Instance.ErrorMessage);
             }
 
             // Cancel state and the per-run collections are reset so that a second export starts
