@@ -1386,11 +1386,11 @@ namespace SelsaRen.Script.CoreProject
             // other roles are dropped with sp_dropapprole.
             if (compatibility < SelsaRen.Common.Scripting.ScriptCompatibility.SQLServer2005)
             {
-                if (role.ObjectClass != SqlObjClass.DBRole)
+                if (role.ObjectClass == SqlObjClass.DBRole)
                 {
                     return ScriptDropRole2000(role, script);
                 }
-                role.CreateExProperties(script);
+                role.DropExProperties(script);
                 script.Write(role.Formater.ProcessSummary(ScriptActionType.Drop, role));
                 role.ScriptCheckBeforeDrop(script);
                 script.Write(string.Format(CultureInfo.InvariantCulture,
