@@ -52,7 +52,9 @@ namespace SelsaRen.Script.CoreProject
             string script_mode = string.Format(@"/mode:{0} ", "structure");
             string output_type = string.Format(@"/output_type:{0} ", "sql");
             string objects = GetFilteredObjects();
-            string encoding = string.Format(@"/encoding:{0} ", ScriptProject.Instance.Options.FilesEncoding.EncodingName);
+            Encoding filesEncoding = ScriptProject.Instance.Options.FilesEncoding;
+            string encoding = string.Format(@"/encoding:{0} ", filesEncoding == Encoding.ASCII ? CLIEncoding.ascii
+                : filesEncoding == Encoding.UTF7 ? CLIEncoding.utf7 : filesEncoding == Encoding.UTF8 ? CLIEncoding.utf8 : CLIEncoding.unicode);
             string selectedObjects = processor.ExportSelectedObjects
                 ? string.Format(@"/i:""{0}_selected.xml"" ", Path.Combine("%Path%", "%Name%"))
                 : GetSelectedObjects();
@@ -367,8 +369,7 @@ namespace SelsaRen.Script.CoreProject
                 }
             }
             // User and password are written only for SQL logins with a non-empty login. The
-            // password goes into the command line unquoted, so a value containing spaces splits
-            // into extra arguments.
+            // password is written in quotes.
             if (!ScriptProject.Instance.Database.DatabaseInfo.TrustedConnection)
             {
                 if (ScriptProject.Instance.Database.DatabaseInfo.Login != string.Empty)
@@ -377,7 +378,7 @@ namespace SelsaRen.Script.CoreProject
                         ScriptProject.Instance.Database.DatabaseInfo.Login);
                     sbConn.Append(server_login);
 
-                    string server_pass = string.Format(@"/password:{0} ",
+                    string server_pass = string.Format(@"/password:""{0}"" ",
                         ScriptProject.Instance.Database.DatabaseInfo.Password);
                     sbConn.Append(server_pass);
                 }
@@ -614,9 +615,8 @@ namespace SelsaRen.Script.CoreProject
                 sbStructure.Append(exportDrops);
             }
 
-            // Written when ScriptExtendedProperties is off, even though the switch has no no_
-            // prefix.
-            if (!ScriptProject.Instance.Options.ScriptExtendedProperties)
+            // Written when ScriptExtendedProperties is on.
+            if (ScriptProject.Instance.Options.ScriptExtendedProperties)
             {
                 string extendedProp = "/scr_ex_properties ";
                 sbStructure.Append(extendedProp);
@@ -636,8 +636,8 @@ namespace SelsaRen.Script.CoreProject
                 return sbData.ToString();
             }
 
-            // The switch is written when IsIdentityInsert is on.
-            if (ScriptProject.Instance.Options.IsIdentityInsert)
+            // The switch is written when IsIdentityInsert is off.
+            if (!ScriptProject.Instance.Options.IsIdentityInsert)
             {
                 string removeIdentityInsert = "/no_data_identity_on ";
                 sbData.Append(removeIdentityInsert);
