@@ -516,8 +516,11 @@ namespace SelsaRen.Script.CoreProject
                     writer.WriteLine("USE [{0}]", Name);
                 }
 
+                bool hasFilestream = false;
+
                 foreach (FileInfo fi in filegroups)
                 {
+                    hasFilestream |= fi.IsFilestream;
                     if (ScriptProject.Instance.Options.IsComments)
                     {
                         writer.WriteLine("-- Create Filegroup {0}", fi.Filegroup);
@@ -548,12 +551,14 @@ namespace SelsaRen.Script.CoreProject
                     writer.WriteLine("GO");
                 }
 
-                // This is written once after the loop whenever any non-primary filegroup exists,
-                // whatever IsFilestream says. Scripting must be set before this runs, or the
-                // property access throws NullReferenceException.
-                writer.WriteLine("ALTER DATABASE {0} SET FILESTREAM( NON_TRANSACTED_ACCESS = {1}, DIRECTORY_NAME = N'{2}' )", useTagInsteadOfDb ? "{%#DBNAME%}" : Commons.EncloseInBrackets(Name), 
-                    Scripting.Description.FileStreamNonTransactedAccessLevel, Scripting.Description.FileStreamDirectoryName);
-                writer.WriteLine("GO");
+                // This is written once after the loop when any filegroup contains filestream data
+                // and Scripting is set.
+                if (hasFilestream && Scripting != null)
+                {
+                    writer.WriteLine("ALTER DATABASE {0} SET FILESTREAM( NON_TRANSACTED_ACCESS = {1}, DIRECTORY_NAME = N'{2}' )", useTagInsteadOfDb ? "{%#DBNAME%}" : Commons.EncloseInBrackets(Name), 
+                        Scripting.Description.FileStreamNonTransactedAccessLevel, Scripting.Description.FileStreamDirectoryName);
+                    writer.WriteLine("GO");
+                }
             }
         }
 
@@ -825,9 +830,10 @@ namespace SelsaRen.Script.CoreProject
             if (parts.Length >= 1)
             {
                 double dSize;
-                // The current culture is tried first and the invariant culture second. Text that
-                // parses under neither is returned as given, for example "UNLIMITED".
-                if (!(double.TryParse(parts[0], out dSize) || double.TryParse(parts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dSize)))
+                // The invariant culture without thousands separators is tried first, then the
+                // current culture, then the invariant culture with thousands separators. Text that
+                // parses under none is returned as given, for example "UNLIMITED".
+                if (!(double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out dSize) || double.TryParse(parts[0], out dSize) || double.TryParse(parts[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dSize)))
                 {
                     return size;
                 }
