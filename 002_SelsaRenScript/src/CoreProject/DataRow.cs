@@ -437,6 +437,7 @@ namespace SelsaRen.Script.CoreProject
             Char[] buffer = new Char[BUFFER_SIZE];
 
             (tr as StreamReader).BaseStream.Position = 0; //alowe reading from beginning
+            (tr as StreamReader).DiscardBufferedData();
 
             do
             {
@@ -456,6 +457,23 @@ namespace SelsaRen.Script.CoreProject
                 totalRead += read;
             }
             while (read > 0 && totalRead < dataLen);
+        }
+
+        private static Int64 GetCharCount(FileStream fs, Encoding encoding)
+        {
+            Int64 byteLen = fs.Position;
+            byte[] bytes = new byte[byteLen];
+            int total = 0;
+            fs.Position = 0;
+            while (total < byteLen)
+            {
+                int n = fs.Read(bytes, total, (int)(byteLen - total));
+                if (n <= 0)
+                    break;
+                total += n;
+            }
+            fs.Position = byteLen;
+            return encoding.GetCharCount(bytes, 0, total);
         }
 
         internal void GenerateInserts(ScriptCore model, TextWriter sw, DBInfo dbi)
@@ -631,22 +649,21 @@ namespace SelsaRen.Script.CoreProject
                         if (tw_Values != null)
                         {
                             tw_Values.Flush();
-                            // Converts bytes to characters assuming one or two bytes per
-                            // character, e.g. 200 bytes in a two-byte encoding gives 100
-                            // characters for WriteFromStream.
-                            positionForValues = (fileStreamOfValues.Position) / (tw_Values.Encoding.IsSingleByte ? 1 : 2);
+                            // Converts the written bytes to a character count for
+                            // WriteFromStream by decoding them with the writer's encoding.
+                            positionForValues = GetCharCount(fileStreamOfValues, tw_Values.Encoding);
                         }
 
                         if (tw_Where != null)
                         {
                             tw_Where.Flush();
-                            positionForWhere = (fileStreamOfWhere.Position) / (tw_Where.Encoding.IsSingleByte ? 1 : 2);
+                            positionForWhere = GetCharCount(fileStreamOfWhere, tw_Where.Encoding);
                         }
 
                         if (tw_Update != null)
                         {
                             tw_Update.Flush();
-                            positionForUpdate = (fileStreamOfUpdate.Position) / (tw_Update.Encoding.IsSingleByte ? 1 : 2);
+                            positionForUpdate = GetCharCount(fileStreamOfUpdate, tw_Update.Encoding);
                         }
 
                         // write insertions
@@ -1022,8 +1039,8 @@ namespace SelsaRen.Script.CoreProject
 
                 foreach (FieldRow fieldRow in this.Fields.Values)
                 {
-                    // This checks raw Checked without the TreatObjsScr inversion used elsewhere.
-                    if (fieldRow.Checked && fieldRow.IsIdentity)
+                    // This applies the same TreatObjsScr inversion to Checked as used elsewhere.
+                    if ((fieldRow.Checked ^ options.TreatObjsScr) && fieldRow.IsIdentity)
                     {
                         bHasIdentity = true;
                         break;
