@@ -507,7 +507,10 @@ namespace SelsaRen.Script.CoreProject
                     dataValue = fldData.ToString().Trim();
                 else
                     dataValue = fldData.ToString();
-                return $"CONVERT(nvarchar, '{dataValue.Replace("'", "''")}')";
+                // A sql_variant holds at most 4000 nvarchar characters; a longer string is varchar.
+                return dataValue.Length > 4000
+                    ? $"CONVERT(varchar({dataValue.Length}), '{dataValue.Replace("'", "''")}')"
+                    : $"CONVERT(nvarchar({Math.Max(dataValue.Length, 1)}), N'{dataValue.Replace("'", "''")}')";
             }
 
             if (sqlValue is SqlByte)
@@ -596,6 +599,7 @@ namespace SelsaRen.Script.CoreProject
                 case "ushort":
                     return IntegerRepresentation(data);
                 case "bool":
+                case "boolean":
                     return "CAST(" + BitRepresentation(data) + " AS bit)";
                 case "single":
                 case "double":
@@ -613,6 +617,7 @@ namespace SelsaRen.Script.CoreProject
                 case "guid":
                     return string.Format("CAST('{0}' AS uniqueidentifier)", data);
                 case "byte":
+                    return "CAST(" + IntegerRepresentation(data) + " AS tinyint)";
                 default:
                     return HexRepresentation(data);
             }
@@ -677,7 +682,7 @@ namespace SelsaRen.Script.CoreProject
         }
 
         /// <summary>
-        /// Uses only Offset.Hours and Offset.Minutes, and only the hours go through Math.Abs. The
+        /// Uses only Offset.Hours and Offset.Minutes, and both go through Math.Abs. The
         /// sign is taken from the whole offset. For example, +05:30 gives "+05:30".
         /// </summary>
         private static string IsoFormatedDateTimeOffset(DateTimeOffset dto)
@@ -686,7 +691,7 @@ namespace SelsaRen.Script.CoreProject
               dto.DateTime.ToString("yyyy-MM-ddTHH:mm:ss.fffffff"),
               (dto.Offset < TimeSpan.Zero) ? "-" : "+",
               Math.Abs(dto.Offset.Hours),
-              dto.Offset.Minutes);
+              Math.Abs(dto.Offset.Minutes));
         }
 
         private static string DateRepresentation(object data)
