@@ -85,7 +85,10 @@ namespace SelsaRen.Script.CoreProject
             message = string.Empty;
             try
             {
-                RemoveReadOnly(folder);
+                if (Directory.Exists(folder))
+                {
+                    RemoveReadOnly(folder);
+                }
                 DeleteDirectoryFull(folder);
                 // The folder is recreated empty. The result is true only if all three steps ran
                 // without an exception, and message then stays empty.
@@ -212,6 +215,7 @@ namespace SelsaRen.Script.CoreProject
             {
                 // The finally block runs on success and on the XML fallback alike. It compresses
                 // whatever is at filePath into a .zip beside it, then deletes the original.
+                fs.Close();
                 ZipStaticDataFile(filePath);
                 File.Delete(filePath);
             }
@@ -224,7 +228,8 @@ namespace SelsaRen.Script.CoreProject
             { "tinyint", typeof(byte) },
             { "smallint", typeof(Int16) },
             { "int", typeof(Int32) },
-            { "float", typeof(float) },
+            { "bigint", typeof(Int64) },
+            { "float", typeof(Double) },
             
             { "real", typeof(Double) },
             { "money", typeof(Double) },
