@@ -156,14 +156,14 @@ namespace SelsaRen.Script.CoreProject
         }
         /// <summary>
         /// The filter text is read from the shared filter store by Type, not from this item's
-        /// Filter field. Attribute values are not XML-escaped.
+        /// Filter field. The filter text is XML-escaped.
         /// </summary>
         public string AsXml
         {
             get
             {
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
-                sb.AppendFormat("\t<ObjectFilter Checked=\"{0}\" Filter=\"{1}\" Type=\"{2}\">\r\n", Check ? "1" : "0", AxStructure.Instance.Filters.GetFilter(Type), Type);
+                sb.AppendFormat("\t<ObjectFilter Checked=\"{0}\" Filter=\"{1}\" Type=\"{2}\">\r\n", Check ? "1" : "0", System.Security.SecurityElement.Escape(AxStructure.Instance.Filters.GetFilter(Type)), Type);
                 sb.Append("\r\n\t</ObjectFilter>\r\n");
 
                 return sb.ToString();
