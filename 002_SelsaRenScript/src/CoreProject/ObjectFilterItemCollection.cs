@@ -254,8 +254,12 @@ namespace SelsaRen.Script.CoreProject
                 var type = filter.Type.Replace(" ", string.Empty);
                 var objtype = srow.ObjectTypeName.Replace(" ", string.Empty);
                 var tmp = string.Compare(type, objtype, StringComparison.OrdinalIgnoreCase) == 0;
-                // The result starts true and is never set false, so every matched row returns true
-                // whatever the applied filter holds.
+                if (tmp)
+                {
+                    result = filter.Check;
+                }
+                // The result starts true and takes the Check of a matching filter, so a row of an
+                // unchecked type returns false.
                 if (!result)
                 {
                     break;
@@ -275,14 +279,16 @@ namespace SelsaRen.Script.CoreProject
             foreach (var item in Items)
             {
                 // Items that have an object type are copied by type value and category. Others are
-                // copied by type name and image. Neither copy is added to the applied list.
+                // copied by type name and image. Each copy is added to the applied list.
                 if (item.HasObjectType)
                 {
                     var filterItem = new ObjectFilterItem(item.Check, item.ObjType.Value, item.Category);
+                    m_appliedObjectFilter.Add(filterItem);
                 }
                 else
                 {
                     var filterItem = new ObjectFilterItem(item.Check, item.Type, item.Image);
+                    m_appliedObjectFilter.Add(filterItem);
                 }
             }
         }
