@@ -58,7 +58,7 @@ namespace SelsaRen.Script.CoreProject
 					(SelsaRen.Common.SC.ISCConnectionInfo)obj;
 
 				return string.Format("{0}: {1}",
-				                     sci.IsNative ? "MSSCCI" : "Native",
+				                     sci.IsNative ? "Native" : "MSSCCI",
 				                     sci.SourceControlType);
 			}
 
