@@ -47,7 +47,16 @@ namespace SelsaRen.Script.CoreProject
         /// shows carries the display name, category and editor rules of MyPropDesc.
         /// </summary>
         PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties() { return propsCollection; }
-        PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes) { return propsCollection; }
+        PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes)
+        {
+            if (attributes == null) { return propsCollection; }
+            PropertyDescriptorCollection filtered = new PropertyDescriptorCollection(null);
+            foreach (PropertyDescriptor prop in propsCollection)
+            {
+                if (prop.Attributes.Contains(attributes)) { filtered.Add(prop); }
+            }
+            return filtered;
+        }
         /// <summary>
         /// Returns the wrapper, not the wrapped object, so the grid passes the wrapper into
         /// GetValue and SetValue; MyPropDesc unwraps it there.
@@ -109,8 +118,8 @@ namespace SelsaRen.Script.CoreProject
         {
             get 
             {
-                // A property with no ReadOnlyAttribute is editable; the first such attribute found
-                // decides.
+                // A property with no ReadOnlyAttribute is read-only when the inner descriptor says so;
+                // otherwise the first such attribute found decides.
                 if (this._PropDesc.Attributes == null)
                 {
                     return false;
@@ -123,7 +132,7 @@ namespace SelsaRen.Script.CoreProject
                         return ((ReadOnlyAttribute)(att)).IsReadOnly;
                     }
                 }
-                return false;
+                return this._PropDesc.IsReadOnly;
             }
         }
  
