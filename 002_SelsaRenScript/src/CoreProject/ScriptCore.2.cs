@@ -623,7 +623,7 @@ namespace SelsaRen.Script.CoreProject
 				}
 				foreach (StructureRow sRow in reverseList)
 				{
-					if (!sRow.IsNoTransaction)
+					if (!sRow.IsNoTransaction || !includeError)
 					{
 						sRow.WriteDrop(writer);
 					}
