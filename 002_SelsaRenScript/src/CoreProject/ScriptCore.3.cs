@@ -720,7 +720,7 @@ namespace SelsaRen.Script.CoreProject
 				}
 				catch
 				{
-					name = String.Empty;
+					check = String.Empty;
 				}
 
 				try
