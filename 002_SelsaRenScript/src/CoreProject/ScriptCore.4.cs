@@ -78,7 +78,7 @@ namespace SelsaRen.Script.CoreProject
                     var message = string.Format(CultureInfo.CurrentCulture, "{0}\n",
                         Properties.GuiStrings.InvalidPtrnVal);
                     MetroMessage.Warning((IWin32Window)this,
-                        string.Format(message + "\n" + ex.Message), MessageBoxButtons.OK);
+                        message + "\n" + ex.Message, MessageBoxButtons.OK);
                 }
 
                 try
@@ -693,7 +693,7 @@ namespace SelsaRen.Script.CoreProject
 				// fails.
 				CleanupFile(NameForTemporaryUpdateFile);
 				CleanupFile(NameForTemporaryValuesFile);
-				m_isScriptProcess = true;
+				m_isScriptProcess = false;
 				// m_generatedFiles is set to null, so it can only be used while Process is
 				// running.
 				m_generatedFiles = null;
