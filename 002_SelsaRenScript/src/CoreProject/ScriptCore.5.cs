@@ -572,23 +572,22 @@ namespace SelsaRen.Script.CoreProject
             StringBuilder sb = new StringBuilder();
             if ((Options.IsScriptHeader & isHeader) || (Options.IsScriptFooter && !isHeader))
             {
+                string tempHeader = Options.ScriptHeader;
                 if (!ScriptProject.IsGuiMode)
                 {
-                    string tempHeader = Options.ScriptHeader;
 
                     // Add the author option
                     if (ApplicationOptions.Instance.IsAuthor)
                     {
                         const string autherString = "Author:    %Author%\r\n";
-                        // IndexOf returns -1 when the marker text is missing, and Insert then
-                        // throws. The header must contain "Version", and for the legal option it
-                        // must contain "%ObjectList%" with at least two characters before it.
+                        // A header without the marker text ("Version", "Server", or "%ObjectList%"
+                        // with at least two characters before it) is left without the line.
                         int index = tempHeader.IndexOf("Version");
-                        tempHeader = tempHeader.Insert(index, autherString);
-                        // This writes back into Options.ScriptHeader, so each later call inserts
-                        // the lines again. The Legal line goes two characters before
+                        if (index >= 0)
+                            tempHeader = tempHeader.Insert(index, autherString);
+                        // The changed text is kept only in tempHeader, so Options.ScriptHeader
+                        // stays as it was. The Legal line goes two characters before
                         // "%ObjectList%", which is the line break ahead of it.
-                        Options.ScriptHeader = tempHeader;
                     }
 
                     // Add the date and time option
@@ -596,8 +595,8 @@ namespace SelsaRen.Script.CoreProject
                     {
                         const string dateTimeString = "Date:      %Date% %Time%\r\n";
                         int index = tempHeader.IndexOf("Server");
-                        tempHeader = tempHeader.Insert(index, dateTimeString);
-                        Options.ScriptHeader = tempHeader;
+                        if (index >= 0)
+                            tempHeader = tempHeader.Insert(index, dateTimeString);
                     }
 
                     // Add the legal option
@@ -605,12 +604,12 @@ namespace SelsaRen.Script.CoreProject
                     {
                         const string legalString = "Legal:     %Legal%\r\n";
                         int index = tempHeader.IndexOf("%ObjectList%") - 2;
-                        tempHeader = tempHeader.Insert(index, legalString);
-                        Options.ScriptHeader = tempHeader;
+                        if (index >= 0)
+                            tempHeader = tempHeader.Insert(index, legalString);
                     }
                     
                 }
-                StringBuilder template = new StringBuilder(isHeader ? Options.ScriptHeader : Options.ScriptFooter);
+                StringBuilder template = new StringBuilder(isHeader ? tempHeader : Options.ScriptFooter);
                 // Building the object list also checks and sorts the objects; in the
                 // multiple-database branch this can rename databases through CheckIfAltered.
                 template.Replace("%ObjectList%", GetScriptTableList(true, null, dbi));
