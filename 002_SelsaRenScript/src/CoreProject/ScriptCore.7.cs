@@ -320,8 +320,6 @@ namespace SelsaRen.Script.CoreProject
 						// CLI:
 						SetCliMessage(string.Format(System.Globalization.CultureInfo.CurrentCulture, strings.ProgressGenScriptForObj, r.ObjectTypeName, r.Name));
 						
-						// If one object fails here, the exception is swallowed, so the remaining
-						// objects are still scripted.
 						r.GenerateInserts(this,sw, dbi);
 
                         if (r.ScriptPrimary(Options) != string.Empty)
@@ -339,6 +337,7 @@ namespace SelsaRen.Script.CoreProject
                     }
 					catch (Exception)
 					{
+						throw;
 					}
 				}
 
@@ -368,7 +367,7 @@ namespace SelsaRen.Script.CoreProject
 			
 			catch
 			{
-				
+				throw;
 			}
 			finally
 			{
@@ -414,7 +413,9 @@ namespace SelsaRen.Script.CoreProject
                     filename = CheckDuplicatedFileNames(filename);
                 }
 
-                StreamWriter sw = new StreamWriter(filename, false, Options.FilesEncoding);
+                bool append = Options.Mode == Mode.Both && !Options.IsWriteToScc && Options.OutputType != OutputType.ScriptFolder && ContainsCheckedObj(row, true);
+                StreamWriter sw = new StreamWriter(filename, append, Options.FilesEncoding);
+                bool completed = false;
 				try
 				{
 					if (!Options.IsWriteToScc)
@@ -512,6 +513,7 @@ namespace SelsaRen.Script.CoreProject
 					}
 					catch (Exception)
 					{
+						throw;
 					}
 					
 					if (!Options.IsWriteToScc)
@@ -527,23 +529,24 @@ namespace SelsaRen.Script.CoreProject
 						sw.Write(ScriptLevelForSeparate(false, row, dbi));
 						sw.Flush();
 					}
+					completed = true;
 				}
 				
 				catch
 				{
-					
+					throw;
 				}
 				
 				finally
 				{
 					sw.Close();
 					sw = null;
-					// The result is recorded here when this call owns the file: outside Both mode,
-					// for source control or script-folder output, or when the object has no
-					// checked structure part.
-					if (Options.Mode != Mode.Both || 
+					// The result is recorded here, once the script is complete, when this call owns
+					// the file: outside Both mode, for source control or script-folder output, or
+					// when the object has no checked structure part.
+					if (completed && (Options.Mode != Mode.Both || 
 						(ScriptProject.Instance.Options.IsWriteToScc || ScriptProject.Instance.Options.OutputType == OutputType.ScriptFolder || 
-						 (Options.Mode == Mode.Both && !ContainsCheckedObj(row, true))))
+						 (Options.Mode == Mode.Both && !ContainsCheckedObj(row, true)))))
 					{
 						// The file name ends in .zip because SerializeDatatableWithStaticData
 						// produces the archive.
