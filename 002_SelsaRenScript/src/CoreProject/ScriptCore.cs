@@ -97,6 +97,7 @@ namespace SelsaRen.Script.CoreProject
                 case "Credentials":
                     return SqlObjClass.Credentials;
                 case "DDLTriggers":
+                case "DDLtriggers":
                     return SqlObjClass.DdlTiggers;
                 case "Partitionfunctions":
                     return SqlObjClass.PartitionFunctions;
@@ -121,9 +122,10 @@ namespace SelsaRen.Script.CoreProject
                 case "Fulltextstoplists":
                     return SqlObjClass.FulltextStopLists;
                 // The capital L in "SearchpropertyLists" must stay; SqlObjClassToString returns
-                // "Search property lists", which strips to "SearchpropertyLists", so changing
-                // either side breaks the round trip.
+                // "Search property lists", which strips to "Searchpropertylists", so both forms
+                // are matched to keep the round trip.
                 case "SearchpropertyLists":
+                case "Searchpropertylists":
                     return SqlObjClass.SearchPropertyLists;
                 case "Sequences":
                     return SqlObjClass.Sequences;
