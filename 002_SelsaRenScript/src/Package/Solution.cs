@@ -430,10 +430,15 @@ namespace SelsaRen.Script.Package
 
             if (isRemoveSource)
             {
-                // Removes the temp folder and then its parent. RmDir ignores files it cannot
-                // delete, so a parent that still holds content stays in place.
+                // Removes the temp folder and then its parent. The parent is removed only when
+                // it is empty, so a parent that still holds content stays in place.
                 RmDir(TempPath);
-                RmDir(TempPath.Remove(TempPath.LastIndexOf('\\')));
+                try
+                {
+                    Directory.Delete(TempPath.Remove(TempPath.LastIndexOf('\\')));
+                }
+                catch
+                { }
             }
         }
 
