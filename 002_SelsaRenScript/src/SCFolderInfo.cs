@@ -251,7 +251,7 @@ namespace SelsaRen.Script
 								ProcessError(File.GetByLabel(m_connectionInfo.Label, m_connectionInfo.WorkingFolder, true));
 						}
 						else
-							ProcessError(File.GetLatestVersion(m_connectionInfo.ProjectPath + "/" + fileName, true));
+							ProcessError(File.GetLatestVersion(m_connectionInfo.WorkingFolder, true));
 					}
 				}
 				finally
