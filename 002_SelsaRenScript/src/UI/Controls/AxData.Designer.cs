@@ -303,7 +303,7 @@ namespace SelsaRen.Script.UI.Controls
                 }
 
                 // update fields if table is checked
-                if (grid == this.gexDataView)
+                if (grid == this.gexDataView && hObject is CoreProject.DataRow)
                 {
                     this.CheckAllFields(hObject as CoreProject.DataRow, state);
                 }
