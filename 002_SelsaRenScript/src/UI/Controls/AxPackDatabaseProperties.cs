@@ -131,8 +131,8 @@ namespace SelsaRen.Script.UI.Controls
             // The new editor copies the old editor's properties, position, size and parent before
             // the old editor is disposed. The cmbDbs field itself is not reassigned.
             newEditor.Properties.Assign(sourceEditor.Properties);
-            newEditor.Text = ScriptProject.Instance.Model.Database.DatabaseInfo.DatabaseName;
             newEditor.EditValueChanged += edit_EditValueChanged;
+            newEditor.Text = ScriptProject.Instance.Model.Database.DatabaseInfo.DatabaseName;
             sourceEditor.Dispose();
             sourceEditor = null;
         }
