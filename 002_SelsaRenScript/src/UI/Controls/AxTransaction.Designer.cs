@@ -46,6 +46,7 @@ namespace SelsaRen.Script.UI.Controls
             // 
             // cbTransactionitem
             // 
+            this.cbTransactionitem.Control = this.cbTransaction;
             this.cbTransactionitem.Location = new System.Drawing.Point(0, 0);
             this.cbTransactionitem.Name = "cbTransactionitem";
             this.cbTransactionitem.Size = new System.Drawing.Size(5822, 312);
@@ -63,6 +64,7 @@ namespace SelsaRen.Script.UI.Controls
             // 
             // cbTreatAsExcludeditem
             // 
+            this.cbTreatAsExcludeditem.Control = this.cbTreatAsExcluded;
             this.cbTreatAsExcludeditem.Location = new System.Drawing.Point(0, 0);
             this.cbTreatAsExcludeditem.Name = "cbTreatAsExcludeditem";
             this.cbTreatAsExcludeditem.Size = new System.Drawing.Size(5822, 850);
@@ -101,6 +103,7 @@ namespace SelsaRen.Script.UI.Controls
             // 
             // axOptionlayoutControl
             // 
+            this.axOptionlayoutControl.Controls.Add(this.cbTransaction);
             this.axOptionlayoutControl.Controls.Add(this.cbTreatAsExcluded);
             this.axOptionlayoutControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.axOptionlayoutControl.Location = new System.Drawing.Point(0, 0);
