@@ -1617,7 +1617,7 @@ namespace SelsaRen.Script.UI.Controls
 			string text = m_options.ScriptHeader;
 			string tempLine = "Author:    %Author%\r\n";
 			var index = text.IndexOf("Version");
-			if (cbAuthor.Checked && !text.Contains("%Author%"))
+			if (cbAuthor.Checked && index >= 0 && !text.Contains("%Author%"))
 			{
 				text = text.Insert(index, tempLine);
 				m_options.ScriptHeader = text;
@@ -1639,7 +1639,7 @@ namespace SelsaRen.Script.UI.Controls
 			string text = m_options.ScriptHeader;
 			string tempLine = "Date:      %Date% %Time%\r\n";
 			var index = text.IndexOf("Server");
-			if (cbDataAndTime.Checked && !text.Contains("%Date% %Time%"))
+			if (cbDataAndTime.Checked && index >= 0 && !text.Contains("%Date% %Time%"))
 			{
 				text = text.Insert(index, tempLine);
 				m_options.ScriptHeader = text;
@@ -1711,7 +1711,7 @@ namespace SelsaRen.Script.UI.Controls
 			string tempLine = "Legal:     %Legal%\r\n";
 			var index = text.IndexOf("%ObjectList%") - 2;
 
-			if (cbLegal.Checked && !text.Contains("%Legal%"))
+			if (cbLegal.Checked && index >= 0 && !text.Contains("%Legal%"))
 			{
 				text = text.Insert(index, tempLine);
 				m_options.ScriptHeader = text;
