@@ -760,6 +760,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             Skin Skin = GridSkins.GetSkin(treeList.LookAndFeel.ActiveLookAndFeel);
             string skin = GridSkins.SkinPlusMinus;
             SkinElement element = Skin[skin];
+            treeList.Dispose();
             // In the plus/minus skin image, index 0 is the collapsed glyph and index 1 is the
             // expanded one.
             int index_collapsed_icon = 0;
@@ -1096,7 +1097,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             ds.Tables.Add(dt);
 
             // The keys must match the extensions in the dialog filter below, because the chosen
-            // file's extension selects the export. Lookup is case-sensitive.
+            // file's extension, lower-cased, selects the export.
             Dictionary<string, System.Action<string>> action = new Dictionary<string, Action<string>>{
                 {".txt", CreateReport(s => list.ExportToText(s))},
                 {".html", CreateReport(s => list.ExportToHtml(s))},
@@ -1113,7 +1114,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             };
             if (sfd.ShowDialog() == DialogResult.OK)
             {
-                string extension = Path.GetExtension(sfd.FileName);
+                string extension = Path.GetExtension(sfd.FileName).ToLowerInvariant();
                 action[extension].Invoke(sfd.FileName);
                 MetroMessage.Info(this, "File " + sfd.FileName + " created successfully");
             }
