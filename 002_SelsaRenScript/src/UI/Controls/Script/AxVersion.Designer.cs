@@ -80,7 +80,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             this.nudBuild.Properties.DisplayFormat.FormatString = "0000";
             this.nudBuild.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             this.nudBuild.Properties.MaxValue = new decimal(new int[] {
-            99,
+            9999,
             0,
             0,
             0});

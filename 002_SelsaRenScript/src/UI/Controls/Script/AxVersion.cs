@@ -61,7 +61,7 @@ namespace SelsaRen.Script.UI.Controls.Script
         protected override void LoadOptionsTemplate()
         {
             cbAutoInc.Checked = opts.IncrementBuildVersion;
-            // The spin editors bound the loaded values: build 1 to 99, minor 0 to 99, major 0 to
+            // The spin editors bound the loaded values: build 1 to 9999, minor 0 to 99, major 0 to
             // 100000.
             nudBuild.Value = nudBuild.Value = opts.BuildVersion;
             nudMajor.Value = opts.MajorVersion;
