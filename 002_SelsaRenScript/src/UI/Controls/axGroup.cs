@@ -72,9 +72,9 @@ namespace SelsaRen.Script.UI.Controls
             // example, a font height of 14 gives a band of 21, so a 16 pixel tip is offset by 2.
             int size = Font.Height * 3 / 2;
             if (size > info.Height)
-                info.Top = Top + (size - info.Height) / 2;
+                info.Top = (size - info.Height) / 2;
             else
-                info.Top = this.Top;
+                info.Top = 0;
 
             info.Left = left;
 
