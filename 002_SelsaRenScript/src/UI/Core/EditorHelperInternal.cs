@@ -81,6 +81,11 @@ namespace SelsaRen.Script.UI.Core
                         OpenEditorInternal.OpenManagementStudio(session, fileName);
                     }
                     break;
+                case EditorType.Other:
+                    {
+                        OpenExternalEditor(session, fileName, externalEditor);
+                    }
+                    break;
             }
         }
         /// <summary>
