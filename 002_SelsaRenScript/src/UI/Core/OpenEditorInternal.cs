@@ -213,7 +213,9 @@ namespace SelsaRen.Script.UI.Core
         {
             // OpenText reads as UTF-8 unless a byte-order mark says otherwise, and the Encoding
             // property is not applied here. The whole file is held in memory.
-            string scriptText = (new FileInfo(fileName)).OpenText().ReadToEnd();
+            string scriptText;
+            using (StreamReader reader = (new FileInfo(fileName)).OpenText())
+                scriptText = reader.ReadToEnd();
             using (ScriptShower shower = new ScriptShower(scriptText, null, false, null, true, true))
             {
                 shower.Text = caption;
