@@ -70,8 +70,14 @@ namespace SelsaRen.Script.UI.Forms
                         }
                         using (new WaitingOperation(this))
                         {
-                            File.Delete(options.TempFile);
-                            ScriptProject.Instance.Database.DatabaseInfo.DatabaseName = databaseName;
+                            try
+                            {
+                                File.Delete(options.TempFile);
+                            }
+                            finally
+                            {
+                                ScriptProject.Instance.Database.DatabaseInfo.DatabaseName = databaseName;
+                            }
                         }
                     }
                     catch (UnauthorizedAccessException ex)
@@ -107,11 +113,11 @@ namespace SelsaRen.Script.UI.Forms
                         string directory = Path.GetDirectoryName(options.NetName);
                         // With several databases, each one gets its own output name in the same
                         // directory. For example, NetName C:\out\Pkg.sln with dbName Sales becomes
-                        // C:\out\Pkg_Sales.exe. The option is rewritten only for this call.
+                        // C:\out\Pkg_Sales.sln. The option is rewritten only for this call.
                         if (isMultipleDbs)
                         {
                             name = name + "_" + dbName;
-                            solutionFile = options.NetName = string.Format(Path.Combine(directory, name) + ".exe");
+                            solutionFile = options.NetName = string.Format(Path.Combine(directory, name) + Path.GetExtension(originalNetName));
                         }
                         new Solution(options.Mode, name, options.TempFile, true)
                         {
@@ -177,6 +183,7 @@ namespace SelsaRen.Script.UI.Forms
                         }
                         catch (CompileException ex)
                         {
+                            options.NetExeName = originalExeName;
                             // Without a GUI, the compile error is rethrown so the command-line
                             // caller sees the failure. In the GUI it is shown to the user, and the
                             // method returns without displaying results.
