@@ -73,7 +73,7 @@ namespace SelsaRen.Script.UI
 				case AutoFilterCondition.Contains:
 					return filteringString.IndexOf(filterText, StringComparison.OrdinalIgnoreCase) >= 0;
 				case AutoFilterCondition.DoesNotContain:
-					return filterText.IndexOf(filterText, StringComparison.OrdinalIgnoreCase) == 0;
+					return filteringString.IndexOf(filterText, StringComparison.OrdinalIgnoreCase) < 0;
 				case AutoFilterCondition.DoesNotEqual:
 					return string.Compare(filteringString, filterText, StringComparison.OrdinalIgnoreCase) != 0;
 				case AutoFilterCondition.Less:
