@@ -232,9 +232,9 @@ namespace SelsaRen.Script.UI
 				var i = 0;
 				foreach (var colname in columns)
 				{
-					if (GridViewHelper.ColumnExists(View, colname))
+					if (GridViewHelper.ColumnExists(View, colname) || View.Columns.ColumnByName(colname) != null)
 					{
-						GridColumn c = View.Columns.ColumnByName(colname);
+						GridColumn c = View.Columns.ColumnByName(colname) ?? View.Columns[colname];
 						if (c != null)
 						{
 							c.SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
@@ -443,8 +443,8 @@ namespace SelsaRen.Script.UI
 				// image, the offset is 42. The vertical offset stays 0.
 				int offsetX = (gcell.Bounds.Width - image.Width) / 2;
 				int offsetY = 0;
-				int offset_x = gcell.Bounds.X + offsetX;
-				int offset_y = gcell.Bounds.Y + offsetY;
+				int offset_x = offsetX;
+				int offset_y = offsetY;
 
 				gcell.OffsetContent(offset_x, offset_y);
 			}
