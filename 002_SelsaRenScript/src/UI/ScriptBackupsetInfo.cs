@@ -65,6 +65,7 @@ namespace SelsaRen.Script.UI
             this.backup = another.backup;
             this.selected = another.Selected;
             id = another.Id;
+            this.name = another.Name;
         }
 
         private ScriptBackupsetInfo(ScriptBackupFile backupFile, string filePath)
