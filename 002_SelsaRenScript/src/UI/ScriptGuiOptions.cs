@@ -327,9 +327,8 @@ namespace SelsaRen.Script.UI
 
         public static GuiOptions Instance
         {
-            // Load returns null when the file cannot be read, so this getter can return null.
-            // s_instance then stays null, and the next read calls Load again and shows the warning
-            // again.
+            // Load returns a defaulted instance when the file cannot be read, so the warning is
+            // shown once and s_instance is set.
             get { return s_instance ?? (s_instance = Load()); }
             set { s_instance = value; }
         }
@@ -842,9 +841,10 @@ namespace SelsaRen.Script.UI
             if (!File.Exists(Commons.LocalAppDataPath + "\\GuiOptions.xml"))
                 File.Create(Commons.LocalAppDataPath + "\\GuiOptions.xml").Dispose();
 
-            // StreamWriter overwrites the whole file, so the previous contents are gone as soon as
-            // it opens.
-            using (var options_stream = new StreamWriter(Commons.LocalAppDataPath + "\\GuiOptions.xml"))
+            // The options are written to a temporary file first, so the previous contents stay
+            // in place until the write has finished.
+            string options_temp_path = Commons.LocalAppDataPath + "\\GuiOptions.xml.tmp";
+            using (var options_stream = new StreamWriter(options_temp_path))
             {
                 try
                 {
@@ -864,6 +864,8 @@ namespace SelsaRen.Script.UI
                     return;
                 }
             }
+            File.Copy(options_temp_path, Commons.LocalAppDataPath + "\\GuiOptions.xml", true);
+            File.Delete(options_temp_path);
 
             // OptionsChanged is a static delegate field, not an event. It is raised with this
             // instance as sender, and only after the write finishes without an IOException.
@@ -904,9 +906,10 @@ namespace SelsaRen.Script.UI
             {
                 Logger.Warning("Cannot load options from {0}\r\n{1}", options_path, ex.Message);
                 MetroMessage.Warning(null, "Last saved options could not be loaded.", MessageBoxButtons.OK);
-                // Callers get null here, not defaults; only a missing file yields a defaulted
-                // instance.
-                return null;
+                // Callers get a defaulted instance here, as with a missing file.
+                temp_GuiOptions = new GuiOptions();
+                temp_GuiOptions.SetDefaults();
+                return temp_GuiOptions;
             }
             return temp_GuiOptions;
         }
