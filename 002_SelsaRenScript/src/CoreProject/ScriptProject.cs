@@ -628,13 +628,14 @@ namespace SelsaRen.Script.CoreProject
         {
           try
           {
-            // Enum.Parse accepts the decimal numbers written by ExportFilter. Patterns are cleared
-            // only when both type masks parse.
+            // Enum.Parse accepts the decimal numbers written by ExportFilter. Patterns and object
+            // filters are cleared only when both type masks parse.
             m_checkedTypes =
               (SqlObjClass)Enum.Parse(typeof (SqlObjClass), el.Attributes["CheckedTypes"].Value, true);
             m_filteredTypes =
               (SqlObjClass)Enum.Parse(typeof (SqlObjClass), el.Attributes["FilteredTypes"].Value, true);
             m_patterns.Clear();
+            m_filterByObjs.Clear();
           }
           catch
           {
@@ -649,8 +650,7 @@ namespace SelsaRen.Script.CoreProject
           }
 
           // Each type is parsed on its own, and a bad "type" element, or a bad "fo" child inside
-          // it, drops only that type. Types missing from the element keep the lists they already
-          // had in m_filterByObjs.
+          // it, drops only that type.
           foreach (XmlNode type in el.ChildNodes)
           {
             try
