@@ -582,7 +582,9 @@ namespace SelsaRen.Script
             FileStream fs = null;
             try
             {
-                fs = new FileStream(s_optionsFilePath, FileMode.Create);
+                // The options are written to a temporary file first, so the previous contents stay
+                // in place until the write has finished.
+                fs = new FileStream(s_optionsFilePath + ".tmp", FileMode.Create);
                 var xs = new XmlSerializer(typeof(ApplicationOptions));
                 // UTF-16 encoding; the reader in DeserializeOptioons detects the encoding from the
                 // file.
@@ -590,6 +592,8 @@ namespace SelsaRen.Script
                 xtw.Formatting = Formatting.Indented;
                 xs.Serialize(xtw, GetCurrent);
                 xtw.Close();
+                File.Copy(s_optionsFilePath + ".tmp", s_optionsFilePath, true);
+                File.Delete(s_optionsFilePath + ".tmp");
             }
             catch (UnauthorizedAccessException ex)
             {
