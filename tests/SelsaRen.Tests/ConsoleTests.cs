@@ -135,6 +135,16 @@ namespace SelsaRen.Tests
         }
 
         [Fact]
+        public void BothModeKeepsTheStructureAndTheDataOfEachObjectInItsFile()
+        {
+            Assert.Equal(0, RunSample("both", "/mode:both", "/individual"));
+            string customers = File.ReadAllText(Directory.GetFiles(Path.Combine(m_dir, "both"), "dbo.Customers.sql", SearchOption.AllDirectories).Single());
+            int create = customers.IndexOf("CREATE TABLE [dbo].[Customers]", StringComparison.Ordinal);
+            Assert.True(create >= 0, customers);
+            Assert.True(create < customers.IndexOf("INSERT INTO [dbo].[Customers]", StringComparison.Ordinal));
+        }
+
+        [Fact]
         public void HeaderOptionsPutTheirLinesInTheHeaderComment()
         {
             Assert.Equal(0, RunSample("header.sql", "/include:1:Products", "/output_elements:a,dt,l", "/author:Jane Q", "/legal:(c) Us"));
@@ -150,6 +160,14 @@ namespace SelsaRen.Tests
                 "/output_name:" + Path.Combine(m_dir, "out.sql")));
             Assert.Contains("Login failed", m_output);
             Assert.False(File.Exists(Path.Combine(m_dir, "out.sql")));
+        }
+
+        [Fact]
+        public void InvalidSelectionProfileExitsWith16()
+        {
+            File.WriteAllText(Path.Combine(m_dir, "profile.xml"), "<Selection/>");
+            Assert.Equal(16, RunSample("profiled.sql", "/i:" + Path.Combine(m_dir, "profile.xml")));
+            Assert.False(File.Exists(Path.Combine(m_dir, "profiled.sql")));
         }
 
         [Fact]

@@ -85,10 +85,15 @@ namespace SelsaRen.Tests
         [Fact]
         public void ExecutableInstallerRunsThePackagedScriptAgainstTheServer()
         {
+            // Building the installer leaves the program's own settings folder (under the data folder Run gives it) alone.
+            string settings = Path.Combine(m_root, ".data", "SelsaRen", "SelsaRen Script");
+            Directory.CreateDirectory(settings);
+            File.WriteAllText(Path.Combine(settings, "kept.txt"), "kept");
             // No USE line: the installer runs the script in the database it is given.
             Assert.Equal(0, Run("mono", Program() + Connection("SampleDb") +
                 " /output_type:exe_installer /output_name:\"" + Path.Combine(m_root, "Setup.exe") + "\" /include:1:Customers /nscu"));
             string installer = Directory.GetFiles(m_root, "*.exe").Single();
+            Assert.True(File.Exists(Path.Combine(settings, "kept.txt")));
 
             Assert.Equal(0, Run("mono", "\"" + installer + "\" /server:" + m_standIn.Server + " /database:PackageFresh /user:sa /password:sa"));
             using (SqlConnection connection = new SqlConnection(m_standIn.ConnectionString("PackageFresh")))

@@ -131,6 +131,10 @@ namespace SelsaRen.Tests
             int disable = At(script, "ALTER TABLE [Sales].[OrderLines] DISABLE TRIGGER [trg_OrderLines_Total]");
             Assert.True(disable < At(script, "INSERT INTO [Sales].[OrderLines]"));
             Assert.True(At(script, "INSERT INTO [Sales].[OrderLines]") < At(script, "ALTER TABLE [Sales].[OrderLines] ENABLE TRIGGER [trg_OrderLines_Total]"));
+
+            // A multi-byte file encoding keeps every value of a row.
+            string utf8 = Script(o => { o.Mode = Mode.Data; o.FilesEncoding = System.Text.Encoding.UTF8; });
+            Assert.Contains("VALUES (2, 'P-200', N'Pen', 1.25, 1.5000, 5000000000, '2023-07-15', NULL)", utf8);
         }
 
         [Fact]

@@ -71,6 +71,17 @@ namespace SelsaRen.Tests
         }
 
         [Fact]
+        public void GetLatestFillsAWorkingFolderWhosePathBeginsTheRepositorysPath()
+        {
+            string working = Path.Combine(m_root, "repo");
+            Directory.CreateDirectory(working);
+
+            Connect("repository=" + m_repository, working);
+
+            Assert.True(File.Exists(Path.Combine(working, "changed.sql")));
+        }
+
+        [Fact]
         public void LoginWithoutRepositoryFails()
         {
             ISourceControlImplementor implementor = Driver().Implementor;
@@ -92,15 +103,16 @@ namespace SelsaRen.Tests
         /// <summary>
         /// Logs in and gets the latest version into the working folder, as the exporter does.
         /// </summary>
-        private ISourceControlFolder Connect(string connectionString)
+        private ISourceControlFolder Connect(string connectionString, string working = null)
         {
+            working = working ?? m_working;
             ISourceControlImplementor implementor = Driver().Implementor;
             implementor.Logout();
-            implementor.Login(connectionString, m_working, false, 0, false, false, false);
+            implementor.Login(connectionString, working, false, 0, false, false, false);
             implementor.Invalidate();
             ISourceControlFolder root = implementor.Root;
-            root.SetLocalPath(m_working, true);
-            ISourceControlResponse response = root.GetLatestVersion(m_working, true, true);
+            root.SetLocalPath(working, true);
+            ISourceControlResponse response = root.GetLatestVersion(working, true, true);
             Assert.False(response.IsError, response.ErrorMessage);
             return root;
         }

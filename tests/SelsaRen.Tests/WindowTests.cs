@@ -436,6 +436,18 @@ namespace SelsaRen.Tests
         }
 
         [Fact]
+        public void TheVersionPageTakesABuildNumberPast99()
+        {
+            ProjectOptions options = new ProjectOptions { BuildVersion = 150 };
+            using (var page = new AxVersion())
+            {
+                page.LoadOption(options);
+                page.SaveOption(options, false);
+            }
+            Assert.Equal(150, options.BuildVersion);
+        }
+
+        [Fact]
         public void AnActivationAttemptFromTheWindowIsRefused()
         {
             string shown = null;
