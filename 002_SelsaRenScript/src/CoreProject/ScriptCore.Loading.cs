@@ -34,20 +34,20 @@ namespace SelsaRen.Script.CoreProject
         /// <returns>true if imported successfully</returns>
         public bool ImportFileSelection(XmlElement element)
         {
-            bool flag = true;
+            bool imported = true;
             try
             {
                 foreach (XmlNode node in element.ChildNodes)
                 {
                     FileRow fileRow = null;
-                    string value = node.Attributes["id"].Value;
+                    string id = node.Attributes["id"].Value;
                     // Identifiers are matched case-insensitively. If two rows compare equal, the
                     // first one wins.
-                    foreach (FileRow FileRow in FileRows)
+                    foreach (FileRow row in FileRows)
                     {
-                        if (String.Compare(value, FileRow.Identifier, true) == 0)
+                        if (String.Compare(id, row.Identifier, true) == 0)
                         {
-                            fileRow = FileRow;
+                            fileRow = row;
                             break;
                         }
                     }
@@ -59,9 +59,9 @@ namespace SelsaRen.Script.CoreProject
             }
             catch
             {
-                flag = false;
+                imported = false;
             }
-            return flag;
+            return imported;
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace SelsaRen.Script.CoreProject
         /// <param name="mode">mode</param>
         public void ExportSelection(XmlElement element, Mode mode)
         {
-            List<XmlElement> list = new List<XmlElement>();
+            List<XmlElement> preservedElements = new List<XmlElement>();
             try
             {
                 // Databases that are checked but not loaded have no in-memory rows. Their existing
@@ -85,7 +85,7 @@ namespace SelsaRen.Script.CoreProject
                             if (StrUtilsEx.AreEqual(xmlElement.Name, "sb") &&
                                 StrUtilsEx.AreEqual(xmlElement.Attributes["nm"].Value, dbinfo.Name))
                             {
-                                list.Add(xmlElement);
+                                preservedElements.Add(xmlElement);
                             }
                         }
                     }
@@ -99,7 +99,7 @@ namespace SelsaRen.Script.CoreProject
             element.RemoveAll();
             try
             {
-                foreach (XmlElement newChild in list)
+                foreach (XmlElement newChild in preservedElements)
                 {
                     element.AppendChild(newChild);
                 }
@@ -111,66 +111,66 @@ namespace SelsaRen.Script.CoreProject
             {
                 if (dbInfo.Checked)
                 {
-                    XmlElement xmlElement2 = null;
+                    XmlElement dbElement = null;
                     // Loaded databases get a fresh "sb" built from memory. Unloaded ones reuse the
                     // element preserved above, and are skipped if the project had none for them.
                     if (dbInfo.IsLoad)
                     {
-                        xmlElement2 = element.OwnerDocument.CreateElement("sb");
-                        xmlElement2.RemoveAll();
-                        xmlElement2.Attributes.Append(xmlElement2.OwnerDocument.CreateAttribute("nm"));
-                        xmlElement2.Attributes["nm"].Value = dbInfo.Name;
-                        element.AppendChild(xmlElement2);
+                        dbElement = element.OwnerDocument.CreateElement("sb");
+                        dbElement.RemoveAll();
+                        dbElement.Attributes.Append(dbElement.OwnerDocument.CreateAttribute("nm"));
+                        dbElement.Attributes["nm"].Value = dbInfo.Name;
+                        element.AppendChild(dbElement);
                     }
                     else
                     {
-                        foreach (XmlElement xmlElement4 in element.ChildNodes)
+                        foreach (XmlElement child in element.ChildNodes)
                         {
-                            if (xmlElement4.Attributes["nm"].Value == dbInfo.Name)
+                            if (child.Attributes["nm"].Value == dbInfo.Name)
                             {
-                                xmlElement2 = xmlElement4;
+                                dbElement = child;
                                 break;
                             }
                         }
-                        if (xmlElement2 == null)
+                        if (dbElement == null)
                         {
                             continue;
                         }
                     }
                     // If an attribute already exists, Append replaces it, so a reused element ends
                     // up with one value per name.
-                    xmlElement2.Attributes.Append(xmlElement2.OwnerDocument.CreateAttribute("ch"));
-                    xmlElement2.Attributes["ch"].Value = dbInfo.Checked ? "1" : "0";
-                    xmlElement2.Attributes.Append(xmlElement2.OwnerDocument.CreateAttribute("cl"));
-                    xmlElement2.Attributes["cl"].Value = dbInfo.Collate;
-                    xmlElement2.Attributes.Append(xmlElement2.OwnerDocument.CreateAttribute("rc"));
-                    xmlElement2.Attributes["rc"].Value = dbInfo.Recovery;
-                    xmlElement2.Attributes.Append(xmlElement2.OwnerDocument.CreateAttribute("df"));
-                    xmlElement2.Attributes["df"].Value = dbInfo.Db;
-                    xmlElement2.Attributes.Append(xmlElement2.OwnerDocument.CreateAttribute("lf"));
-                    xmlElement2.Attributes["lf"].Value = dbInfo.Log;
-                    xmlElement2.Attributes.Append(xmlElement2.OwnerDocument.CreateAttribute("sz"));
-                    xmlElement2.Attributes["sz"].Value = dbInfo.DbSize;
-                    xmlElement2.Attributes.Append(xmlElement2.OwnerDocument.CreateAttribute("dn"));
-                    xmlElement2.Attributes["dn"].Value = dbInfo.DefaultName;
+                    dbElement.Attributes.Append(dbElement.OwnerDocument.CreateAttribute("ch"));
+                    dbElement.Attributes["ch"].Value = dbInfo.Checked ? "1" : "0";
+                    dbElement.Attributes.Append(dbElement.OwnerDocument.CreateAttribute("cl"));
+                    dbElement.Attributes["cl"].Value = dbInfo.Collate;
+                    dbElement.Attributes.Append(dbElement.OwnerDocument.CreateAttribute("rc"));
+                    dbElement.Attributes["rc"].Value = dbInfo.Recovery;
+                    dbElement.Attributes.Append(dbElement.OwnerDocument.CreateAttribute("df"));
+                    dbElement.Attributes["df"].Value = dbInfo.Db;
+                    dbElement.Attributes.Append(dbElement.OwnerDocument.CreateAttribute("lf"));
+                    dbElement.Attributes["lf"].Value = dbInfo.Log;
+                    dbElement.Attributes.Append(dbElement.OwnerDocument.CreateAttribute("sz"));
+                    dbElement.Attributes["sz"].Value = dbInfo.DbSize;
+                    dbElement.Attributes.Append(dbElement.OwnerDocument.CreateAttribute("dn"));
+                    dbElement.Attributes["dn"].Value = dbInfo.DefaultName;
                     // Only rows that match the mode are written. Any other mode writes just the
                     // database attributes.
                     if (mode == Mode.Data)
                     {
                         foreach (DataRow dataRow in dbInfo.DataRows.Values)
                         {
-                            XmlElement xmlElement3 = xmlElement2.OwnerDocument.CreateElement("so");
-                            dataRow.ExportToXml(xmlElement3);
-                            xmlElement2.AppendChild(xmlElement3);
+                            XmlElement rowElement = dbElement.OwnerDocument.CreateElement("so");
+                            dataRow.ExportToXml(rowElement);
+                            dbElement.AppendChild(rowElement);
                         }
                     }
                     else if (mode == Mode.Structure)
                     {
                         foreach (StructureRow structureRow in dbInfo.StructureRows.Values)
                         {
-                            XmlElement xmlElement4 = xmlElement2.OwnerDocument.CreateElement("so");
-                            structureRow.ExportToXml(xmlElement4);
-                            xmlElement2.AppendChild(xmlElement4);
+                            XmlElement rowElement = dbElement.OwnerDocument.CreateElement("so");
+                            structureRow.ExportToXml(rowElement);
+                            dbElement.AppendChild(rowElement);
                         }
                     }
                 }
@@ -203,13 +203,13 @@ namespace SelsaRen.Script.CoreProject
             // Closing brackets are doubled so a name can't end the quoted identifier early. For
             // example, owner "dbo" and name "a]b" give [dbo].[a]]b]. Opening brackets are doubled
             // too, so the result differs from SquareQuoted for names that contain "[".
-            string text = string.Format("[{0}]", name.Replace("[", "[[").Replace("]", "]]"));
+            string identifier = string.Format("[{0}]", name.Replace("[", "[[").Replace("]", "]]"));
             // With an empty or null owner, only the bracketed name is returned.
             if (StrUtilsEx.HasLength(owner))
             {
-                text = string.Format("[{0}].{1}", owner.Replace("[", "[[").Replace("]", "]]"), text);
+                identifier = string.Format("[{0}].{1}", owner.Replace("[", "[[").Replace("]", "]]"), identifier);
             }
-            return text;
+            return identifier;
         }
 
         /// <summary>
@@ -267,9 +267,9 @@ namespace SelsaRen.Script.CoreProject
             {
                 dbinfo.Checked = false;
             }
-            foreach (string text in lst)
+            foreach (string dbName in lst)
             {
-                DBInfo dbInfo = GetDbInfoByName(text);
+                DBInfo dbInfo = GetDbInfoByName(dbName);
                 if (dbInfo != null)
                 {
                     dbInfo.Checked = true;
@@ -284,10 +284,10 @@ namespace SelsaRen.Script.CoreProject
                     {
                         dbInfo = new DBInfo2000();
                     }
-                    dbInfo.Name = text;
-                    dbInfo.DefaultName = text;
+                    dbInfo.Name = dbName;
+                    dbInfo.DefaultName = dbName;
                     dbInfo.Checked = true;
-                    m_dbs[text] = dbInfo;
+                    m_dbs[dbName] = dbInfo;
                 }
             }
         }
@@ -298,9 +298,9 @@ namespace SelsaRen.Script.CoreProject
         /// <returns>true if has</returns>
         internal bool HasCheckedDbs()
         {
-            foreach (DBInfo DBInfo in m_dbs.Values)
+            foreach (DBInfo dbi in m_dbs.Values)
             {
-                if (DBInfo.Checked)
+                if (dbi.Checked)
                 {
                     return true;
                 }
@@ -314,15 +314,15 @@ namespace SelsaRen.Script.CoreProject
         /// <returns> count</returns>
         internal int GetCheckedDbsCount()
         {
-            int num = 0;
-            foreach (DBInfo DBInfo in m_dbs.Values)
+            int count = 0;
+            foreach (DBInfo dbi in m_dbs.Values)
             {
-                if (DBInfo.Checked)
+                if (dbi.Checked)
                 {
-                    num++;
+                    count++;
                 }
             }
-            return num;
+            return count;
         }
 
         /// <summary>
@@ -331,15 +331,15 @@ namespace SelsaRen.Script.CoreProject
         /// <returns> checked few</returns>
         internal List<DBInfo> GetCheckedDbs()
         {
-            List<DBInfo> list = new List<DBInfo>();
+            List<DBInfo> checkedDbs = new List<DBInfo>();
             foreach (DBInfo dbInfo in m_dbs.Values)
             {
                 if (dbInfo.Checked)
                 {
-                    list.Add(dbInfo);
+                    checkedDbs.Add(dbInfo);
                 }
             }
-            return list;
+            return checkedDbs;
         }
 
         /// <summary>
@@ -351,18 +351,18 @@ namespace SelsaRen.Script.CoreProject
         internal bool UnloadExists(List<string> dbsList, ref ArrayList unloadDbs)
         {
             bool result = false;
-            foreach (string text in dbsList)
+            foreach (string dbName in dbsList)
             {
                 // A name counts as unloaded if it has no entry at all or its entry is only a
                 // placeholder.
-                if (GetDbInfoByName(text) == null)
+                if (GetDbInfoByName(dbName) == null)
                 {
-                    unloadDbs.Add(text);
+                    unloadDbs.Add(dbName);
                     result = true;
                 }
-                else if (!GetDbInfoByName(text).IsLoad)
+                else if (!GetDbInfoByName(dbName).IsLoad)
                 {
-                    unloadDbs.Add(text);
+                    unloadDbs.Add(dbName);
                     result = true;
                 }
             }
@@ -389,9 +389,9 @@ namespace SelsaRen.Script.CoreProject
                 pi.SetText(strings.ProgressLoadModel);
                 pi.SetTo(0);
                 LoginInfo.LoadLogins(m_database, m_logins, m_isServer2005);
-                foreach (string text in dbsList)
+                foreach (string dbName in dbsList)
                 {
-                    m_database.DatabaseInfo.DatabaseName = text;
+                    m_database.DatabaseInfo.DatabaseName = dbName;
                     try
                     {
                         // A failed connect is swallowed. Collation and Azure flags then keep the
@@ -651,17 +651,17 @@ namespace SelsaRen.Script.CoreProject
                 {
                     ShowWarning(ex);
                 }
-                catch (IncreaseCompatibilityLevelException ex2)
+                catch (IncreaseCompatibilityLevelException ex)
                 {
-                    ShowWarning(ex2);
+                    ShowWarning(ex);
                 }
-                catch (OpenConnectionException ex3)
+                catch (OpenConnectionException ex)
                 {
-                    ShowWarning(ex3);
+                    ShowWarning(ex);
                 }
-                catch (ReloadingErrorException ex4)
+                catch (ReloadingErrorException ex)
                 {
-                    ShowWarning(ex4);
+                    ShowWarning(ex);
                 }
                 catch (ThreadAbortException)
                 {
@@ -687,17 +687,17 @@ namespace SelsaRen.Script.CoreProject
                 catch (WaitHandleCannotBeOpenedException)
                 {
                 }
-                catch (Exception value)
+                catch (Exception ex)
                 {
-                    ShowException(value);
+                    ShowException(ex);
                 }
                 finally
                 {
                     if (m_interaction != null)
                     {
-                        object sender2 = Thread.CurrentThread;
-                        InteractionArgs interactionArgs2 = new InteractionArgs(false, string.Empty, InteractionArgs.Status.Stop);
-                        m_interaction.Interaction(sender2, interactionArgs2);
+                        object sender = Thread.CurrentThread;
+                        InteractionArgs interactionArgs = new InteractionArgs(false, string.Empty, InteractionArgs.Status.Stop);
+                        m_interaction.Interaction(sender, interactionArgs);
                     }
                 }
             }
@@ -898,33 +898,33 @@ namespace SelsaRen.Script.CoreProject
                     AppLog.Warning(String.Format("NotEnoughRightsException:{0}", ex.Message));
                     MetroMessage.Warning(ex.Message, MessageBoxButtons.OK);
                 }
-                catch (IncreaseCompatibilityLevelException ex2)
+                catch (IncreaseCompatibilityLevelException ex)
                 {
-                    AppLog.Warning(String.Format("IncreaseCompatibilityLevelException:{0}", ex2.Message));
-                    MetroMessage.Warning(ex2.Message, MessageBoxButtons.OK);
+                    AppLog.Warning(String.Format("IncreaseCompatibilityLevelException:{0}", ex.Message));
+                    MetroMessage.Warning(ex.Message, MessageBoxButtons.OK);
                 }
-                catch (OpenConnectionException ex3)
+                catch (OpenConnectionException ex)
                 {
-                    AppLog.Warning(String.Format("OpenConnectionException:{0}", ex3.Message));
-                    MetroMessage.Warning(ex3.Message, MessageBoxButtons.OK);
+                    AppLog.Warning(String.Format("OpenConnectionException:{0}", ex.Message));
+                    MetroMessage.Warning(ex.Message, MessageBoxButtons.OK);
                 }
-                catch (ReloadingErrorException ex4)
+                catch (ReloadingErrorException ex)
                 {
-                    AppLog.Warning(String.Format("ReloadingErrorException:{0}", ex4.Message));
-                    MetroMessage.Warning(ex4.Message, MessageBoxButtons.OK);
+                    AppLog.Warning(String.Format("ReloadingErrorException:{0}", ex.Message));
+                    MetroMessage.Warning(ex.Message, MessageBoxButtons.OK);
                 }
-                catch (SqlException ex5)
+                catch (SqlException ex)
                 {
-                    AppLog.Warning(String.Format("SqlException:{0}", ex5.Message));
-                    MetroMessage.Warning(ex5.Message, MessageBoxButtons.OK);
+                    AppLog.Warning(String.Format("SqlException:{0}", ex.Message));
+                    MetroMessage.Warning(ex.Message, MessageBoxButtons.OK);
                 }
-                catch (Exception ex6)
+                catch (Exception ex)
                 {
-                    AppLog.Warning(String.Format("Exception:{0}",ex6.Message));
+                    AppLog.Warning(String.Format("Exception:{0}",ex.Message));
                     // A cancel aborts the thread, so no warning is shown in that case.
                     if (Thread.CurrentThread.ThreadState != ThreadState.AbortRequested)
                     {
-                        MetroMessage.Warning(ex6.Message, MessageBoxButtons.OK);
+                        MetroMessage.Warning(ex.Message, MessageBoxButtons.OK);
                     }
                 }
             }
@@ -938,13 +938,13 @@ namespace SelsaRen.Script.CoreProject
         {
             try
             {
-                foreach (DBInfo DBInfo in m_dbs.Values)
+                foreach (DBInfo dbi in m_dbs.Values)
                 {
-                    if (DBInfo.Checked)
+                    if (dbi.Checked)
                     {
                         // LazyLoad2 returns early once cancel is requested, so the loop runs on
                         // without doing work after a cancel.
-                        LazyLoad2(DBInfo.Name, false);
+                        LazyLoad2(dbi.Name, false);
                     }
                 }
             }
