@@ -58,19 +58,19 @@ namespace SelsaRen.Script.CoreProject
                 // The server name comes from the project's database, not from dbi, so every
                 // database in a run is named against the same server.
                 string pathdb = Path.Combine(dir, BuildFileNameForDb(m_project.Database.DatabaseInfo.ServerName, dbi.Name));
-                using (StreamWriter awdb = new StreamWriter(pathdb, false, Options.FilesEncoding))
+                using (StreamWriter dbWriter = new StreamWriter(pathdb, false, Options.FilesEncoding))
                 {
-                    string progress2 = string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                    string progressMessage = string.Format(System.Globalization.CultureInfo.CurrentCulture,
                         "Creating database script for {0}", dbi.Name);
-                    SetCliMessage(progress2);
-                    awdb.Write(ScriptLevelForSeparate(true, null, dbi));
-                    dbi.WriteCreateDatabase(awdb, Options.IsScriptFilegroups, Options);
-                    awdb.Write(ScriptLevelForSeparate(false, null, dbi));
+                    SetCliMessage(progressMessage);
+                    dbWriter.Write(ScriptLevelForSeparate(true, null, dbi));
+                    dbi.WriteCreateDatabase(dbWriter, Options.IsScriptFilegroups, Options);
+                    dbWriter.Write(ScriptLevelForSeparate(false, null, dbi));
 
 					m_generatedFiles.Add(new SeparateResult { FileName = pathdb });
 
-                    awdb.Flush();
-                    awdb.Close();
+                    dbWriter.Flush();
+                    dbWriter.Close();
                 }
             }
             else if (Options.IsScriptFilegroups && dbi.IsFileGroups)
@@ -81,25 +81,25 @@ namespace SelsaRen.Script.CoreProject
                 string filenamedb = BuildFileNameForDb(m_project.Database.DatabaseInfo.ServerName, dbi.Name);
                 string pathdb = Path.Combine(rootPath, filenamedb);
 
-                using (StreamWriter awdb = new StreamWriter(pathdb, false, Options.FilesEncoding))
+                using (StreamWriter dbWriter = new StreamWriter(pathdb, false, Options.FilesEncoding))
                 {
-                    awdb.Write(ScriptLevelForSeparate(true, null, dbi));
+                    dbWriter.Write(ScriptLevelForSeparate(true, null, dbi));
 
                     if (Options.IsScriptFilegroups && dbi.IsFileGroups)
                     {
-                        string progress2 = string.Format(System.Globalization.CultureInfo.CurrentCulture,
+                        string progressMessage = string.Format(System.Globalization.CultureInfo.CurrentCulture,
                         "Creating filegroup script for {0}", dbi.Name);
-                        SetCliMessage(progress2);
+                        SetCliMessage(progressMessage);
                         // The flag tells the filegroup writer whether the output is a C# package
                         // or an executable rather than a plain script.
-                        dbi.WriteFilegroups(awdb, (Options.OutputType == OutputType.CSharp || Options.OutputType == OutputType.NETExecutable));
+                        dbi.WriteFilegroups(dbWriter, (Options.OutputType == OutputType.CSharp || Options.OutputType == OutputType.NETExecutable));
                     }
 
-                    awdb.Write(ScriptLevelForSeparate(false, null, dbi));
+                    dbWriter.Write(ScriptLevelForSeparate(false, null, dbi));
                     m_generatedFiles.Add(new SeparateResult { FileName = pathdb });
 
-                    awdb.Flush();
-                    awdb.Close();
+                    dbWriter.Flush();
+                    dbWriter.Close();
                 }
             }
 
@@ -738,18 +738,18 @@ namespace SelsaRen.Script.CoreProject
 						{
 							if (Options.IsComments)
 							{
-								string text2 = string.Format("-- Trigger Disable's for {0}: {1}", sqlObj.ObjectClassName, qualifiedName);
-								stream.WriteLine(text2);
+								string comment = string.Format("-- Trigger Disable's for {0}: {1}", sqlObj.ObjectClassName, qualifiedName);
+								stream.WriteLine(comment);
 							}
 							if (Options.IsCommentsPrint)
 							{
-								string text4 = string.Format("Print 'Trigger Disable''s for {0}: {1}'", sqlObj.ObjectClassName, qualifiedName.Replace("'", "''"));
-								stream.WriteLine(text4);
+								string printStatement = string.Format("Print 'Trigger Disable''s for {0}: {1}'", sqlObj.ObjectClassName, qualifiedName.Replace("'", "''"));
+								stream.WriteLine(printStatement);
 							}
 						}
 						result = true;
-						string text3 = string.Format("ALTER TABLE {0} DISABLE TRIGGER {1}", qualifiedName, SquareQuoted(t.Name));
-						stream.WriteLine(text3);
+						string statement = string.Format("ALTER TABLE {0} DISABLE TRIGGER {1}", qualifiedName, SquareQuoted(t.Name));
+						stream.WriteLine(statement);
 					}
 				}
 			}
@@ -792,18 +792,18 @@ namespace SelsaRen.Script.CoreProject
 					{
 						if (Options.IsComments)
 						{
-							string text2 = string.Format("-- Trigger Enable's for {0}: {1}", sqlObj.ObjectClassName, qualifiedName);
-							stream.WriteLine(text2);
+							string comment = string.Format("-- Trigger Enable's for {0}: {1}", sqlObj.ObjectClassName, qualifiedName);
+							stream.WriteLine(comment);
 						}
 						if (Options.IsCommentsPrint)
 						{
-							string text4 = string.Format("Print 'Trigger Enable''s for {0}: {1}'", sqlObj.ObjectClassName, qualifiedName.Replace("'", "''"));
-							stream.WriteLine(text4);
+							string printStatement = string.Format("Print 'Trigger Enable''s for {0}: {1}'", sqlObj.ObjectClassName, qualifiedName.Replace("'", "''"));
+							stream.WriteLine(printStatement);
 						}
 					}
 					result = true;
-					string text3 = string.Format("ALTER TABLE {0} ENABLE TRIGGER {1}", qualifiedName, SquareQuoted(t.Name));
-					stream.WriteLine(text3);
+					string statement = string.Format("ALTER TABLE {0} ENABLE TRIGGER {1}", qualifiedName, SquareQuoted(t.Name));
+					stream.WriteLine(statement);
 					}
 				}
 			}
@@ -830,18 +830,18 @@ namespace SelsaRen.Script.CoreProject
         			{
         				if (Options.IsComments)
         				{
-        					string text2 = string.Format("-- Foreign Key Constraint Disable's for {0}: {1}", obj.ObjectClassName, qualifiedName);
-        					stream.WriteLine(text2);
+        					string comment = string.Format("-- Foreign Key Constraint Disable's for {0}: {1}", obj.ObjectClassName, qualifiedName);
+        					stream.WriteLine(comment);
         				}
         				if (Options.IsCommentsPrint)
         				{
-        					string text4 = string.Format("Print 'Foreign Key Constraint Disable''s for {0}: {1}'", obj.ObjectClassName, qualifiedName.Replace("'", "''"));
-        					stream.WriteLine(text4);
+        					string printStatement = string.Format("Print 'Foreign Key Constraint Disable''s for {0}: {1}'", obj.ObjectClassName, qualifiedName.Replace("'", "''"));
+        					stream.WriteLine(printStatement);
         				}
         			}
         			result = true;
-        			string text3 = string.Format("ALTER TABLE {0} NOCHECK CONSTRAINT {1}", qualifiedName, sqlForeignKey.QualifiedName);
-        			stream.WriteLine(text3);
+        			string statement = string.Format("ALTER TABLE {0} NOCHECK CONSTRAINT {1}", qualifiedName, sqlForeignKey.QualifiedName);
+        			stream.WriteLine(statement);
         		}
         	}
         	if (result)
@@ -865,18 +865,18 @@ namespace SelsaRen.Script.CoreProject
         			{
         				if (Options.IsComments)
         				{
-        					string text2 = string.Format("-- Foreign Key Constraint Enable's for {0}: {1}", obj.ObjectClassName, qualifiedName);
-        					stream.WriteLine(text2);
+        					string comment = string.Format("-- Foreign Key Constraint Enable's for {0}: {1}", obj.ObjectClassName, qualifiedName);
+        					stream.WriteLine(comment);
         				}
         				if (Options.IsCommentsPrint)
         				{
-        					string text4 = string.Format("Print 'Foreign Key Constraint Enable''s for {0}: {1}'", obj.ObjectClassName, qualifiedName.Replace("'", "''"));
-        					stream.WriteLine(text4);
+        					string printStatement = string.Format("Print 'Foreign Key Constraint Enable''s for {0}: {1}'", obj.ObjectClassName, qualifiedName.Replace("'", "''"));
+        					stream.WriteLine(printStatement);
         				}
         			}
         			result = true;
-        			string text3 = string.Format("ALTER TABLE {0} CHECK CONSTRAINT {1}", qualifiedName, sqlForeignKey.QualifiedName);
-        			stream.WriteLine(text3);
+        			string statement = string.Format("ALTER TABLE {0} CHECK CONSTRAINT {1}", qualifiedName, sqlForeignKey.QualifiedName);
+        			stream.WriteLine(statement);
         		}
         	}
         	if (result)
@@ -900,18 +900,18 @@ namespace SelsaRen.Script.CoreProject
         			{
         				if (Options.IsComments)
         				{
-        					string text2 = string.Format("-- Check Constraint Disable's for {0}: {1}", obj.ObjectClassName, qualifiedName);
-        					stream.WriteLine(text2);
+        					string comment = string.Format("-- Check Constraint Disable's for {0}: {1}", obj.ObjectClassName, qualifiedName);
+        					stream.WriteLine(comment);
         				}
         				if (Options.IsCommentsPrint)
         				{
-        					string text4 = string.Format("Print 'Check Constraint Disable''s for {0}: {1}'", obj.ObjectClassName, qualifiedName.Replace("'", "''"));
-        					stream.WriteLine(text4);
+        					string printStatement = string.Format("Print 'Check Constraint Disable''s for {0}: {1}'", obj.ObjectClassName, qualifiedName.Replace("'", "''"));
+        					stream.WriteLine(printStatement);
         				}
         			}
         			result = true;
-        			string text3 = string.Format("ALTER TABLE {0} NOCHECK CONSTRAINT {1}", qualifiedName, sqlCheckConstraint.QualifiedName);
-        			stream.WriteLine(text3);
+        			string statement = string.Format("ALTER TABLE {0} NOCHECK CONSTRAINT {1}", qualifiedName, sqlCheckConstraint.QualifiedName);
+        			stream.WriteLine(statement);
         		}
         	}
         	if (result)
