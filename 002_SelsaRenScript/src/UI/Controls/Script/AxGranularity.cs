@@ -307,9 +307,9 @@ namespace SelsaRen.Script.UI.Controls.Script
 
         private void btnMapping_Click(object sender, EventArgs e)
         {
-            DbTypeToFileNameMap allous_cnt = new DbTypeToFileNameMap(TypeExtension.GetSupprortedTypes(ScriptProject.Instance.Database.ServerVersion));
+            DbTypeToFileNameMap supportedTypesMap = new DbTypeToFileNameMap(TypeExtension.GetSupprortedTypes(ScriptProject.Instance.Database.ServerVersion));
             using (var frm = new FolderMappingForm(opts.MapDbTypeToFileName, 
-                       opts.OutputDirectory, allous_cnt.ToString()))
+                       opts.OutputDirectory, supportedTypesMap.ToString()))
             {
                 var parent = this.FindForm();
                 frm.ShowIcon = false;
