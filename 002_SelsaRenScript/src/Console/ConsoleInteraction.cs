@@ -41,7 +41,7 @@ namespace SelsaRen.Script.Console
                     MainForm.Instance.IsSingleResult = true;
                     MainForm.Instance.Result = e.Result;
 
-                    MainForm.Instance.ProcessResult2(null);
+                    MainForm.Instance.ProcessResultSingle(null);
                     break;
                 case InteractionArgs.Status.ResultArray:
                     e.Cancel = true;

@@ -57,7 +57,7 @@ namespace SelsaRen.Script.Core
                     {
                         dr.Is2005 = true;
                     }
-                    // The key is the row's Identifier. LazyLoadDataRows2 rebuilds that key by
+                    // The key is the row's Identifier. LazyLoadDataRowDetails rebuilds that key by
                     // hand, so both must produce the same text.
                     m_dataRows.Add(dr.Identifier, dr);
                 }
@@ -77,7 +77,7 @@ namespace SelsaRen.Script.Core
                 }
 
                 // Views are gated only by the project's checked type flags, in CLI mode too. This
-                // must stay in step with the same test in LazyLoadDataRows2, or the second pass
+                // must stay in step with the same test in LazyLoadDataRowDetails, or the second pass
                 // will look up rows that were never created.
                 if ((m_project.CheckedTypes & view.ObjectClass) == 0)
                 {
@@ -102,7 +102,7 @@ namespace SelsaRen.Script.Core
         /// </summary>
         /// <param name="dbi">The database info instance object</param>
         /// <param name="isCli">True if the CLI scripting is active</param>
-        internal void LazyLoadDataRows2(DBInfo dbi, bool isCli)
+        internal void LazyLoadDataRowDetails(DBInfo dbi, bool isCli)
         {
             string identifier;
             DataRow dr;

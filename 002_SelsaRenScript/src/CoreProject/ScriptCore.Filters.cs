@@ -17,7 +17,7 @@ namespace SelsaRen.Script.CoreProject
 		#region Public methods
 		/// <summary>
 		/// First pass of the lazy load: creates one light data row per non-system table and view
-		/// with name, owner and type only. LazyLoadDataRows2 then fills the heavy details for the
+		/// with name, owner and type only. LazyLoadDataRowDetails then fills the heavy details for the
 		/// same rows.
 		/// </summary>
 		internal void LazyLoadDataRows( DBInfo dbi, bool isCli )
@@ -80,7 +80,7 @@ namespace SelsaRen.Script.CoreProject
 		/// Second pass of the lazy load, run on rows already stored in dbi.DataRows. Unlike the
 		/// first pass it does not poll for cancellation.
 		/// </summary>
-		internal void LazyLoadDataRows2( DBInfo dbi, bool isCli )
+		internal void LazyLoadDataRowDetails( DBInfo dbi, bool isCli )
 		{
 			foreach ( SqlTable table in dbi.Scripting.Tables )
 			{

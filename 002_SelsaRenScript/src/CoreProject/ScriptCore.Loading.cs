@@ -879,7 +879,7 @@ namespace SelsaRen.Script.CoreProject
                     dbInfo.Scripting.FormatProvider.Options.Load.Remove(SqlObjClass.LogFile);
                     m_project.UpdateProgress(string.Format("Loading object list for [{0}]", db));
                     // Only the object list is loaded in this phase. Metadata and data rows come
-                    // later in LazyLoad2.
+                    // later in LazyLoadMetadata.
                     if (dbInfo.Scripting.ReloadObjectsList())
                     {
                         dbInfo.CmptLevel = m_database.DBVersion;
@@ -934,7 +934,7 @@ namespace SelsaRen.Script.CoreProject
         /// <summary>
         /// Lazy loads all.
         /// </summary>
-        internal void LazyLoad2All()
+        internal void LazyLoadMetadataAll()
         {
             try
             {
@@ -942,9 +942,9 @@ namespace SelsaRen.Script.CoreProject
                 {
                     if (dbi.Checked)
                     {
-                        // LazyLoad2 returns early once cancel is requested, so the loop runs on
+                        // LazyLoadMetadata returns early once cancel is requested, so the loop runs on
                         // without doing work after a cancel.
-                        LazyLoad2(dbi.Name, false);
+                        LazyLoadMetadata(dbi.Name, false);
                     }
                 }
             }
@@ -967,7 +967,7 @@ namespace SelsaRen.Script.CoreProject
         /// </summary>
         /// <param name="db">The db.</param>
         /// <param name="needLazyLoadComplete">if set to <c>true</c> [need lazy load complete].</param>
-        internal void LazyLoad2(string db, bool needLazyLoadComplete)
+        internal void LazyLoadMetadata(string db, bool needLazyLoadComplete)
         {
             DBInfo dbInfo = null;
             if (GetDbInfoByName(db) != null)
@@ -1002,7 +1002,7 @@ namespace SelsaRen.Script.CoreProject
                             return;
                         }
                         m_project.UpdateProgress(string.Format("Loading data rows for [{0}]", db));
-                        LazyLoadDataRows2(dbInfo, false);
+                        LazyLoadDataRowDetails(dbInfo, false);
                         if (MainForm.Instance.NeedCancelLazyLoad)
                         {
                             return;
@@ -1018,7 +1018,7 @@ namespace SelsaRen.Script.CoreProject
                 {
                     m_database.CloseConnection();
                     // Only a single-database call finishes the lazy-load cycle itself. When
-                    // LazyLoad2All calls this, it does that once after the loop.
+                    // LazyLoadMetadataAll calls this, it does that once after the loop.
                     if (needLazyLoadComplete)
                     {
                         MainForm.Instance.NeedUpdateAfterLazyLoad = true;
@@ -1036,9 +1036,9 @@ namespace SelsaRen.Script.CoreProject
         /// <summary>
         /// Lazies the load2.
         /// </summary>
-        internal void LazyLoad2()
+        internal void LazyLoadMetadata()
         {
-            LazyLoad2(m_database.DatabaseInfo.DatabaseName, true);
+            LazyLoadMetadata(m_database.DatabaseInfo.DatabaseName, true);
         }
 
         /// <summary>

@@ -317,7 +317,7 @@ namespace SelsaRen.Script.UI.Forms
             }
 
             // Flags that the second lazy-load stage still has to run.
-            this.m_needLazyLoad2Exec = true;
+            this.m_needLazyLoadMetadata = true;
 
             return true;
         }

@@ -143,7 +143,7 @@ namespace SelsaRen.Script.UI.Forms
                 }
 
                 m_isDbRefresh = refresh;
-                m_needLazyLoad2Exec = false;
+                m_needLazyLoadMetadata = false;
 
                 using (new WaitingOperation(this))
                 {
@@ -256,7 +256,7 @@ namespace SelsaRen.Script.UI.Forms
                 // The flag is cleared at the top of this method, so unless something in between
                 // sets it again, no thread is started. It is handled in the finally block so the
                 // thread still starts after an early return or an exception.
-                if (m_needLazyLoad2Exec)
+                if (m_needLazyLoadMetadata)
                 {
                     // Pending UI messages are pumped first so the grid shows the loaded rows
                     // before the background pass begins.
@@ -265,10 +265,10 @@ namespace SelsaRen.Script.UI.Forms
                     // completion event cannot fire before anyone is listening for it.
                     ScriptProject.Instance.Model.OnLazyLoadComplete += Model_OnLazyLoadComplete;
                     Instance.LazyLoadMode = true;
-                    // The thread runs LazyLoad2 on the model currently held by
+                    // The thread runs LazyLoadMetadata on the model currently held by
                     // ScriptProject.Instance, not on the project argument. That matters only if
                     // the two could differ at this point.
-                    m_lazyLoadThread = new Thread(ScriptProject.Instance.Model.LazyLoad2);
+                    m_lazyLoadThread = new Thread(ScriptProject.Instance.Model.LazyLoadMetadata);
                     m_lazyLoadThread.Priority = ThreadPriority.Highest;
                     m_lazyLoadThread.Start();
                 }
@@ -291,7 +291,7 @@ namespace SelsaRen.Script.UI.Forms
                     return;
                 }
 
-                m_needLazyLoad2Exec = false;
+                m_needLazyLoadMetadata = false;
 
                 using (new WaitingOperation(this))
                 {
@@ -344,7 +344,7 @@ namespace SelsaRen.Script.UI.Forms
 
                 // This flag is set after a successful reload. Nothing later in this method reads
                 // it; the finally block here does not start the lazy load thread.
-                m_needLazyLoad2Exec = true;
+                m_needLazyLoadMetadata = true;
 
                 ScriptProject.Instance.Clone(project);
 
@@ -484,7 +484,7 @@ namespace SelsaRen.Script.UI.Forms
                 // For each database, both load passes run here synchronously, so the whole load
                 // completes before the dialog closes.
                 project.Model.LazyLoad(refresh, dbSelected);
-                project.Model.LazyLoad2(dbSelected, false);
+                project.Model.LazyLoadMetadata(dbSelected, false);
             }
         }
 

@@ -29,7 +29,7 @@ namespace SelsaRen.Script.UI.Forms
         /// per database; dbName is used only to suffix output names when several databases are
         /// checked.
         /// </summary>
-        public void ProcessResult2(string dbName = null)
+        public void ProcessResultSingle(string dbName = null)
         {
             void OpenFile(string path)
             {

@@ -765,7 +765,7 @@ namespace SelsaRen.Script.UI.Forms
             {
                 // Single-result handling receives the database name; separate results use the
                 // array set through ResultArr instead.
-                ProcessResult2(dbName);
+                ProcessResultSingle(dbName);
             }
             else
             {

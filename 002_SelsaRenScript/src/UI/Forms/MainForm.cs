@@ -52,13 +52,13 @@ namespace SelsaRen.Script.UI.Forms
     private bool m_isVerbose;
     private bool m_lazyLoadMode;
     /// <summary>
-    /// Thread for lazy loading. The m_needCancelLazyLoad, m_needLazyLoad2Exec and
+    /// Thread for lazy loading. The m_needCancelLazyLoad, m_needLazyLoadMetadata and
     /// m_needUpdateAfterLazyLoad flags below are plain bools with no locking shown.
     /// </summary>
     private System.Threading.Thread m_lazyLoadThread;
     private bool m_loadMode;
     private bool m_needCancelLazyLoad;
-    private bool m_needLazyLoad2Exec;
+    private bool m_needLazyLoadMetadata;
     private bool m_needUpdateAfterLazyLoad;
     private bool m_objectMode;
     /// <summary>
