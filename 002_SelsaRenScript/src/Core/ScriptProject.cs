@@ -1073,7 +1073,7 @@ namespace SelsaRen.Script.Core
 
         protected override bool DoLoad(string fileName)
         {
-            string errMessage = string.Format("The file is not a valid MelroLor project file");
+            string errMessage = "The file is not a valid MelroLor project file";
 
             try
             {

@@ -60,7 +60,7 @@ namespace SelsaRen.Script.CoreProject
                 : GetSelectedObjects();
             // Only appended for single-file TSQL output when CreateSeparateFileForEachDatabase is
             // set.
-            string separateFilePerEachDatabase = string.Format(@"/create_file ");
+            string separateFilePerEachDatabase = @"/create_file ";
             string folderMapping = processor.ExportFolderMapping ? string.Format(@"/folder_mapping:""{0}_folder_mapping.xml"" ", Path.Combine("%Path%", "%Name%")) : string.Empty;
 
             string database_folder = "";
@@ -357,7 +357,7 @@ namespace SelsaRen.Script.CoreProject
                 ScriptProject.Instance.Database.DatabaseInfo.ServerName);
             sbConn.Append(server);
 
-            string databases = string.Format(@"/database:");
+            string databases = @"/database:";
             sbConn.Append(databases);
 
             // When no database is checked, /database: is still emitted with nothing after it.
@@ -389,7 +389,7 @@ namespace SelsaRen.Script.CoreProject
             if (ScriptProject.Instance.Database.DatabaseInfo.AuthenticationMethod == System.Data.SqlClient.SqlAuthenticationMethod.ActiveDirectoryIntegrated ||
                 ScriptProject.Instance.Database.DatabaseInfo.AuthenticationMethod == System.Data.SqlClient.SqlAuthenticationMethod.ActiveDirectoryPassword)
             {
-                string activeDirectory = string.Format(@"/activedirectory ");
+                string activeDirectory = @"/activedirectory ";
                 sbConn.Append(activeDirectory);
             }
 
@@ -1068,7 +1068,7 @@ namespace SelsaRen.Script.CoreProject
             string sPath = string.Format(@"/scj:""{0}"" ", ScriptProject.Instance.Options.SourceControlConnection.ProjectPath);
             string sRepository = string.Format(@"/scr:""{0}"" ", ScriptProject.Instance.Options.SourceControlConnection.Repository);
             // Used for Git and Mercurial when no project path is set.
-            string root = string.Format(@"/scj:$ ");
+            string root = @"/scj:$ ";
 
             string label = string.Format(@"/scl:""{0}"" ", ScriptProject.Instance.Options.SourceControlLabel);
             string comment = string.Format(@"/scc:""{0}"" ", ScriptProject.Instance.Options.SourceControlComment);
@@ -1088,7 +1088,7 @@ namespace SelsaRen.Script.CoreProject
                         ScriptProject.Instance.Options.SourceControlConnection.Server != string.Empty &&
                         ScriptProject.Instance.Options.SourceControlConnection.UserName != string.Empty)
                     {
-                        sbVCS.Append(string.Format(@"/sct:perforce "));
+                        sbVCS.Append(@"/sct:perforce ");
                         sbVCS.Append(user);
                         if (ScriptProject.Instance.Options.SourceControlConnection.Password != string.Empty)
                         {
@@ -1117,7 +1117,7 @@ namespace SelsaRen.Script.CoreProject
                     if (ScriptProject.Instance.Options.SourceControlConnection.Server != string.Empty &&
                         ScriptProject.Instance.Options.SourceControlConnection.ProjectPath != string.Empty)
                     {
-                        sbVCS.Append(string.Format(@"/sct:teamfoundationserver "));
+                        sbVCS.Append(@"/sct:teamfoundationserver ");
                         sbVCS.Append(server);
                         if (ScriptProject.Instance.Options.SourceControlConnection.UserName != string.Empty
                             && ScriptProject.Instance.Options.SourceControlConnection.Password != string.Empty)
@@ -1134,8 +1134,8 @@ namespace SelsaRen.Script.CoreProject
                             // Emits a literal %username% and a fixed password value in place of
                             // the project credentials; the shell expands %username% when the
                             // command line runs.
-                            sbVCS.Append(string.Format(@"/scu:%username% "));
-                            sbVCS.Append(string.Format(@"/scp:password "));
+                            sbVCS.Append(@"/scu:%username% ");
+                            sbVCS.Append(@"/scp:password ");
                         }
                         sbVCS.Append(sPath);
                     }
@@ -1152,7 +1152,7 @@ namespace SelsaRen.Script.CoreProject
                     if (ScriptProject.Instance.Options.SourceControlConnection.SourceControlType != string.Empty &&
                         ScriptProject.Instance.Options.SourceControlConnection.Repository != string.Empty)
                     {
-                        sbVCS.Append(string.Format(@"/sct:workingfolder "));
+                        sbVCS.Append(@"/sct:workingfolder ");
                         sbVCS.Append(sPath);
                         sbVCS.Append(sRepository);
                     }

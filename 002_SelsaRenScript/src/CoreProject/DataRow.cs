@@ -429,15 +429,15 @@ namespace SelsaRen.Script.CoreProject
         /// Copies at most dataLen characters from the start of the reader's stream, so stale text
         /// left from a longer earlier row past that point is never written.
         /// </summary>
-        internal void WriteFromStream(TextWriter tw, TextReader tr, Int64 dataLen)
+        internal void WriteFromStream(TextWriter tw, StreamReader tr, Int64 dataLen)
         {
             int BUFFER_SIZE = 4096;
             int read;
             Int64 totalRead = 0;
             Char[] buffer = new Char[BUFFER_SIZE];
 
-            (tr as StreamReader).BaseStream.Position = 0; //alowe reading from beginning
-            (tr as StreamReader).DiscardBufferedData();
+            tr.BaseStream.Position = 0; //alowe reading from beginning
+            tr.DiscardBufferedData();
 
             do
             {
@@ -524,21 +524,21 @@ namespace SelsaRen.Script.CoreProject
             // rewound per row instead of being rebuilt as strings.
             FileStream fileStreamOfValues = new FileStream(nameForValuesFile, FileMode.Create, FileAccess.ReadWrite);
             TextWriter tw_Values = new StreamWriter(fileStreamOfValues, options.FilesEncoding, 4096);
-            TextReader tr_Values = new StreamReader(fileStreamOfValues, options.FilesEncoding);
+            StreamReader tr_Values = new StreamReader(fileStreamOfValues, options.FilesEncoding);
             
             tw_Values.Flush();
             Int64 positionForValues = 0;
 
             FileStream fileStreamOfWhere = new FileStream(ScriptCore.NameForTemporaryWhereFile, FileMode.Create, FileAccess.ReadWrite);
             TextWriter tw_Where = new StreamWriter(fileStreamOfWhere, options.FilesEncoding, 4096);
-            TextReader tr_Where = new StreamReader(fileStreamOfWhere, options.FilesEncoding);
+            StreamReader tr_Where = new StreamReader(fileStreamOfWhere, options.FilesEncoding);
             
             tw_Where.Flush();
             Int64 positionForWhere = 0;
 
             FileStream fileStreamOfUpdate = new FileStream(ScriptCore.NameForTemporaryUpdateFile, FileMode.Create, FileAccess.ReadWrite);
             TextWriter tw_Update = new StreamWriter(fileStreamOfUpdate, options.FilesEncoding, 4096);
-            TextReader tr_Upadate = new StreamReader(fileStreamOfUpdate, options.FilesEncoding);
+            StreamReader tr_Upadate = new StreamReader(fileStreamOfUpdate, options.FilesEncoding);
             
             tw_Update.Flush();
             Int64 positionForUpdate = 0;

@@ -939,9 +939,9 @@ namespace SelsaRen.Script.CoreProject
             foreach (SqlSubObject sso in obj.BoundDefaults)
             {
                 SqlBoundDefault sbdef = sso as SqlBoundDefault;
-                if (sso is SqlBoundDefault)
+                if (sbdef != null)
                 {
-                    string col = (sso as SqlBoundDefault).ColumnName;
+                    string col = sbdef.ColumnName;
                     // Only columns present in the data row's field list receive a default value.
                     // Other bound defaults are skipped.
                     FieldRow fr = dr.Fields[col] as FieldRow;

@@ -1023,7 +1023,7 @@ namespace SelsaRen.Script.CoreProject
 
     protected override bool DoLoad(string fileName)
     {
-      string msg = string.Format("The file is not a valid SelsaRen Script project file");
+      string msg = "The file is not a valid SelsaRen Script project file";
 
       try
       {

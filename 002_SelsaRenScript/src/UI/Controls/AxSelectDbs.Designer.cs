@@ -431,7 +431,7 @@ namespace SelsaRen.Script.UI.Controls
                 catch (System.Data.SqlClient.SqlException ex)
                 {
                     SelsaRen.Common.UI.Forms.MetroMessage.Warning(this,
-                        string.Format(Properties.strings.FailedConnect + "\n" + ex),
+                        Properties.strings.FailedConnect + "\n" + ex,
                             MessageBoxButtons.OK);
                     return;
                 }

@@ -117,7 +117,7 @@ namespace SelsaRen.Script.UI.Forms
                         if (isMultipleDbs)
                         {
                             name = name + "_" + dbName;
-                            solutionFile = options.NetName = string.Format(Path.Combine(directory, name) + Path.GetExtension(originalNetName));
+                            solutionFile = options.NetName = Path.Combine(directory, name) + Path.GetExtension(originalNetName);
                         }
                         new Solution(options.Mode, name, options.TempFile, true)
                         {
@@ -165,7 +165,7 @@ namespace SelsaRen.Script.UI.Forms
                         if (isMultipleDbs)
                         {
                             name = name + "_" + dbName;
-                            executableFile = options.NetExeName = string.Format(Path.Combine(directory, name) + ".exe");
+                            executableFile = options.NetExeName = Path.Combine(directory, name) + ".exe";
                         }
                         Solution solution = new Solution(options.Mode, name, options.TempFile, true);
                         solution.Path = Path.GetDirectoryName(options.NetExeName);

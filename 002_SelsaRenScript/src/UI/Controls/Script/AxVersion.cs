@@ -63,7 +63,7 @@ namespace SelsaRen.Script.UI.Controls.Script
             cbAutoInc.Checked = opts.IncrementBuildVersion;
             // The spin editors bound the loaded values: build 1 to 9999, minor 0 to 99, major 0 to
             // 100000.
-            nudBuild.Value = nudBuild.Value = opts.BuildVersion;
+            nudBuild.Value = opts.BuildVersion;
             nudMajor.Value = opts.MajorVersion;
             nudMinor.Value = opts.MinorVersion;
         }
