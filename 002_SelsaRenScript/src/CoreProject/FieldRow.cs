@@ -86,7 +86,7 @@ namespace SelsaRen.Script.CoreProject
 
             // Native type id 240 marks a CLR type; GetClrValue and GetColumnForSelectFormat also
             // key off this id.
-            m_isClr = (col.NativeTypeId == 240);// clr
+            m_isClr = (col.NativeTypeId == NativeTypeId.Clr);
         }
 
        public bool IsInCustomKey
@@ -197,11 +197,11 @@ namespace SelsaRen.Script.CoreProject
             {
                 switch (m_nativeTypeId)
                 {
-                    case 34://image
-                    case 35://text
-                    case 99://ntext
-                    case 165://varbinary
-                    case 173://binary
+                    case NativeTypeId.Image:
+                    case NativeTypeId.Text:
+                    case NativeTypeId.Ntext:
+                    case NativeTypeId.Varbinary:
+                    case NativeTypeId.Binary:
                         return true;
                 }
                 return false;
@@ -212,7 +212,7 @@ namespace SelsaRen.Script.CoreProject
         {
             get
             {
-                return 104 == m_nativeTypeId;
+                return NativeTypeId.Bit == m_nativeTypeId;
             }
         }
 
@@ -222,12 +222,12 @@ namespace SelsaRen.Script.CoreProject
             {
                 switch (m_nativeTypeId)//m_datatype
                 {
-                    case 59://real
-                    case 60://money
-                    case 62://float
-                    case 106:
-                    case 108:
-                    case 122:
+                    case NativeTypeId.Real:
+                    case NativeTypeId.Money:
+                    case NativeTypeId.Float:
+                    case NativeTypeId.Decimal:
+                    case NativeTypeId.Numeric:
+                    case NativeTypeId.Smallmoney:
                         return true;
                 }
                 return false;
@@ -240,10 +240,10 @@ namespace SelsaRen.Script.CoreProject
             {
                 switch (m_nativeTypeId)
                 {
-                    case 99://ntext
-                    case 231:
-                    case 239:
-                    case 241://xml
+                    case NativeTypeId.Ntext:
+                    case NativeTypeId.Nvarchar:
+                    case NativeTypeId.Nchar:
+                    case NativeTypeId.Xml:
                         return true;
                 }
                 return false;
@@ -256,10 +256,10 @@ namespace SelsaRen.Script.CoreProject
             {
                 switch (m_nativeTypeId)
                 {
-                    case 48://tinyint
-                    case 52://smallint
-                    case 56://int
-                    case 127://bigint
+                    case NativeTypeId.Tinyint:
+                    case NativeTypeId.Smallint:
+                    case NativeTypeId.Int:
+                    case NativeTypeId.Bigint:
                         return true;
                 }
                 return false;
@@ -268,7 +268,7 @@ namespace SelsaRen.Script.CoreProject
 
         public bool IsUniqueidentifier
         {
-            get { return 36 == m_nativeTypeId; }
+            get { return NativeTypeId.Uniqueidentifier == m_nativeTypeId; }
         }
 
         public int TypeId
@@ -278,12 +278,12 @@ namespace SelsaRen.Script.CoreProject
 
         public bool IsSqlVariant
         {
-            get { return m_nativeTypeId == 98; }
+            get { return m_nativeTypeId == NativeTypeId.SqlVariant; }
         }
 
         public bool IsText
         {
-            get { return m_nativeTypeId == 35; }
+            get { return m_nativeTypeId == NativeTypeId.Text; }
         }
 
         public string ParentIdentifier
@@ -393,10 +393,10 @@ namespace SelsaRen.Script.CoreProject
             // respectively; any other CLR type stays a plain ClrValue.
             switch (m_userTypeId)
             {
-                case 129:
+                case UserTypeId.GEOMETRY:
                     result = new SpatialValue(false, sqlBytes.Buffer, textualRepresentation);
                     break;
-                case 130:
+                case UserTypeId.GEOGRAPHY:
                     result = new SpatialValue(true, sqlBytes.Buffer, textualRepresentation);
                     break;
                 default:
@@ -432,16 +432,16 @@ namespace SelsaRen.Script.CoreProject
 
             switch (m_nativeTypeId)
             {
-                case 40:
+                case NativeTypeId.Date:
                     tw.Write(DateRepresentation(data));
                     return;
-                case 41:
+                case NativeTypeId.Time:
                     tw.Write(SqlQuoted(Convert.ToString(data)));
                     return;
-                case 43:
+                case NativeTypeId.Datetimeoffset:
                     tw.Write(SqlQuoted(IsoFormatedDateTimeOffset((DateTimeOffset)data)));
                     return;
-                case 42:
+                case NativeTypeId.Datetime2:
                     tw.Write(Datetime2Representation(data));
                     return;
             }
@@ -462,7 +462,7 @@ namespace SelsaRen.Script.CoreProject
             {
                 // Native ids 35 and 167 also get an N prefix once the compatibility level is above
                 // 80; otherwise only the IsUnicode types do.
-                bool unicode = IsUnicode || (((int)m_scriptCompatibilityLevel > 80) && ((m_nativeTypeId == 35) || m_nativeTypeId == 167));
+                bool unicode = IsUnicode || ((m_scriptCompatibilityLevel > ScriptCompatibilityLevel.Sql80) && ((m_nativeTypeId == NativeTypeId.Text) || m_nativeTypeId == NativeTypeId.Varchar));
 
                 tw.Write(TextRepresentation(data, ScriptProject.Instance.Options.IsTrimOpt, unicode));
             }
@@ -664,7 +664,7 @@ namespace SelsaRen.Script.CoreProject
             {
                 switch (m_nativeTypeId)
                 {
-                    case 240:
+                    case NativeTypeId.Clr:
                         // Adds a second select column holding ToString() of the CLR value;
                         // GetClrValue reads it at ordinal + 1.
                         result = $"{result}, case when {result} is null then null else {result}.ToString() end";
