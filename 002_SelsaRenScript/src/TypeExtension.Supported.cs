@@ -31,7 +31,7 @@ namespace SelsaRen.Script
             {
                 types.Add(SqlObjClass.SQLFTSLIST);
             }
-            if (serverVersion >= 110)
+            if (serverVersion >= SelsaRen.Common.Db.SqlCommon.VERSION_2012)
             {
                 types.Add(SqlObjClass.SQLSEARCHPROPLIST);
                 types.Add(SqlObjClass.SQLSEQUENCE);

@@ -200,7 +200,7 @@ namespace SelsaRen.Script.CoreProject.AddIns
                 }
 
                 // now the CommitChanges will do the test for (no change)?!
-                ISourceControlResponse response = SrcControl.Instance.ChangeSet.CommitChanges(m_scRoot.LocalPath, Comment, true, 7200);
+                ISourceControlResponse response = SrcControl.Instance.ChangeSet.CommitChanges(m_scRoot.LocalPath, Comment, true, SrcControl.TIMEOUT);
 
                 // "Nothing to commit" style errors are treated as success, so an export with no
                 // changes still goes on to labeling.

@@ -90,7 +90,7 @@ namespace SelsaRen.Script.UI.Forms
 
                 // SQL Server version numbers above 80 (8.0) mean 2005 or later, so the pattern
                 // control is told which syntax level the database supports.
-                axObjectsByPatterns1.IsSql2005 =scriptProject.Database.DBVersion > 80;
+                axObjectsByPatterns1.IsSql2005 =scriptProject.Database.DBVersion > SelsaRen.Common.Db.SqlCommon.VERSION_2000;
                 axObjectsByPatterns1.LoadGrid((ArrayList)objectsLoaded[(SqlObjClass)e.Node.Tag], (SqlObjClass)e.Node.Tag);
                 axObjectsByPatterns1.ObjectType = (SqlObjClass)e.Node.Tag;
 
