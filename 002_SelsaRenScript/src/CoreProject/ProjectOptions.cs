@@ -2760,7 +2760,7 @@ namespace SelsaRen.Script.CoreProject
                     sb1.Length = 0;
                     string value = string.Empty;
                     string result = StrUtils.XmlEncode(((OptionsAttribute)attrProp[0]).Name);
-                    if (((PropertyInfo)pi).CanRead)
+                    if (pi.CanRead)
                     {
                         try
                         {
@@ -2776,7 +2776,7 @@ namespace SelsaRen.Script.CoreProject
                             }
                             if (((OptionsAttribute)attrProp[0]).Serializable)
                             {
-                                object ogetObj = ((PropertyInfo)pi).GetValue(this, null);
+                                object ogetObj = pi.GetValue(this, null);
                                 // A serializable option whose value is null writes no element at
                                 // all. On import the property then keeps its default.
                                 if (ogetObj != null)
@@ -2814,16 +2814,16 @@ namespace SelsaRen.Script.CoreProject
                                 // the common val-based append at the end is skipped.
                                 continue;
                             }
-                            if (((PropertyInfo)pi).PropertyType.IsEnum)
+                            if (pi.PropertyType.IsEnum)
                             {
                                 // Enums are stored as their integer value, not their name.
                                 // Renumbering an enum member changes the meaning of existing saved
                                 // files.
-                                value = StrUtils.XmlEncode(Convert.ToInt32(((PropertyInfo)pi).GetValue(this, null)).ToString());
+                                value = StrUtils.XmlEncode(Convert.ToInt32(pi.GetValue(this, null)).ToString());
                             }
-                            else if (((PropertyInfo)pi).PropertyType == typeof(Encoding))
+                            else if (pi.PropertyType == typeof(Encoding))
                             {
-                                Encoding oEnc = ((PropertyInfo)pi).GetValue(this, null) as Encoding;
+                                Encoding oEnc = pi.GetValue(this, null) as Encoding;
                                 if (oEnc != null)
                                 {
                                     // The == comparison on Encoding is reference identity against
@@ -2857,9 +2857,9 @@ namespace SelsaRen.Script.CoreProject
                                     value = "unicode";
                                 }
                             }
-                            else if (((PropertyInfo)pi).PropertyType == typeof(DataTable))
+                            else if (pi.PropertyType == typeof(DataTable))
                             {
-                                DataTable dtUserMapping = ((PropertyInfo)pi).GetValue(this, null) as DataTable;
+                                DataTable dtUserMapping = pi.GetValue(this, null) as DataTable;
                                 if (dtUserMapping != null)
                                 {
                                     try
@@ -2879,9 +2879,9 @@ namespace SelsaRen.Script.CoreProject
                                     }
                                 }
                             }
-                            else if (((PropertyInfo)pi).PropertyType == typeof(List<IIndividualScript>))
+                            else if (pi.PropertyType == typeof(List<IIndividualScript>))
                             {
-                                List<IIndividualScript> scripts = ((PropertyInfo)pi).GetValue(this, null) as List<IIndividualScript>;
+                                List<IIndividualScript> scripts = pi.GetValue(this, null) as List<IIndividualScript>;
                                 if (scripts != null)
                                 {
                                     // "list" and "null" are only markers in val. The import reads
@@ -2898,9 +2898,9 @@ namespace SelsaRen.Script.CoreProject
                                     value = "null";
                                 }
                             }
-                            else if (((PropertyInfo)pi).PropertyType == typeof(Dictionary<string, INativeDriverOptions>))
+                            else if (pi.PropertyType == typeof(Dictionary<string, INativeDriverOptions>))
                             {
-                                Dictionary<string, INativeDriverOptions> dictVal = ((PropertyInfo)pi).GetValue(this, null) as Dictionary<string, INativeDriverOptions>;
+                                Dictionary<string, INativeDriverOptions> dictVal = pi.GetValue(this, null) as Dictionary<string, INativeDriverOptions>;
                                 if (null != dictVal)
                                 {
                                     // The password is written through NativeDriverUserp, which is
@@ -2932,7 +2932,7 @@ namespace SelsaRen.Script.CoreProject
 
                             else
                             {
-                                object o1 = ((PropertyInfo)pi).GetValue(this, null);
+                                object o1 = pi.GetValue(this, null);
                                 if (o1 == null)
                                 {
                                     value = string.Empty;
