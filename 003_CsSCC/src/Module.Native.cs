@@ -7,35 +7,35 @@ using System.Security;
 // code, so they are declared opaque: the module only passes pointers to them between its functions.
 namespace std
 {
-    internal struct k { }
-    internal struct l { }
-    internal struct m
+    internal struct CharAllocator { }
+    internal struct String { }
+    internal struct StringVector
     {
         internal struct iterator { }
         internal struct const_iterator { }
     }
-    internal struct n { }
-    internal struct o { }
-    internal struct v { }
-    internal struct x
+    internal struct VectorVal { }
+    internal struct StringAllocator { }
+    internal struct StringVal { }
+    internal struct FilterTree
     {
         internal struct iterator { }
         internal struct const_iterator { }
     }
-    internal struct y { }
-    internal struct z
+    internal struct FilterMap { }
+    internal struct TreeNodes
     {
         internal struct _Node { }
     }
-    internal struct aa { }
-    internal struct an { }
-    internal struct ao { }
-    internal struct ap { }
-    internal struct aq { }
-    internal struct ar { }
-    internal struct at { }
-    internal struct au { }
-    internal struct av { }
+    internal struct FilterPair { }
+    internal struct StringLess { }
+    internal struct PairAllocator { }
+    internal struct NodeAllocator { }
+    internal struct InsertResult { }
+    internal struct TreeVal { }
+    internal struct NodePtrAllocator { }
+    internal struct TreePtr { }
+    internal struct ValueCompare { }
     internal struct ba { }
     internal struct _String_base { }
     internal struct _Lockit { }
@@ -55,9 +55,9 @@ internal struct _s__ThrowInfo { }
 internal unsafe partial class Module
 {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* Assign(std.l* pthis, sbyte* ptr, uint count);
+	public extern static std.String* Assign(std.String* pthis, sbyte* ptr, uint count);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* Assign(std.l* pthis, std.l* right, uint offset, uint count);
+	public extern static std.String* Assign(std.String* pthis, std.String* right, uint offset, uint count);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void AddLocaleReference(int count);
 }

@@ -10,39 +10,39 @@ internal unsafe partial class Module {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static SCCWrapper* ProviderWrapper(SCCProvider* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static uint VectorMaxSize(std.m* pthis);
+	public extern static uint VectorMaxSize(std.StringVector* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.o* ConstructStringAllocator(std.o* alloc);
+	public extern static std.StringAllocator* ConstructStringAllocator(std.StringAllocator* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static uint strlen(sbyte* _Str);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void* memmove(void* _Dst, void* _Src, uint _Size);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.o* ConstructStringAllocator(std.o* alloc, std.o* other);
+	public extern static std.StringAllocator* ConstructStringAllocator(std.StringAllocator* alloc, std.StringAllocator* other);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DeallocateStrings(std.o* pthis, std.l* ptr, uint count);
+	public extern static void DeallocateStrings(std.StringAllocator* pthis, std.String* ptr, uint count);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static uint StringAllocatorMaxSize(std.o* pthis);
+	public extern static uint StringAllocatorMaxSize(std.StringAllocator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static uint VectorCapacity(std.m* pthis);
+	public extern static uint VectorCapacity(std.StringVector* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void delete(void* pointer);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static sbyte* AllocateChars(uint count, sbyte* hint);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.m.const_iterator* VectorBegin(std.m* pthis, std.m.const_iterator* result);
+	public extern static std.StringVector.const_iterator* VectorBegin(std.StringVector* pthis, std.StringVector.const_iterator* result);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.m.iterator* VectorEnd(std.m* pthis, std.m.iterator* result);
+	public extern static std.StringVector.iterator* VectorEnd(std.StringVector* pthis, std.StringVector.iterator* result);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.n* ConstructVectorVal(std.n* pthis, std.o* alloc);
+	public extern static std.VectorVal* ConstructVectorVal(std.VectorVal* pthis, std.StringAllocator* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.m.iterator* VectorBegin(std.m* pthis, std.m.iterator* result);
+	public extern static std.StringVector.iterator* VectorBegin(std.StringVector* pthis, std.StringVector.iterator* result);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static uint VectorSize(std.m* pthis);
+	public extern static uint VectorSize(std.StringVector* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* AllocateStrings(std.o* pthis, uint count);
+	public extern static std.String* AllocateStrings(std.StringAllocator* pthis, uint count);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* VectorAt(std.m* pthis, uint index);
+	public extern static std.String* VectorAt(std.StringVector* pthis, uint index);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void ThrowOutOfRange(std._String_base* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -58,7 +58,7 @@ internal unsafe partial class Module {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static int __CxxExceptionFilter(void* ExceptionPointers, void* pNT_Handler, int pExcept, void* pRN);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void Print(std.m* szString);
+	public extern static void Print(std.StringVector* szString);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void ThrowLengthError(std._String_base* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -66,70 +66,70 @@ internal unsafe partial class Module {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void ReleaseObject(void* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* ProviderName(SCCProvider* pthis, std.l* f);
+	public extern static std.String* ProviderName(SCCProvider* pthis, std.String* f);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
 	public extern static exception* ConstructException(exception* pthis, exception* other);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
 	public extern static exception* ConstructException(exception* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void AllocatorDestroy(std.o* pthis, std.l* ptr);
+	public extern static void AllocatorDestroy(std.StringAllocator* pthis, std.String* ptr);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void VectorTidy(std.m* pthis);
+	public extern static void VectorTidy(std.StringVector* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void AllocatorConstruct(std.o* pthis, std.l* ptr, std.l* value);
+	public extern static void AllocatorConstruct(std.StringAllocator* pthis, std.String* ptr, std.String* value);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* UninitializedCopy(std.l* first, std.l* last, std.l* dest, std.o* alloc, std._Nonscalar_ptr_iterator_tag tag);
+	public extern static std.String* UninitializedCopy(std.String* first, std.String* last, std.String* dest, std.StringAllocator* alloc, std._Nonscalar_ptr_iterator_tag tag);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public extern static bool VectorBuy(std.m* pthis, uint b);
+	public extern static bool VectorBuy(std.StringVector* pthis, uint b);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void UninitializedFill(std.l* _Ptr, uint _Count, std.l* _Val, std.o* _Al, std._Nonscalar_ptr_iterator_tag tag);
+	public extern static void UninitializedFill(std.String* _Ptr, uint _Count, std.String* _Val, std.StringAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* UninitializedCopy(std.l* first, std.l* last, std.l* dest, std.o* alloc);
+	public extern static std.String* UninitializedCopy(std.String* first, std.String* last, std.String* dest, std.StringAllocator* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.m* ConstructVector(std.m* pthis);
+	public extern static std.StringVector* ConstructVector(std.StringVector* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void VectorDestroy(std.m* pthis, std.l* first, std.l* alloc);
+	public extern static void VectorDestroy(std.StringVector* pthis, std.String* first, std.String* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void UninitializedFill(std.l* _Ptr, uint _Count, std.l* _Al, std.o* _Alin);
+	public extern static void UninitializedFill(std.String* _Ptr, uint _Count, std.String* _Al, std.StringAllocator* _Alin);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* VectorUninitializedCopy(std.m* pthis, std.l* first, std.l* last, std.l* alloc);
+	public extern static std.String* VectorUninitializedCopy(std.StringVector* pthis, std.String* first, std.String* last, std.String* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void VectorThrowLength(std.m* pthis);
+	public extern static void VectorThrowLength(std.StringVector* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* VectorUninitializedFill(std.m* pthis, std.l* ptr, uint count, std.l* alloc);
+	public extern static std.String* VectorUninitializedFill(std.StringVector* pthis, std.String* ptr, uint count, std.String* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void VectorInsert(std.m* pthis, std.m.iterator where, uint count, std.l* alloc);
+	public extern static void VectorInsert(std.StringVector* pthis, std.StringVector.iterator where, uint count, std.String* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DestroyVector(std.m* pthis);
+	public extern static void DestroyVector(std.StringVector* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void VectorClear(std.m* pthis);
+	public extern static void VectorClear(std.StringVector* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.m.iterator* VectorInsertAt(std.m* pthis, std.m.iterator* result, std.m.iterator b, std.l* c);
+	public extern static std.StringVector.iterator* VectorInsertAt(std.StringVector* pthis, std.StringVector.iterator* result, std.StringVector.iterator b, std.String* c);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void VectorPushBack(std.m* pthis, std.l* b);
+	public extern static void VectorPushBack(std.StringVector* pthis, std.String* b);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static int main();
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node** NodeLeft(std.z._Node* pthis);
+	public extern static std.TreeNodes._Node** NodeLeft(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.aa* NodeValue(std.z._Node* pthis);
+	public extern static std.FilterPair* NodeValue(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static sbyte* NodeIsNil(std.z._Node* pthis);
+	public extern static sbyte* NodeIsNil(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node** NodeParent(std.z._Node* pthis);
+	public extern static std.TreeNodes._Node** NodeParent(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node** NodeRight(std.z._Node* pthis);
+	public extern static std.TreeNodes._Node** NodeRight(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* NodeMin(std.z._Node* pthis);
+	public extern static std.TreeNodes._Node* NodeMin(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void* @new(uint _Count);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node** TreeRoot(std.x* pthis);
+	public extern static std.TreeNodes._Node** TreeRoot(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeBegin(std.x* pthis, std.x.iterator* result);
+	public extern static std.FilterTree.iterator* TreeBegin(std.FilterTree* pthis, std.FilterTree.iterator* result);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeEnd(std.x* pthis, std.x.iterator* result);
+	public extern static std.FilterTree.iterator* TreeEnd(std.FilterTree* pthis, std.FilterTree.iterator* result);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
 	public extern static SCCProvider* ConstructProvider(SCCProvider* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -140,36 +140,36 @@ internal unsafe partial class Module {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static int ProviderInitialize(SCCProvider* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderFileInfo(SCCProvider* pthis, HWND__* hWnd, std.l* szINFileName, std.l* OutInfo, std.l* OutVersionID, std.l* OutDateTime, bool bSucceeded, int* UpdateVersionID);
+	public extern static int ProviderFileInfo(SCCProvider* pthis, HWND__* hWnd, std.String* szINFileName, std.String* OutInfo, std.String* OutVersionID, std.String* OutDateTime, bool bSucceeded, int* UpdateVersionID);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public extern static bool ProviderGetProjectPath(SCCProvider* pthis, HWND__* hWnd, std.l* szUserName, std.l* szProjName);
+	public extern static bool ProviderGetProjectPath(SCCProvider* pthis, HWND__* hWnd, std.String* szUserName, std.String* szProjName);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderOpenProject(SCCProvider* pthis, HWND__* hWnd, std.l* szUserName, std.l* szLocalProjPath, std.l* szSCCProj, std.l* szComment, std.l* szAuxProjPath, bool CreateLocalPath, bool ContinueOnError);
+	public extern static int ProviderOpenProject(SCCProvider* pthis, HWND__* hWnd, std.String* szUserName, std.String* szLocalProjPath, std.String* szSCCProj, std.String* szComment, std.String* szAuxProjPath, bool CreateLocalPath, bool ContinueOnError);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.y* ProviderFilters(SCCProvider* pthis);
+	public extern static std.FilterMap* ProviderFilters(SCCProvider* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderQueryPaths(SCCProvider* pthis, std.m* allPaths);
+	public extern static int ProviderQueryPaths(SCCProvider* pthis, std.StringVector* allPaths);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderQueryInfo(SCCProvider* pthis, std.m* filenames);
+	public extern static int ProviderQueryInfo(SCCProvider* pthis, std.StringVector* filenames);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderGet(SCCProvider* pthis, HWND__* hWnd, std.m* FileNames, bool GetLocalCopy);
+	public extern static int ProviderGet(SCCProvider* pthis, HWND__* hWnd, std.StringVector* FileNames, bool GetLocalCopy);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderDiff(SCCProvider* pthis, HWND__* hWnd, std.m* Filenames);
+	public extern static int ProviderDiff(SCCProvider* pthis, HWND__* hWnd, std.StringVector* Filenames);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderAdd(SCCProvider* pthis, HWND__* hWnd, std.m* Filenames, std.l* szComment);
+	public extern static int ProviderAdd(SCCProvider* pthis, HWND__* hWnd, std.StringVector* Filenames, std.String* szComment);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderCheckout(SCCProvider* pthis, HWND__* hWnd, std.m* szFileNames, std.l* szComment, bool bUICheck);
+	public extern static int ProviderCheckout(SCCProvider* pthis, HWND__* hWnd, std.StringVector* szFileNames, std.String* szComment, bool bUICheck);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderUncheckout(SCCProvider* pthis, HWND__* hWnd, std.m* szFileNames);
+	public extern static int ProviderUncheckout(SCCProvider* pthis, HWND__* hWnd, std.StringVector* szFileNames);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderCheckin(SCCProvider* pthis, HWND__* hWnd, std.m* szFileNames, std.l* szComment, int GetLocalCopy, bool bUICheck);
+	public extern static int ProviderCheckin(SCCProvider* pthis, HWND__* hWnd, std.StringVector* szFileNames, std.String* szComment, int GetLocalCopy, bool bUICheck);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderRemove(SCCProvider* pthis, HWND__* hWnd, std.m* szFileNames, std.l* szComment);
+	public extern static int ProviderRemove(SCCProvider* pthis, HWND__* hWnd, std.StringVector* szFileNames, std.String* szComment);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int ProviderHistory(SCCProvider* pthis, HWND__* hWnd, std.m* szFileNames);
+	public extern static int ProviderHistory(SCCProvider* pthis, HWND__* hWnd, std.StringVector* szFileNames);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.y* WrapperFilters(SCCWrapper* pthis);
+	public extern static std.FilterMap* WrapperFilters(SCCWrapper* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void* WrapperDeletingDestructor(SCCWrapper* pthis, uint flags);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -179,7 +179,7 @@ internal unsafe partial class Module {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static sbyte** AutoListArray(CAutoLPSTR* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static CAutoLPSTR* ConstructAutoList(CAutoLPSTR* pthis, std.m* list);
+	public extern static CAutoLPSTR* ConstructAutoList(CAutoLPSTR* pthis, std.StringVector* list);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void ProviderClose(SCCProvider* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -204,51 +204,51 @@ internal unsafe partial class Module {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void DestroyWrapper(SCCWrapper* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static sbyte* NodeColor(std.z._Node* pthis);
+	public extern static sbyte* NodeColor(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* NodeMax(std.z._Node* pthis);
+	public extern static std.TreeNodes._Node* NodeMax(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node** TreeLeftmost(std.x* pthis);
+	public extern static std.TreeNodes._Node** TreeLeftmost(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node** TreeRightmost(std.x* pthis);
+	public extern static std.TreeNodes._Node** TreeRightmost(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void TreeRotateLeft(std.x* pthis, std.z._Node* _Pnode);
+	public extern static void TreeRotateLeft(std.FilterTree* pthis, std.TreeNodes._Node* _Pnode);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.ao* ConstructAllocator(std.ao* pthis);
+	public extern static std.PairAllocator* ConstructAllocator(std.PairAllocator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DeallocateNodes(std.ap* pthis, std.z._Node* _Parg, uint _Wherenode);
+	public extern static void DeallocateNodes(std.NodeAllocator* pthis, std.TreeNodes._Node* _Parg, uint _Wherenode);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* IteratorNode(std.x.const_iterator* pthis);
+	public extern static std.TreeNodes._Node* IteratorNode(std.FilterTree.const_iterator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static uint TreeSize(std.x* pthis);
+	public extern static uint TreeSize(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* PairKey(std.aa* pthis);
+	public extern static std.String* PairKey(std.FilterPair* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.ao* ConstructAllocator(std.ao* pthis, std.ao* other);
+	public extern static std.PairAllocator* ConstructAllocator(std.PairAllocator* pthis, std.PairAllocator* other);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node** TreeHead(std.x* pthis);
+	public extern static std.TreeNodes._Node** TreeHead(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.x.const_iterator* ConstructTreeConstIterator(std.x.const_iterator* pthis);
+	public extern static std.FilterTree.const_iterator* ConstructTreeConstIterator(std.FilterTree.const_iterator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.aq* ConstructInsertResult(std.aq* pthis, std.x.iterator* next, bool* added);
+	public extern static std.InsertResult* ConstructInsertResult(std.InsertResult* pthis, std.FilterTree.iterator* next, bool* added);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static uint AllocatorMaxSize(std.ao* pthis);
+	public extern static uint AllocatorMaxSize(std.PairAllocator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void TreeIteratorStepBack(std.x.const_iterator* pthis);
+	public extern static void TreeIteratorStepBack(std.FilterTree.const_iterator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.av* ConstructValueCompare(std.av* pthis, std.an compare);
+	public extern static std.ValueCompare* ConstructValueCompare(std.ValueCompare* pthis, std.StringLess compare);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void CopyChar(sbyte* _Left, sbyte* _Right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void ReleaseNodePointer(std.z._Node** pthis);
+	public extern static void ReleaseNodePointer(std.TreeNodes._Node** pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.at* ConstructNodePtrAllocator(std.at* pthis, std.ao* right);
+	public extern static std.NodePtrAllocator* ConstructNodePtrAllocator(std.NodePtrAllocator* pthis, std.PairAllocator* right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.ap* ConstructNodeAllocator(std.ap* pthis, std.ao* right);
+	public extern static std.NodeAllocator* ConstructNodeAllocator(std.NodeAllocator* pthis, std.PairAllocator* right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* AllocateNodesRaw(uint count, std.z._Node* hint);
+	public extern static std.TreeNodes._Node* AllocateNodesRaw(uint count, std.TreeNodes._Node* hint);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void SwapNodePointers(std.z._Node** left, std.z._Node** right);
+	public extern static void SwapNodePointers(std.TreeNodes._Node** left, std.TreeNodes._Node** right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static int WrapperClose(SCCWrapper* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -260,109 +260,109 @@ internal unsafe partial class Module {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static int WrapperHistory(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* NodeKey(std.z._Node* pthis);
+	public extern static std.String* NodeKey(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void TreeRotateRight(std.x* pthis, std.z._Node* _Pnode);
+	public extern static void TreeRotateRight(std.FilterTree* pthis, std.TreeNodes._Node* _Pnode);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DestroyNodePtr(std.at* pthis, std.z._Node** pnext);
+	public extern static void DestroyNodePtr(std.NodePtrAllocator* pthis, std.TreeNodes._Node** pnext);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* ConstructTreeIterator(std.x.iterator* pthis);
+	public extern static std.FilterTree.iterator* ConstructTreeIterator(std.FilterTree.iterator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static uint TreeMaxSize(std.x* pthis);
+	public extern static uint TreeMaxSize(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.const_iterator* TreeConstIteratorPrevious(std.x.const_iterator* pthis);
+	public extern static std.FilterTree.const_iterator* TreeConstIteratorPrevious(std.FilterTree.const_iterator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.z* ConstructTreeNodes(std.z* pthis, std.an* additional, std.ao* askmoreRV);
+	public extern static std.TreeNodes* ConstructTreeNodes(std.TreeNodes* pthis, std.StringLess* additional, std.PairAllocator* askmoreRV);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* AllocateNodes(std.ap* pthis, uint _Off);
+	public extern static std.TreeNodes._Node* AllocateNodes(std.NodeAllocator* pthis, uint _Off);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void ConstructNodePtr(std.at* pthis, std.z._Node** pnext, std.z._Node** parent);
+	public extern static void ConstructNodePtr(std.NodePtrAllocator* pthis, std.TreeNodes._Node** pnext, std.TreeNodes._Node** parent);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void safecopy(sbyte* _Dst, std.l* _Src, uint _Count);
+	public extern static void safecopy(sbyte* _Dst, std.String* _Src, uint _Count);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperAdd(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList, std.l* b);
+	public extern static int WrapperAdd(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList, std.String* b);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperCheckout(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList, std.l* b, bool bUICheck);
+	public extern static int WrapperCheckout(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList, std.String* b, bool bUICheck);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperCheckin(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList, std.l* b, int c, bool bUICheck);
+	public extern static int WrapperCheckin(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList, std.String* b, int c, bool bUICheck);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperRemove(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList, std.l* b);
+	public extern static int WrapperRemove(SCCWrapper* pthis, HWND__* hWnd, int item, sbyte** arrayList, std.String* b);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeIteratorPrevious(std.x.iterator* pthis);
+	public extern static std.FilterTree.iterator* TreeIteratorPrevious(std.FilterTree.iterator* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* TreeBuyNode(std.x* pthis);
+	public extern static std.TreeNodes._Node* TreeBuyNode(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.au* ConstructTreePtr(std.au* pthis, std.an* additional, std.ao* askmoreRV);
+	public extern static std.TreePtr* ConstructTreePtr(std.TreePtr* pthis, std.StringLess* additional, std.PairAllocator* askmoreRV);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* VectorElement(std.m* pthis, uint _Idx);
+	public extern static std.String* VectorElement(std.StringVector* pthis, uint _Idx);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void TreeInit(std.x* pthis);
+	public extern static void TreeInit(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.ar* ConstructTreeVal(std.ar* pthis, std.an* additional, std.ao* askmoreRV);
+	public extern static std.TreeVal* ConstructTreeVal(std.TreeVal* pthis, std.StringLess* additional, std.PairAllocator* askmoreRV);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public extern static bool StringLess(std.l* left, std.l* right);
+	public extern static bool StringLess(std.String* left, std.String* right);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DestroyPair(std.aa* pthis);
+	public extern static void DestroyPair(std.FilterPair* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.x* ConstructTree(std.x* pthis, std.an* additional, std.ao* askmoreRV);
+	public extern static std.FilterTree* ConstructTree(std.FilterTree* pthis, std.StringLess* additional, std.PairAllocator* askmoreRV);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	public extern static bool CompareKeys(std.an* additional, std.l* A, std.l* B);
+	public extern static bool CompareKeys(std.StringLess* additional, std.String* A, std.String* B);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* TreeLowerBound(std.x* pthis, std.l* _Keyval);
+	public extern static std.TreeNodes._Node* TreeLowerBound(std.FilterTree* pthis, std.String* _Keyval);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DestroyTreeNode(std.z._Node* pthis);
+	public extern static void DestroyTreeNode(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeFind(std.x* pthis, std.x.iterator* _Where, std.l* _Keyval);
+	public extern static std.FilterTree.iterator* TreeFind(std.FilterTree* pthis, std.FilterTree.iterator* _Where, std.String* _Keyval);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void* NodeDeletingDestructor(std.z._Node* pthis, uint flags);
+	public extern static void* NodeDeletingDestructor(std.TreeNodes._Node* pthis, uint flags);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeLowerBoundIterator(std.x* pthis, std.x.iterator* _Where, std.l* _Keyval);
+	public extern static std.FilterTree.iterator* TreeLowerBoundIterator(std.FilterTree* pthis, std.FilterTree.iterator* _Where, std.String* _Keyval);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.aa* ConstructPair(std.aa* pthis, std.l* f, int* success);
+	public extern static std.FilterPair* ConstructPair(std.FilterPair* pthis, std.String* f, int* success);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.aa* ConstructPair(std.aa* pthis, std.aa* p);
+	public extern static std.FilterPair* ConstructPair(std.FilterPair* pthis, std.FilterPair* p);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void ReleaseTreeNode(std.z._Node* pthis);
+	public extern static void ReleaseTreeNode(std.TreeNodes._Node* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperSetLocalPath(SCCWrapper* pthis, HWND__* hWnd, std.l* szLocalPath);
+	public extern static int WrapperSetLocalPath(SCCWrapper* pthis, HWND__* hWnd, std.String* szLocalPath);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperFileInfo(SCCWrapper* pthis, HWND__* hWnd, std.l* szINFileName, std.l* OutInfo, std.l* OutVersionID, std.l* OutDateTime, bool bSucceeded, int* UpdateVersionID);
+	public extern static int WrapperFileInfo(SCCWrapper* pthis, HWND__* hWnd, std.String* szINFileName, std.String* OutInfo, std.String* OutVersionID, std.String* OutDateTime, bool bSucceeded, int* UpdateVersionID);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperOpenProject(SCCWrapper* pthis, HWND__* hWnd, std.l* szUserName, std.l* szLocalProjPath, std.l* szSCCProj, std.l* szComment, std.l* szAuxProjPath, bool CreateLocalPath, bool ContinueOnError);
+	public extern static int WrapperOpenProject(SCCWrapper* pthis, HWND__* hWnd, std.String* szUserName, std.String* szLocalProjPath, std.String* szSCCProj, std.String* szComment, std.String* szAuxProjPath, bool CreateLocalPath, bool ContinueOnError);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DestroyNode(std.ap* pthis, std.z._Node* _Parg);
+	public extern static void DestroyNode(std.NodeAllocator* pthis, std.TreeNodes._Node* _Parg);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* ConstructTreeNode(std.z._Node* pthis, std.z._Node* right, std.z._Node* parent, std.z._Node* where, std.aa* alloc, sbyte row);
+	public extern static std.TreeNodes._Node* ConstructTreeNode(std.TreeNodes._Node* pthis, std.TreeNodes._Node* right, std.TreeNodes._Node* parent, std.TreeNodes._Node* where, std.FilterPair* alloc, sbyte row);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeErase(std.x* pthis, std.x.iterator* _Where, std.x.iterator _Last);
+	public extern static std.FilterTree.iterator* TreeErase(std.FilterTree* pthis, std.FilterTree.iterator* _Where, std.FilterTree.iterator _Last);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void TreeEraseSubtree(std.x* pthis, std.z._Node* _Pnode);
+	public extern static void TreeEraseSubtree(std.FilterTree* pthis, std.TreeNodes._Node* _Pnode);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.z._Node* TreeBuyNode(std.x* pthis, std.z._Node* right, std.z._Node* parent, std.z._Node* where, std.aa* alloc, sbyte row);
+	public extern static std.TreeNodes._Node* TreeBuyNode(std.FilterTree* pthis, std.TreeNodes._Node* right, std.TreeNodes._Node* parent, std.TreeNodes._Node* where, std.FilterPair* alloc, sbyte row);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void TreeTidy(std.x* pthis);
+	public extern static void TreeTidy(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeErase(std.x* pthis, std.x.iterator* _Where, std.x.iterator _First, std.x.iterator _Last);
+	public extern static std.FilterTree.iterator* TreeErase(std.FilterTree* pthis, std.FilterTree.iterator* _Where, std.FilterTree.iterator _First, std.FilterTree.iterator _Last);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeInsertAt(std.x* pthis, std.x.iterator* _Where, bool ToBeErased, std.z._Node* right, std.aa* alloc);
+	public extern static std.FilterTree.iterator* TreeInsertAt(std.FilterTree* pthis, std.FilterTree.iterator* _Where, bool ToBeErased, std.TreeNodes._Node* right, std.FilterPair* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DestroyTree(std.x* pthis);
+	public extern static void DestroyTree(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.aq* TreeInsert(std.x* pthis, std.aq* MyMap, std.aa* alloc);
+	public extern static std.InsertResult* TreeInsert(std.FilterTree* pthis, std.InsertResult* MyMap, std.FilterPair* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void TreeClear(std.x* pthis);
+	public extern static void TreeClear(std.FilterTree* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.x.iterator* TreeInsert(std.x* pthis, std.x.iterator* MyMap, std.x.iterator source, std.aa* alloc);
+	public extern static std.FilterTree.iterator* TreeInsert(std.FilterTree* pthis, std.FilterTree.iterator* MyMap, std.FilterTree.iterator source, std.FilterPair* alloc);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static void DestroyFilterMap(std.y* pthis);
+	public extern static void DestroyFilterMap(std.FilterMap* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void WrapperUnload(SCCWrapper* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-	public extern static std.y* ConstructFilterMap(std.y* pthis);
+	public extern static std.FilterMap* ConstructFilterMap(std.FilterMap* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int* FilterMapItem(std.y* pthis, std.l* Filter);
+	public extern static int* FilterMapItem(std.FilterMap* pthis, std.String* Filter);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
 	public extern static SCCWrapper* ConstructWrapper(SCCWrapper* pthis, HINSTANCE__* _InstOther);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -370,19 +370,19 @@ internal unsafe partial class Module {
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static int _PopulateFunctionCallback(void* pvObject, int item, int Type, sbyte* name);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperListFunctions(SCCWrapper* pthis, std.m* _Cont, int Type);
+	public extern static int WrapperListFunctions(SCCWrapper* pthis, std.StringVector* _Cont, int Type);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperListUnits(SCCWrapper* pthis, std.m* _Cont);
+	public extern static int WrapperListUnits(SCCWrapper* pthis, std.StringVector* _Cont);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static int WrapperListObjects(SCCWrapper* pthis, std.m* _Cont);
+	public extern static int WrapperListObjects(SCCWrapper* pthis, std.StringVector* _Cont);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static void ReleaseLock(std._Lockit* pthis);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
 	public extern static std._Lockit* AcquireLock(std._Lockit* pthis, int Locktype);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static sbyte** ConvertList(std.m* _cont);
+	public extern static sbyte** ConvertList(std.StringVector* _cont);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	public extern static std.l* GetErrStr(std.l* ErrStr, uint Status);
+	public extern static std.String* GetErrStr(std.String* ErrStr, uint Status);
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
 	public extern static int CompareStrings(void* _Str1, uint _MaxCount, void* _Str2);
 
@@ -394,7 +394,7 @@ internal unsafe partial class Module {
 	/// they must be valid first.
 	/// </summary>
 	[SpecialName]
-	public static std.l* ConstructString(std.l* pthis, sbyte* _Ptr) {
+	public static std.String* ConstructString(std.String* pthis, sbyte* _Ptr) {
 		*(int *)((int)pthis + 24) = 15;
 		*(int *)((int)pthis + 20) = 0;
 		*(sbyte *)((int)pthis + 4) = 0;
@@ -404,7 +404,7 @@ internal unsafe partial class Module {
 	}
 
 	[SpecialName]
-	public static std.k* ConstructCharAllocator(std.k* pthis) {
+	public static std.CharAllocator* ConstructCharAllocator(std.CharAllocator* pthis) {
 		// trivial constructor
 		return pthis;
 	}
@@ -412,11 +412,11 @@ internal unsafe partial class Module {
 	/// <summary>
 	/// Copies all of _Right, from offset 0 for the maximum count.
 	/// </summary>
-	public static std.l* AssignFrom(std.l* pthis, std.l* _Right) {
+	public static std.String* AssignFrom(std.String* pthis, std.String* _Right) {
 		return Assign(pthis, _Right, 0u, uint.MaxValue);
 	}
 
-	public static std.l* Assign(std.l* pthis, std.l* _Right) {
+	public static std.String* Assign(std.String* pthis, std.String* _Right) {
 		return Assign(pthis, _Right, 0u, uint.MaxValue);
 	}
 
@@ -426,7 +426,7 @@ internal unsafe partial class Module {
 	/// state. Bit 0 of flags also frees the object itself, so callers pass 0 for objects they do
 	/// not own.
 	/// </summary>
-	public static void* StringDeletingDestructor(std.l* pthis, uint flags) {
+	public static void* StringDeletingDestructor(std.String* pthis, uint flags) {
 		// Same capacity test as the accessors. Changing the threshold here without changing it
 		// everywhere would free inline storage or leak heap buffers.
 		if (16u <= (uint)(*(int *)((int)pthis + 24))) {
@@ -459,7 +459,7 @@ internal unsafe partial class Module {
 	/// <summary>
 	/// Returns the stored length in characters, without the terminator.
 	/// </summary>
-	public static uint StringSize(std.l* pthis) {
+	public static uint StringSize(std.String* pthis) {
 		return (uint)(*(int *)((int)pthis + 20));
 	}
 
@@ -470,18 +470,18 @@ internal unsafe partial class Module {
 	/// <summary>
 	/// Largest length a string may reach. Requests above it are rejected by the length checks.
 	/// </summary>
-	public static uint StringMaxSize(std.l* pthis) {
+	public static uint StringMaxSize(std.String* pthis) {
 		return uint.MaxValue - 1;
 	}
 
-	public static uint CharAllocatorMaxSize(std.k* pthis) {
+	public static uint CharAllocatorMaxSize(std.CharAllocator* pthis) {
 		return uint.MaxValue;
 	}
 
 	/// <summary>
 	/// The hint is not passed on. Storage always comes from AllocateChars.
 	/// </summary>
-	public static sbyte* AllocateCharBuffer(std.k* pthis, uint _Count) {
+	public static sbyte* AllocateCharBuffer(std.CharAllocator* pthis, uint _Count) {
 		return AllocateChars(_Count, null);
 	}
 
@@ -490,7 +490,7 @@ internal unsafe partial class Module {
 	/// 4, otherwise it is the inline buffer at offset 4 itself. The pointer stays valid only until
 	/// the string is next changed or destroyed.
 	/// </summary>
-	public static sbyte* StringCStr(std.l* pthis) {
+	public static sbyte* StringCStr(std.String* pthis) {
 		sbyte* buffer;
 		if (16u <= (uint)(*(int *)((int)pthis + 24))) {
 			buffer = (sbyte *)*(int *)((int)pthis + 4);
@@ -500,7 +500,7 @@ internal unsafe partial class Module {
 		return buffer;
 	}
 
-	public static sbyte* StringPointer(std.l* pthis) {
+	public static sbyte* StringPointer(std.String* pthis) {
 		sbyte* buffer;
 		if (16u <= (uint)(*(int *)((int)pthis + 24))) {
 			buffer = (sbyte *)*(int *)((int)pthis + 4);
@@ -533,7 +533,7 @@ internal unsafe partial class Module {
 	/// The length comes from strlen, so _Ptr must be zero-terminated. A null pointer is not
 	/// allowed.
 	/// </summary>
-	public static std.l* Assign(std.l* pthis, sbyte* _Ptr) {
+	public static std.String* Assign(std.String* pthis, sbyte* _Ptr) {
 		uint length = strlen(_Ptr);
 		return Assign(pthis, _Ptr, length);
 	}
@@ -544,7 +544,7 @@ internal unsafe partial class Module {
 	/// the destination before reallocating.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool StringInside(std.l* pthis, sbyte* _Ptr) {
+	public static bool StringInside(std.String* pthis, sbyte* _Ptr) {
 		uint capacity = (uint)(*(int *)((int)pthis + 24));
 		sbyte* buffer;
 		if (16u <= capacity) {
@@ -569,23 +569,23 @@ internal unsafe partial class Module {
 	/// <summary>
 	/// The count is not needed, because the buffer is released with a single delete.
 	/// </summary>
-	public static void DeallocateChars(std.k* pthis, sbyte* _Ptr, uint count) {
+	public static void DeallocateChars(std.CharAllocator* pthis, sbyte* _Ptr, uint count) {
 		delete(_Ptr);
 	}
 
 	[SpecialName]
-	public static std.v* ConstructStringVal(std.v* pthis, std.k* _Al) {
+	public static std.StringVal* ConstructStringVal(std.StringVal* pthis, std.CharAllocator* _Al) {
 		// c'tor
 		return pthis;
 	}
 
 	[SpecialName]
-	public static std.k* ConstructCharAllocator(std.k* pthis, std.k* other) {
+	public static std.CharAllocator* ConstructCharAllocator(std.CharAllocator* pthis, std.CharAllocator* other) {
 		// trivial constructor
 		return pthis;
 	}
 
-	public static sbyte* StringConstPointer(std.l* pthis) {
+	public static sbyte* StringConstPointer(std.String* pthis) {
 		sbyte* buffer;
 		if (16u <= (uint)(*(int *)((int)pthis + 24))) {
 			buffer = (sbyte *)*(int *)((int)pthis + 4);
@@ -600,7 +600,7 @@ internal unsafe partial class Module {
 	/// deleted. The object is left as a valid empty string, so a second destroy does not free
 	/// twice.
 	/// </summary>
-	public static void DestroyString(std.l* pthis) {
+	public static void DestroyString(std.String* pthis) {
 		if (16u <= (uint)(*(int *)((int)pthis + 24))) {
 			delete((void*)*(int *)((int)pthis + 4));
 		}
@@ -615,7 +615,7 @@ internal unsafe partial class Module {
 	/// The uint.MaxValue count means "to the end".
 	/// </summary>
 	[SpecialName]
-	public static std.l* ConstructString(std.l* pthis, std.l* _Right) {
+	public static std.String* ConstructString(std.String* pthis, std.String* _Right) {
 		// copy _Right into empty string
 		*(int *)((int)pthis + 24) = 15;
 		*(int *)((int)pthis + 20) = 0;
@@ -629,7 +629,7 @@ internal unsafe partial class Module {
 	/// because new string(sbyte*) stops at the first zero byte, so embedded zeros truncate the
 	/// result.
 	/// </summary>
-	public static string ToManaged(std.l* native) {
+	public static string ToManaged(std.String* native) {
 		sbyte* text;
 		if (16u <= (uint)(*(int *)((int)native + 24))) {
 			text = (sbyte *)*(int *)((int)native + 4);
@@ -652,12 +652,12 @@ internal unsafe partial class Module {
 	/// <summary>
 	/// A vector iterator is a plain element pointer stored in its first 4 bytes.
 	/// </summary>
-	public static std.l* VectorIteratorValue(std.m.iterator* pthis) {
-		return (std.l *)*(int *)pthis;
+	public static std.String* VectorIteratorValue(std.StringVector.iterator* pthis) {
+		return (std.String *)*(int *)pthis;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool VectorIteratorsDiffer(std.m.const_iterator* pthis, std.m.const_iterator* _Right) {
+	public static bool VectorIteratorsDiffer(std.StringVector.const_iterator* pthis, std.StringVector.const_iterator* _Right) {
 		bool differ;
 		if (*(int *)pthis == *(int *)_Right) {
 			differ = false;
@@ -670,12 +670,12 @@ internal unsafe partial class Module {
 	/// <summary>
 	/// A tree iterator stores a node pointer. The value is the key/value pair held in that node.
 	/// </summary>
-	public static std.aa* TreeIteratorValue(std.x.iterator* pthis) {
-		return NodeValue((std.z._Node *)*(int *)pthis);
+	public static std.FilterPair* TreeIteratorValue(std.FilterTree.iterator* pthis) {
+		return NodeValue((std.TreeNodes._Node *)*(int *)pthis);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool TreeIteratorsDiffer(std.x.const_iterator* pthis, std.x.const_iterator* _Right) {
+	public static bool TreeIteratorsDiffer(std.FilterTree.const_iterator* pthis, std.FilterTree.const_iterator* _Right) {
 		bool differ;
 		if (*(int *)pthis == *(int *)_Right) {
 			differ = false;
@@ -689,7 +689,7 @@ internal unsafe partial class Module {
 	/// Wraps an element address. No bounds are checked.
 	/// </summary>
 	[SpecialName]
-	public static std.m.iterator* ConstructVectorIterator(std.m.iterator* pthis, std.l* _Ptr) {
+	public static std.StringVector.iterator* ConstructVectorIterator(std.StringVector.iterator* pthis, std.String* _Ptr) {
 		// construct from pointer
 		*(int *)pthis = (int)_Ptr;
 		return pthis;
@@ -698,66 +698,66 @@ internal unsafe partial class Module {
 	/// <summary>
 	/// Each vector element is a 28-byte string object, so one step moves 28 bytes.
 	/// </summary>
-	public static std.m.iterator* VectorIteratorIncrement(std.m.iterator* pthis) {
+	public static std.StringVector.iterator* VectorIteratorIncrement(std.StringVector.iterator* pthis) {
 		*(int *)pthis += 28;
 		return pthis;
 	}
 
-	public static std.l* VectorConstIteratorValue(std.m.const_iterator* pthis) {
-		return (std.l *)*(int *)pthis;
+	public static std.String* VectorConstIteratorValue(std.StringVector.const_iterator* pthis) {
+		return (std.String *)*(int *)pthis;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool VectorIteratorsEqual(std.m.const_iterator* pthis, std.m.const_iterator* _Right) {
+	public static bool VectorIteratorsEqual(std.StringVector.const_iterator* pthis, std.StringVector.const_iterator* _Right) {
 		return *(int *)pthis == *(int *)_Right;
 	}
 
 	[SpecialName]
-	public static std.x.iterator* ConstructTreeIterator(std.x.iterator* pthis, std.z._Node* _Pnode) {
+	public static std.FilterTree.iterator* ConstructTreeIterator(std.FilterTree.iterator* pthis, std.TreeNodes._Node* _Pnode) {
 		// construct from pointer
 		*(int *)pthis = (int)_Pnode;
 		return pthis;
 	}
 
-	public static std.aa* TreeIteratorPointer(std.x.iterator* pthis) {
-		return NodeValue((std.z._Node *)*(int *)pthis);
+	public static std.FilterPair* TreeIteratorPointer(std.FilterTree.iterator* pthis) {
+		return NodeValue((std.TreeNodes._Node *)*(int *)pthis);
 	}
 
 	/// <summary>
 	/// Pre-increment: steps to the in-order successor and returns the same iterator.
 	/// </summary>
-	public static std.x.iterator* TreeIteratorIncrement(std.x.iterator* pthis) {
-		TreeIteratorStep((std.x.const_iterator *)pthis);
+	public static std.FilterTree.iterator* TreeIteratorIncrement(std.FilterTree.iterator* pthis) {
+		TreeIteratorStep((std.FilterTree.const_iterator *)pthis);
 		return pthis;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	public static bool TreeIteratorsEqual(std.x.const_iterator* pthis, std.x.const_iterator* _Right) {
+	public static bool TreeIteratorsEqual(std.FilterTree.const_iterator* pthis, std.FilterTree.const_iterator* _Right) {
 		return *(int *)pthis == *(int *)_Right;
 	}
 
 	[SpecialName]
-	public static std.m.const_iterator* ConstructVectorConstIterator(std.m.const_iterator* pthis, std.l* _Ptr) {
+	public static std.StringVector.const_iterator* ConstructVectorConstIterator(std.StringVector.const_iterator* pthis, std.String* _Ptr) {
 		// construct from pointer
 		*(int *)pthis = (int)_Ptr;
 		return pthis;
 	}
 
 	[SpecialName]
-	public static std.x.const_iterator* ConstructTreeConstIterator(std.x.const_iterator* pthis, std.z._Node* _Pnode) {
+	public static std.FilterTree.const_iterator* ConstructTreeConstIterator(std.FilterTree.const_iterator* pthis, std.TreeNodes._Node* _Pnode) {
 		// construct from pointer
 		*(int *)pthis = (int)_Pnode;
 		return pthis;
 	}
 
-	public static std.aa* TreeConstIteratorValue(std.x.const_iterator* pthis) {
-		return NodeValue((std.z._Node *)*(int *)pthis);
+	public static std.FilterPair* TreeConstIteratorValue(std.FilterTree.const_iterator* pthis) {
+		return NodeValue((std.TreeNodes._Node *)*(int *)pthis);
 	}
 
 	/// <summary>
 	/// Const form of the in-order step.
 	/// </summary>
-	public static std.x.const_iterator* TreeConstIteratorIncrement(std.x.const_iterator* pthis) {
+	public static std.FilterTree.const_iterator* TreeConstIteratorIncrement(std.FilterTree.const_iterator* pthis) {
 		TreeIteratorStep(pthis);
 		return pthis;
 	}
@@ -766,7 +766,7 @@ internal unsafe partial class Module {
 	/// Moves by _Off whole elements. With _Off = 3 the pointer moves 84 bytes, and a negative _Off
 	/// moves backward.
 	/// </summary>
-	public static std.m.iterator* VectorIteratorAdvance(std.m.iterator* pthis, int _Off) {
+	public static std.StringVector.iterator* VectorIteratorAdvance(std.StringVector.iterator* pthis, int _Off) {
 		*(int *)pthis += _Off * 28;
 		return pthis;
 	}
@@ -775,7 +775,7 @@ internal unsafe partial class Module {
 	/// Element distance is the byte difference divided by the 28-byte element size. A byte gap of
 	/// 56 gives 2.
 	/// </summary>
-	public static int VectorIteratorDistance(std.m.const_iterator* pthis, std.m.const_iterator* _Right) {
+	public static int VectorIteratorDistance(std.StringVector.const_iterator* pthis, std.StringVector.const_iterator* _Right) {
 		return (*(int *)pthis - *(int *)_Right) / 28;
 	}
 
@@ -786,22 +786,22 @@ internal unsafe partial class Module {
 	/// child is the successor. Advancing the nil head node leaves the iterator unchanged, so
 	/// stepping past the end stays at the end.
 	/// </summary>
-	public static void TreeIteratorStep(std.x.const_iterator* pthis) {
+	public static void TreeIteratorStep(std.FilterTree.const_iterator* pthis) {
 		// A nil node marks the end position, so the outer test skips all movement there.
-		if (*NodeIsNil((std.z._Node *)*(int *)pthis) == 0) {
-			if (*NodeIsNil(*NodeRight((std.z._Node *)*(int *)pthis)) == 0) {
-				std.z._Node** right = NodeRight((std.z._Node *)*(int *)pthis);
+		if (*NodeIsNil((std.TreeNodes._Node *)*(int *)pthis) == 0) {
+			if (*NodeIsNil(*NodeRight((std.TreeNodes._Node *)*(int *)pthis)) == 0) {
+				std.TreeNodes._Node** right = NodeRight((std.TreeNodes._Node *)*(int *)pthis);
 				*(int *)pthis = (int)NodeMin(*right);
 			} else {
-				std.z._Node* node = *NodeParent((std.z._Node *)*(int *)pthis);
+				std.TreeNodes._Node* node = *NodeParent((std.TreeNodes._Node *)*(int *)pthis);
 				if (*NodeIsNil(node) == 0) {
 					do {
-						std.z._Node** right = NodeRight(node);
+						std.TreeNodes._Node** right = NodeRight(node);
 						// The climb stops once the iterator is no longer its parent's right child.
 						// That parent is the next node in order.
 						if (*(int *)pthis != (int)*right) break;
 						*(int *)pthis = (int)node;
-						node = *NodeParent((std.z._Node *)*(int *)pthis);
+						node = *NodeParent((std.TreeNodes._Node *)*(int *)pthis);
 					} while (*NodeIsNil(node) == 0);
 				}
 				*(int *)pthis = (int)node;
@@ -813,11 +813,11 @@ internal unsafe partial class Module {
 	/// Assigns _Val into every already constructed string in [_First, _Last). An empty range does
 	/// nothing. _Last must be reachable by 28-byte steps, or the loop runs past it.
 	/// </summary>
-	public static void FillStrings(std.l* _First, std.l* _Last, std.l* _Val) {
+	public static void FillStrings(std.String* _First, std.String* _Last, std.String* _Val) {
 		if ((uint)(nint)_First == (uint)(nint)_Last) return;
 		do {
 			Assign(_First, _Val, 0u, uint.MaxValue);
-			_First = (std.l *)((int)_First + 28);
+			_First = (std.String *)((int)_First + 28);
 		} while ((uint)(nint)_First != (uint)(nint)_Last);
 	}
 
@@ -825,29 +825,29 @@ internal unsafe partial class Module {
 	/// Dispatch helper. The tag is always the same non-scalar tag, so the element-by-element
 	/// overload is always chosen.
 	/// </summary>
-	public static std.l* CopyStringsBackward(std.l* _First, std.l* _Last, std.l* _Dest) {
-		return CopyStringsBackward(_First, _Last, _Dest, PointerCategory((std.l**)_First, (std.l**)_Dest));
+	public static std.String* CopyStringsBackward(std.String* _First, std.String* _Last, std.String* _Dest) {
+		return CopyStringsBackward(_First, _Last, _Dest, PointerCategory((std.String**)_First, (std.String**)_Dest));
 	}
 
 	/// <summary>
 	/// Dispatch helper. The tag selects the per-element destroy loop.
 	/// </summary>
-	public static void DestroyStringRange(std.l* _First, std.l* _Last, std.o* _Al) {
-		DestroyStringRange(_First, _Last, _Al, PointerCategory((std.l**)_First, (std.l**)_Last));
+	public static void DestroyStringRange(std.String* _First, std.String* _Last, std.StringAllocator* _Al) {
+		DestroyStringRange(_First, _Last, _Al, PointerCategory((std.String**)_First, (std.String**)_Last));
 	}
 
 	/// <summary>
 	/// Raw storage for _Count strings, 28 bytes each. Nothing is constructed, and the hint is
 	/// ignored. Four strings take 112 bytes.
 	/// </summary>
-	public static std.l* AllocateStringArray(uint _Count, std.l* hint) {
-		return (std.l *)@new(_Count * 28u);
+	public static std.String* AllocateStringArray(uint _Count, std.String* hint) {
+		return (std.String *)@new(_Count * 28u);
 	}
 
 	/// <summary>
 	/// Always returns the non-scalar tag, which forces element-wise copy and destroy for strings.
 	/// </summary>
-	public static std._Nonscalar_ptr_iterator_tag PointerCategory(std.l** first, std.l** dest) {
+	public static std._Nonscalar_ptr_iterator_tag PointerCategory(std.String** first, std.String** dest) {
 		std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 		return tag;
 	}
@@ -857,11 +857,11 @@ internal unsafe partial class Module {
 	/// overlapping move toward higher addresses read each source before it is overwritten. Returns
 	/// the start of the written range. With an empty range it returns _Dest unchanged.
 	/// </summary>
-	public static std.l* CopyStringsBackward(std.l* _First, std.l* _Last, std.l* _Dest, std._Nonscalar_ptr_iterator_tag tag) {
+	public static std.String* CopyStringsBackward(std.String* _First, std.String* _Last, std.String* _Dest, std._Nonscalar_ptr_iterator_tag tag) {
 		if ((uint)(nint)_First != (uint)(nint)_Last) {
 			do {
-				_Last = (std.l *)((int)_Last - 28);
-				_Dest = (std.l *)((int)_Dest - 28);
+				_Last = (std.String *)((int)_Last - 28);
+				_Dest = (std.String *)((int)_Dest - 28);
 				Assign(_Dest, _Last, 0u, uint.MaxValue);
 			} while ((uint)(nint)_Last != (uint)(nint)_First);
 		}
@@ -872,11 +872,11 @@ internal unsafe partial class Module {
 	/// Runs the allocator's destroy on each string in the range and leaves the memory allocated. An
 	/// empty range returns at once.
 	/// </summary>
-	public static void DestroyStringRange(std.l* _First, std.l* _Last, std.o* _Al, std._Nonscalar_ptr_iterator_tag tag) {
+	public static void DestroyStringRange(std.String* _First, std.String* _Last, std.StringAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag) {
 		if ((uint)((uint)_First) == (uint)_Last) return;
 		do {
 			AllocatorDestroy(_Al, _First);
-			_First = (std.l *)((int)_First + 28);
+			_First = (std.String *)((int)_First + 28);
 		} while ((uint)_First != (uint)_Last);
 	}
 
@@ -885,8 +885,8 @@ internal unsafe partial class Module {
 	/// success. If Assign throws, the finally block runs the matching placement delete for the
 	/// failed construction.
 	/// </summary>
-	public static void ConstructStringAt(std.l* _Ptr, std.l* _Val) {
-		std.l* place = _Ptr;
+	public static void ConstructStringAt(std.String* _Ptr, std.String* _Val) {
+		std.String* place = _Ptr;
 		bool constructed = false;
 		try {
 			if (_Ptr == null) {
@@ -909,7 +909,7 @@ internal unsafe partial class Module {
 	/// Destroys one string in place without freeing the object's own storage. Only a heap buffer is
 	/// released.
 	/// </summary>
-	public static void DestroyStringObject(std.l* _Ptr) {
+	public static void DestroyStringObject(std.String* _Ptr) {
 		if (16u <= (uint)(*(int *)((int)_Ptr + 24))) {
 			delete((void*)*(int *)((int)_Ptr + 4));
 		}
@@ -920,7 +920,7 @@ internal unsafe partial class Module {
 	}
 
 	[SpecialName]
-	public static std.l* ConstructString(std.l* pthis) {
+	public static std.String* ConstructString(std.String* pthis) {
 		// construct empty string
 		*(int *)((int)pthis + 24) = 15;
 		*(int *)((int)pthis + 20) = 0;
@@ -928,12 +928,12 @@ internal unsafe partial class Module {
 		return pthis;
 	}
 
-	public static std.l* AssignFrom(std.l* pthis, sbyte* _Ptr) {
+	public static std.String* AssignFrom(std.String* pthis, sbyte* _Ptr) {
 		uint length = strlen(_Ptr);
 		return Assign(pthis, _Ptr, length);
 	}
 
-	public static uint StringLength(std.l* pthis) {
+	public static uint StringLength(std.String* pthis) {
 		return (uint)(*(int *)((int)pthis + 20));
 	}
 
@@ -941,7 +941,7 @@ internal unsafe partial class Module {
 	/// Compares the whole of this string with the whole of _Right. The right side's characters are
 	/// found with the same inline-or-heap test, and the work is delegated to the ranged overload.
 	/// </summary>
-	public static int Compare(std.l* pthis, std.l* _Right) {
+	public static int Compare(std.String* pthis, std.String* _Right) {
 		uint rightSize = (uint)(*(int *)((int)_Right + 20));
 		sbyte* rightBuffer;
 		if (16u <= (uint)(*(int *)((int)_Right + 24))) {
@@ -958,7 +958,7 @@ internal unsafe partial class Module {
 	/// first. For example, "abc" against "abcd" compares 3 bytes equal, then gives -1 because 3
 	/// &lt; 4.
 	/// </summary>
-	public static int Compare(std.l* pthis, uint _Off, uint _N0, sbyte* _Ptr, uint _Count) {
+	public static int Compare(std.String* pthis, uint _Off, uint _N0, sbyte* _Ptr, uint _Count) {
 		// An offset past the stored length raises the out-of-range error before anything is read.
 		// An offset equal to the length is allowed and compares as empty.
 		if ((uint)(*(int *)((int)pthis + 20)) < _Off) {
@@ -1045,7 +1045,7 @@ internal unsafe partial class Module {
 	/// <summary>
 	/// Const iterator advance by whole 28-byte elements. A negative _Off moves backward.
 	/// </summary>
-	public static std.m.const_iterator* VectorConstIteratorAdvance(std.m.const_iterator* pthis, int _Off) {
+	public static std.StringVector.const_iterator* VectorConstIteratorAdvance(std.StringVector.const_iterator* pthis, int _Off) {
 		*(int *)pthis += _Off * 28;
 		return pthis;
 	}
