@@ -119,7 +119,7 @@ namespace SelsaRen.Script.Controllers
 
                 // WaitingOperation keeps the main form from taking clicks while the modal wizard
                 // is open. Only an OK result continues into scripting.
-                using (WaitingOperation gWasher = new WaitingOperation(MainForm.Instance)) // preventing user to click on another control
+                using (WaitingOperation waitingOperation = new WaitingOperation(MainForm.Instance)) // preventing user to click on another control
                 {
                     using (WizardScripting dialog = new WizardScripting())
                     {
@@ -152,7 +152,7 @@ namespace SelsaRen.Script.Controllers
 
                         if (ScriptProject.Instance.Options.SourceType == ScriptSourceType.Database)
                         {
-                            using (WaitingOperation gWasher = new WaitingOperation(MainForm.Instance))
+                            using (WaitingOperation waitingOperation = new WaitingOperation(MainForm.Instance))
                             {
                                 // Waits, polling every 300 ms, until lazy loading of metadata
                                 // finishes, so that UnloadExists sees the final load state.
@@ -196,7 +196,7 @@ namespace SelsaRen.Script.Controllers
                                 MainForm.Instance.RunMode = true;
 
                                 // spremi prije promjena
-                                bool gBkp = ScriptProject.Instance.Options.Granularity;
+                                bool granularityBkp = ScriptProject.Instance.Options.Granularity;
                                 bool incErrBkp = ScriptProject.Instance.Options.IncludeError;
                                 bool incDataErrBkp = ScriptProject.Instance.Options.IncludeErrorData;
                                 bool isCommentsBkp = ScriptProject.Instance.Options.IsComments;
@@ -288,7 +288,7 @@ namespace SelsaRen.Script.Controllers
                                     // overrode for packaging. This runs even when the progress
                                     // dialog is cancelled and the method returns, so the user's
                                     // own settings survive every run.
-                                    ScriptProject.Instance.Options.Granularity = gBkp;
+                                    ScriptProject.Instance.Options.Granularity = granularityBkp;
                                     ScriptProject.Instance.Options.IncludeError = incErrBkp;
                                     ScriptProject.Instance.Options.IncludeErrorData = incDataErrBkp;
                                     ScriptProject.Instance.Options.IsComments = isCommentsBkp;
@@ -322,7 +322,7 @@ namespace SelsaRen.Script.Controllers
                             MainForm.Instance.RunMode = true;
                             if (ScriptProject.Instance.Options.SourceType == ScriptSourceType.Database)
                             {
-                                using (WaitingOperation gWasher = new WaitingOperation(MainForm.Instance))
+                                using (WaitingOperation waitingOperation = new WaitingOperation(MainForm.Instance))
                                 {
                                     while (MainForm.Instance.LazyLoadMode) //loading metainfo... disable press on Next button
                                     {
@@ -355,7 +355,7 @@ namespace SelsaRen.Script.Controllers
                                     MainForm.Instance.RunMode = true;
 
                                     // spremi prije promjena
-                                    bool gBkp = ScriptProject.Instance.Options.Granularity;
+                                    bool granularityBkp = ScriptProject.Instance.Options.Granularity;
                                     bool incErrBkp = ScriptProject.Instance.Options.IncludeError;
                                     bool incDataErrBkp = ScriptProject.Instance.Options.IncludeErrorData;
                                     bool isCommentsBkp = ScriptProject.Instance.Options.IsComments;
@@ -422,7 +422,7 @@ namespace SelsaRen.Script.Controllers
                                     }
                                     finally
                                     {
-                                        ScriptProject.Instance.Options.Granularity = gBkp;
+                                        ScriptProject.Instance.Options.Granularity = granularityBkp;
                                         ScriptProject.Instance.Options.IncludeError = incErrBkp;
                                         ScriptProject.Instance.Options.IncludeErrorData = incDataErrBkp;
                                         ScriptProject.Instance.Options.IsComments = isCommentsBkp;

@@ -174,11 +174,11 @@ namespace SelsaRen.Script.CoreProject
 		/// <param name="scriptDataForViews">Script cata for views</param>
 		internal void CheckAll(string[] includes, string[] excludes, bool scriptDataForViews)
 		{
-			foreach (DBInfo dbs in m_dbs.Values)
+			foreach (DBInfo dbi in m_dbs.Values)
 			{
 				// Excludes win over includes. When neither is given, the project filter alone
 				// decides what is checked.
-				dbs.Checked = true;
+				dbi.Checked = true;
 				//apply pattern on DataRows
 				m_isPatternWarning = false;
 				// Exclude mode starts with everything checked and turns matches off. Include mode
@@ -188,7 +188,7 @@ namespace SelsaRen.Script.CoreProject
 					if (Options.Mode == Enums.Mode.Data ||
 						Options.Mode == Enums.Mode.Both)
 					{
-						foreach (DataRow dataRow in dbs.DataRows.Values)
+						foreach (DataRow dataRow in dbi.DataRows.Values)
 						{
 							dataRow.Filtered = false;
 							// Reset matches
@@ -210,7 +210,7 @@ namespace SelsaRen.Script.CoreProject
 					if (Options.Mode == Enums.Mode.Structure ||
 						Options.Mode == Enums.Mode.Both)
 					{
-						foreach (StructureRow structureRow in dbs.StructureRows.Values)
+						foreach (StructureRow structureRow in dbi.StructureRows.Values)
 						{
 							structureRow.Filtered = false;
 							// Reset matches
@@ -232,7 +232,7 @@ namespace SelsaRen.Script.CoreProject
 					if (Options.Mode == Enums.Mode.Data ||
 						Options.Mode == Enums.Mode.Both)
 					{
-						foreach (DataRow dataRow in dbs.DataRows.Values)
+						foreach (DataRow dataRow in dbi.DataRows.Values)
 						{
 							dataRow.Filtered = false;
 							// Reset matches
@@ -256,7 +256,7 @@ namespace SelsaRen.Script.CoreProject
 					if (Options.Mode == Enums.Mode.Structure ||
 						Options.Mode == Enums.Mode.Both)
 					{
-						foreach (StructureRow structureRow in dbs.StructureRows.Values)
+						foreach (StructureRow structureRow in dbi.StructureRows.Values)
 						{
 							structureRow.Filtered = false;
 							// Reset matches
@@ -274,7 +274,7 @@ namespace SelsaRen.Script.CoreProject
 					if (Options.Mode == Enums.Mode.Data ||
 						Options.Mode == Enums.Mode.Both)
 					{
-						foreach (DataRow dataRow in dbs.DataRows.Values)
+						foreach (DataRow dataRow in dbi.DataRows.Values)
 						{
 							//if view skip it
 							if (scriptDataForViews || dataRow.Reference.ObjectClass != SqlObjClass.view)
@@ -284,7 +284,7 @@ namespace SelsaRen.Script.CoreProject
 								dataRow.Checked = false;
 								// A row starts hidden and unchecked, and only rows that pass the
 								// project filter are shown and checked again.
-								if (CheckFiltered(dbs.Db, dataRow.Reference))
+								if (CheckFiltered(dbi.Db, dataRow.Reference))
 								{
 									dataRow.Filtered = false;
 									dataRow.Checked = true;
@@ -299,12 +299,12 @@ namespace SelsaRen.Script.CoreProject
 					if (Options.Mode == Enums.Mode.Structure ||
 						Options.Mode == Enums.Mode.Both)
 					{
-						foreach (StructureRow structureRow in dbs.StructureRows.Values)
+						foreach (StructureRow structureRow in dbi.StructureRows.Values)
 						{
 							structureRow.Matched = true;
 							structureRow.Filtered = true;
 							structureRow.Checked = false;
-							if (CheckFiltered(dbs.Db, structureRow.Reference))
+							if (CheckFiltered(dbi.Db, structureRow.Reference))
 							{
 								structureRow.Filtered = false;
 								structureRow.Checked = true;
@@ -345,20 +345,20 @@ namespace SelsaRen.Script.CoreProject
 
 			try
 			{
-				ArrayList l_autDbs = new ArrayList();
+				ArrayList dbsToScript = new ArrayList();
 				if (Options.SourceType == ScriptSourceType.Database)
 				{
 					ArrayList databasesToDelete = new ArrayList();
-					foreach (DBInfo dbs in m_dbs.Values)
+					foreach (DBInfo dbi in m_dbs.Values)
 					{
-						if (dbs.Checked)//If the database has been checked
+						if (dbi.Checked)//If the database has been checked
 						{
-							if (dbs.ShouldBeScripted)
+							if (dbi.ShouldBeScripted)
 							{
 								// Parsing happens only once per database. SetPreOrderStructure
 								// sets IsParsed, so a second Process call skips this step.
-								if (!dbs.IsParsed && !dbs.IsStrParsed)
-									SetPreOrderStructure(dbs); // Also sets IsParsed to true
+								if (!dbi.IsParsed && !dbi.IsStrParsed)
+									SetPreOrderStructure(dbi); // Also sets IsParsed to true
 
 								if (Options.OutputType == Enums.OutputType.CSharp ||
 									Options.OutputType == Enums.OutputType.NETExecutable)
@@ -366,18 +366,18 @@ namespace SelsaRen.Script.CoreProject
 									// For C# and executable output, only the database whose name
 									// equals the given name is processed. Every other output type
 									// takes all checked databases that should be scripted.
-									if (StrUtilsEx.AreEqual(dbs.Name, name))
-										l_autDbs.Add(dbs);
+									if (StrUtilsEx.AreEqual(dbi.Name, name))
+										dbsToScript.Add(dbi);
 								}
 								else
-									l_autDbs.Add(dbs);
+									dbsToScript.Add(dbi);
 							}
 						}
 						else
 						{
 							// Unchecked databases are collected first and removed after the loop,
 							// because m_dbs cannot be changed while it is being enumerated.
-							databasesToDelete.Add(dbs);
+							databasesToDelete.Add(dbi);
 						}
 					}
 					foreach (DBInfo dbInfo in databasesToDelete)
@@ -467,7 +467,7 @@ namespace SelsaRen.Script.CoreProject
                 }
 				m_project.StageStart(ProgressStage.Parsing, -1);
 				//take parse run for each checked database
-				foreach (DBInfo dbi in l_autDbs)
+				foreach (DBInfo dbi in dbsToScript)
 				{
 					SetOptionsForScripting(dbi);
 					try
@@ -494,7 +494,7 @@ namespace SelsaRen.Script.CoreProject
 				//process 
 				m_project.StageStart(ProgressStage.GenerationScript, -1);
 				int count = 0;
-				foreach (DBInfo dbi in l_autDbs)
+				foreach (DBInfo dbi in dbsToScript)
 				{
 					//if should apply different version
 					if (m_project.Options.DatabaseCompatibilityMode !=
@@ -539,7 +539,7 @@ namespace SelsaRen.Script.CoreProject
 							if (Options.Granularity || Options.OutputType == Enums.OutputType.ScriptFolder)
 							{
 								AppLog.Info($"Process structures with granularity for {dbi.Name}");
-								ProcessStructuresSeparate(dbi, l_autDbs.Count > 1);
+								ProcessStructuresSeparate(dbi, dbsToScript.Count > 1);
 							}
 							else
 							{
@@ -553,14 +553,14 @@ namespace SelsaRen.Script.CoreProject
 							if (Options.Granularity || Options.OutputType == Enums.OutputType.ScriptFolder)
 							{
 								AppLog.Info($"Process data with granularity for {dbi.Name}");
-								ProcessDataSeparate(dbi, l_autDbs.Count > 1);
+								ProcessDataSeparate(dbi, dbsToScript.Count > 1);
 								if (Options.IsWriteToScc)
 								{
 									// In source control mode the data pass runs a second time with
 									// m_serializeStaticData set. The flag is cleared right after,
 									// so only that second pass sees it.
 									m_serializeStaticData = true;
-									ProcessDataSeparate(dbi, l_autDbs.Count > 1);
+									ProcessDataSeparate(dbi, dbsToScript.Count > 1);
 									m_serializeStaticData = false;
 								}
 							}
@@ -575,13 +575,13 @@ namespace SelsaRen.Script.CoreProject
 							if (Options.Granularity || Options.OutputType == Enums.OutputType.ScriptFolder)
 							{
 								AppLog.Info($"Process structures with granularity for {dbi.Name}");
-								ProcessStructuresSeparate(dbi, l_autDbs.Count > 1);
+								ProcessStructuresSeparate(dbi, dbsToScript.Count > 1);
 								AppLog.Info($"Process data with granularity for {dbi.Name}");
-								ProcessDataSeparate(dbi, l_autDbs.Count > 1);
+								ProcessDataSeparate(dbi, dbsToScript.Count > 1);
 								if (Options.IsWriteToScc)
 								{
 									m_serializeStaticData = true;
-									ProcessDataSeparate(dbi, l_autDbs.Count > 1);
+									ProcessDataSeparate(dbi, dbsToScript.Count > 1);
 									m_serializeStaticData = false;
 								}
 							}
