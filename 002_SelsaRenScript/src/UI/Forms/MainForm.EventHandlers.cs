@@ -202,18 +202,18 @@ namespace SelsaRen.Script.UI.Forms
         private void cmdFieldsWindow_CheckedChanged(object sender, ItemClickEventArgs e)
         {
             DevExpress.Utils.SuperToolTip toolTip = new DevExpress.Utils.SuperToolTip();
-            DevExpress.Utils.ToolTipItem bFC = new DevExpress.Utils.ToolTipItem();
+            DevExpress.Utils.ToolTipItem toolTipItem = new DevExpress.Utils.ToolTipItem();
 
             if (this.cmdFieldsWindow.Checked)
             {
-                bFC.Text = "Hide the Columns filter panel in the Data view";
+                toolTipItem.Text = "Hide the Columns filter panel in the Data view";
             }
             else
             {
-                bFC.Text = "Show the Columns filter panel in the Data view";
+                toolTipItem.Text = "Show the Columns filter panel in the Data view";
             }
 
-            toolTip.Items.Add(bFC);
+            toolTip.Items.Add(toolTipItem);
             this.cmdFieldsWindow.SuperTip = toolTip;
         }
 
@@ -401,12 +401,12 @@ namespace SelsaRen.Script.UI.Forms
             // notice instead.
             if (ScriptCore.GetActivationManagerInstance().Version != Activation.ActivationVersion.EditionFree)
             {
-                int cSO = CoreProject.ScriptProject.Instance.Model.GetCheckedObjectsCountForStructure();
-                int cDO = CoreProject.ScriptProject.Instance.Model.GetCheckedObjectsCountForData();
+                int checkedStructureCount = CoreProject.ScriptProject.Instance.Model.GetCheckedObjectsCountForStructure();
+                int checkedDataCount = CoreProject.ScriptProject.Instance.Model.GetCheckedObjectsCountForData();
 
                 // At least one object must be checked in the structure or data lists before
                 // anything can be saved.
-                if (cSO == 0 && cDO == 0)
+                if (checkedStructureCount == 0 && checkedDataCount == 0)
                 {
                     Common.UI.Forms.MetroMessage.Info(Instance, Properties.strings.InfoSaveAsAutomationScript);
                     return;
@@ -628,12 +628,12 @@ namespace SelsaRen.Script.UI.Forms
             {
                 // Checking or unchecking a data object sets all of its fields to the same state,
                 // and the fields grid is refreshed to show it.
-                SelsaRen.Script.CoreProject.DataRow view =
+                SelsaRen.Script.CoreProject.DataRow dataRow =
                     gridView.GetRow(e.RowHandle) as SelsaRen.Script.CoreProject.DataRow;
-                view.Checked = (bool)e.Value;
-                foreach (SelsaRen.Script.CoreProject.FieldRow field in view.Fields.Values)
+                dataRow.Checked = (bool)e.Value;
+                foreach (SelsaRen.Script.CoreProject.FieldRow field in dataRow.Fields.Values)
                 {
-                    field.Checked = view.Checked;
+                    field.Checked = dataRow.Checked;
                 }
                 this.GrdFields.GridControl.RefreshDataSource();
             }
@@ -645,14 +645,14 @@ namespace SelsaRen.Script.UI.Forms
 
             if (e.Column.Name == "colDataChecked")
             {
-                SelsaRen.Script.CoreProject.DataRow view =
+                SelsaRen.Script.CoreProject.DataRow dataRow =
                     gridView.GetRow(e.RowHandle) as SelsaRen.Script.CoreProject.DataRow;
-                view.Checked = (bool)e.Value;
+                dataRow.Checked = (bool)e.Value;
                 gridView.RefreshData();
 
-                foreach (SelsaRen.Script.CoreProject.FieldRow field in view.Fields.Values)
+                foreach (SelsaRen.Script.CoreProject.FieldRow field in dataRow.Fields.Values)
                 {
-                    field.Checked = view.Checked;
+                    field.Checked = dataRow.Checked;
                 }
                 this.GrdFields.GridControl.RefreshDataSource();
                 this.UpdateStatusBar();
@@ -706,21 +706,21 @@ namespace SelsaRen.Script.UI.Forms
 
         private void gexDataView_ValidateRow(object sender, DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs e)
         {
-            SelsaRen.Script.CoreProject.DataRow view = e.Row as SelsaRen.Script.CoreProject.DataRow;
-            string viewAli = view.Alias;
+            SelsaRen.Script.CoreProject.DataRow dataRow = e.Row as SelsaRen.Script.CoreProject.DataRow;
+            string alias = dataRow.Alias;
 
             // Aliases must be unique ignoring case across all displayed data rows; a duplicate
             // rejects the row after a warning, with the grid's own error text left empty.
-            if (view != null && viewAli.Length > 0)
+            if (dataRow != null && alias.Length > 0)
             {
-                foreach (SelsaRen.Script.CoreProject.DataRow dbView in
+                foreach (SelsaRen.Script.CoreProject.DataRow otherRow in
                           CoreProject.ScriptProject.Instance.Model.DisplayDataRow)
                 {
-                    if (!ReferenceEquals(view, dbView) &&
-                            string.Compare(viewAli, dbView.Alias, true,
+                    if (!ReferenceEquals(dataRow, otherRow) &&
+                            string.Compare(alias, otherRow.Alias, true,
                                                     CultureInfo.CurrentCulture) == 0)
                     {
-                        string msg = string.Format(CultureInfo.CurrentCulture, "'{0}' alias already exists", dbView.Alias);
+                        string msg = string.Format(CultureInfo.CurrentCulture, "'{0}' alias already exists", otherRow.Alias);
                         Common.UI.Forms.MetroMessage.Warning(this, msg, MessageBoxButtons.OK);
                         e.ErrorText = string.Empty;
                         e.Valid = false;
@@ -803,8 +803,8 @@ namespace SelsaRen.Script.UI.Forms
                 // The status bar is updated even if refreshing the parent group row throws.
                 try
                 {
-                    int pARH = gridView.GetParentRowHandle(e.RowHandle);
-                    gridView.RefreshRow(pARH);
+                    int parentRowHandle = gridView.GetParentRowHandle(e.RowHandle);
+                    gridView.RefreshRow(parentRowHandle);
                 }
                 finally
                 {
