@@ -1036,9 +1036,9 @@ namespace SelsaRen.Script.CoreProject
         /// <summary>
         /// True for any string other than the empty string.
         /// </summary>
-        public static bool checkTFS(string a)
+        public static bool IsNotEmpty(string value)
           {
-           if(a != string.Empty)
+           if(value != string.Empty)
            {
             return true;
            }
@@ -1125,7 +1125,7 @@ namespace SelsaRen.Script.CoreProject
                             sbVCS.Append(user);
                             sbVCS.Append(password);
                         }
-                        else if (checkTFS(user) || checkTFS(password))
+                        else if (IsNotEmpty(user) || IsNotEmpty(password))
                         {
                             // Only reached when user name or password is empty; the /scu and /scp
                             // values just built are never empty strings, so this branch runs and
