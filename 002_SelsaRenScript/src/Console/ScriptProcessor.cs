@@ -877,7 +877,7 @@ namespace SelsaRen.Script.Console
                 return;
 
             // "None" wins over every other element listed with it.
-            switch (elements.HasValueOf(ScriptSwitches.SOES.None))
+            switch (elements.HasValueOf(ScriptSwitches.OutputElementFlags.None))
             {
                 case true:
                     ApplicationOptions.Instance.IsAuthor = false;
@@ -887,7 +887,7 @@ namespace SelsaRen.Script.Console
                     return;
             }
 
-            if (elements.HasValueOf(ScriptSwitches.SOES.Author) &&
+            if (elements.HasValueOf(ScriptSwitches.OutputElementFlags.Author) &&
                 m_switches.IsAuthor)
             {
                 ApplicationOptions.Instance.Author = m_switches.Author;
@@ -897,18 +897,18 @@ namespace SelsaRen.Script.Console
             // and Legal keep their earlier values unless both the element and its switch are
             // given.
             ApplicationOptions.Instance.IsDateAndTime =
-              m_switches.OutputElements.HasValueOf(ScriptSwitches.SOES.DateTime);
+              m_switches.OutputElements.HasValueOf(ScriptSwitches.OutputElementFlags.DateTime);
 
-            if (elements.HasValueOf(ScriptSwitches.SOES.Legal) &&
+            if (elements.HasValueOf(ScriptSwitches.OutputElementFlags.Legal) &&
                 m_switches.IsLegal)
             {
                 ApplicationOptions.Instance.Legal = m_switches.Legal;
                 ApplicationOptions.Instance.IsLegal = m_switches.IsLegal;
             }
             ScriptProject.Instance.Options.IsComments =
-              m_switches.OutputElements.HasValueOf(ScriptSwitches.SOES.Comments);
+              m_switches.OutputElements.HasValueOf(ScriptSwitches.OutputElementFlags.Comments);
             ScriptProject.Instance.Options.IsCommentsPrint =
-              m_switches.OutputElements.HasValueOf(ScriptSwitches.SOES.PrintStatements);
+              m_switches.OutputElements.HasValueOf(ScriptSwitches.OutputElementFlags.PrintStatements);
         }
 
         /// <summary>
@@ -924,7 +924,7 @@ namespace SelsaRen.Script.Console
 
             bool package = options.OutputType == OutputType.CSharp || options.OutputType == OutputType.NETExecutable;
 
-            switch (elements.HasValueOf(ScriptSwitches.SOES.None))
+            switch (elements.HasValueOf(ScriptSwitches.OutputElementFlags.None))
             {
                 case true:
                     SetOutputElementsToNone(options, package);
@@ -932,31 +932,31 @@ namespace SelsaRen.Script.Console
             }
 
             // "Default" turns comments on and package header items off, ignoring other elements.
-            switch (elements.HasValueOf(ScriptSwitches.SOES.Default))
+            switch (elements.HasValueOf(ScriptSwitches.OutputElementFlags.Default))
             {
                 case true:
                     SetOutputElementsToDefault(options, package);
                     return;
             }
-            if (elements.HasValueOf(ScriptSwitches.SOES.Author) &&
+            if (elements.HasValueOf(ScriptSwitches.OutputElementFlags.Author) &&
                 m_switches.IsAuthor)
             {
                 options.PackAuthor = m_switches.Author;
                 options.PackIsAuthor = m_switches.IsAuthor;
             }
             options.PackIsDataTime =
-              m_switches.OutputElements.HasValueOf(ScriptSwitches.SOES.DateTime);
+              m_switches.OutputElements.HasValueOf(ScriptSwitches.OutputElementFlags.DateTime);
 
-            if (elements.HasValueOf(ScriptSwitches.SOES.Legal) &&
+            if (elements.HasValueOf(ScriptSwitches.OutputElementFlags.Legal) &&
                 m_switches.IsLegal)
             {
                 options.PackLegal = m_switches.Legal;
                 options.PackIsLegal = m_switches.IsLegal;
             }
             options.IsComments =
-              m_switches.OutputElements.HasValueOf(ScriptSwitches.SOES.Comments);
+              m_switches.OutputElements.HasValueOf(ScriptSwitches.OutputElementFlags.Comments);
             options.IsCommentsPrint =
-              m_switches.OutputElements.HasValueOf(ScriptSwitches.SOES.PrintStatements);
+              m_switches.OutputElements.HasValueOf(ScriptSwitches.OutputElementFlags.PrintStatements);
         }
 
         private void SetOutputElementsToDefault(ProjectOptions options, bool package)

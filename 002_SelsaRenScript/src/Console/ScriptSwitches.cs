@@ -31,7 +31,7 @@ namespace SelsaRen.Script.Console
         /// command line.
         /// </summary>
         [Flags]
-        internal enum SOES
+        internal enum OutputElementFlags
         {
             [CliAliasAttribute("n")] None = 0x00,
             [CliAliasAttribute("a")] Author = 0x01,
@@ -45,7 +45,7 @@ namespace SelsaRen.Script.Console
         /// <summary>
         /// Switches marked with this mode set apply to .NET, T-SQL and executable output.
         /// </summary>
-        private const SwitchMode FIF_MODE = SwitchMode.NET
+        private const SwitchMode NET_TSQL_EXE_MODE = SwitchMode.NET
                                           | SwitchMode.TSql
                                           | SwitchMode.Exe;
 
@@ -83,7 +83,7 @@ namespace SelsaRen.Script.Console
 
         #region Source control server name
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScServer;
 
         internal bool IsScServer
@@ -95,7 +95,7 @@ namespace SelsaRen.Script.Console
 
         #region Source control user
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScUser;
 
         internal bool IsScUser
@@ -107,7 +107,7 @@ namespace SelsaRen.Script.Console
 
         #region Source control project
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScProject;
 
         internal bool IsScProject
@@ -119,7 +119,7 @@ namespace SelsaRen.Script.Console
 
         #region Source control working folder
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScWorkingFolder;
 
         internal bool IsScWorkingFolder
@@ -131,7 +131,7 @@ namespace SelsaRen.Script.Console
 
         #region Source control branch
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScBranch;
 
         internal bool IsBranch
@@ -273,7 +273,7 @@ namespace SelsaRen.Script.Console
 
         #region Project file
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swProjectFile;
 
         internal string ProjectFile
@@ -290,7 +290,7 @@ namespace SelsaRen.Script.Console
 
         #region Output mode
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliEnumSwitch m_swOutputType;
 
         internal CLIOutputType OutputType
@@ -345,7 +345,7 @@ namespace SelsaRen.Script.Console
 
         #region Filename
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swOutputName;
 
         private readonly CliStringSwitch m_swFolder;
@@ -500,7 +500,7 @@ namespace SelsaRen.Script.Console
 
         #region Alter database name
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiAlterDatabaseName;
 
         public bool IsAlterDatabaseName
@@ -533,7 +533,7 @@ namespace SelsaRen.Script.Console
 
         #region Is Net run
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliBooleanSwitch m_swIsNetRun;
 
         internal bool IsNetRun
@@ -614,7 +614,7 @@ namespace SelsaRen.Script.Console
 
         #region Visual Studio Version
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliEnumSwitch m_swGuiPackVisualStudioVersion;
 
         internal CLIVisualStudioVersion VisualStudioVersion
@@ -678,7 +678,7 @@ namespace SelsaRen.Script.Console
 
         #region Source control system
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliEnumSwitch m_swScSystem;
 
         internal bool IsSourceControl
@@ -686,7 +686,7 @@ namespace SelsaRen.Script.Console
             get { return m_swScSystem != null && m_swScSystem.IsApplied; }
         }
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly System.Type m_sourceControlTypes;
         #endregion Source control system
 
@@ -708,28 +708,28 @@ namespace SelsaRen.Script.Console
 
         #region Source control password
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScPassword;
 
         #endregion Source control password
 
         #region Source control repository
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScRepository;
 
         #endregion Source control repository
 
         #region Source control label
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScLabel;
 
         #endregion Source control label
 
         #region Source control comment
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swScComment;
 
         #endregion Source control comment
@@ -753,7 +753,7 @@ namespace SelsaRen.Script.Console
 
         #region Increment version
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliBooleanSwitch m_swGuiIncrementVersion;
 
         #endregion Increment version
@@ -887,20 +887,20 @@ namespace SelsaRen.Script.Console
 
         #region Script header
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliBooleanSwitch m_swGuiFormatScrHeader;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiFormatScrHeaderTxt;
 
         #endregion Script header
 
         #region Script footer
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliBooleanSwitch m_swGuiFormatScrFooter;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiFormatScrFooterTxt;
 
         #endregion Script footer
@@ -970,28 +970,28 @@ namespace SelsaRen.Script.Console
 
         #region Package options
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliBooleanSwitch m_swGuiPackUseCompression;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliEnumSwitch m_swGuiPackErr;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiPackAuthor;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiPackName;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiPackCopy;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiPackLegal;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiPackComments;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swGuiIndicateDefaultDatabase;
 
         #endregion Package options
@@ -1006,23 +1006,23 @@ namespace SelsaRen.Script.Console
 
         #region Script processing
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swPreprocScript;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliStringSwitch m_swPostprocScript;
 
         #endregion Script processing
 
         #region Version
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliIntegerSwitch m_swVersionMajor;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliIntegerSwitch m_swVersionMinor;
 
-        [CliMode(FIF_MODE)]
+        [CliMode(NET_TSQL_EXE_MODE)]
         private readonly CliIntegerSwitch m_swVersionBuild;
 
         #endregion Version
@@ -1096,7 +1096,7 @@ namespace SelsaRen.Script.Console
             m_catSpecific.Add(m_swSeparateResult);
             m_swCreateFileForEachDatabase = new CliBooleanSwitch("cf", "create_file", CliStrings.SwSpecificCreateSeparateFileForEachDatabase);
             m_catSpecific.Add(m_swCreateFileForEachDatabase);
-            m_swOutputElements = new CliEnumSwitch("oe", "output_elements", CliStrings.SwSpecificOutputElements, typeof(SOES), SOES.Default);
+            m_swOutputElements = new CliEnumSwitch("oe", "output_elements", CliStrings.SwSpecificOutputElements, typeof(OutputElementFlags), OutputElementFlags.Default);
             m_catSpecific.Add(m_swOutputElements);
             m_swAuthor = new CliStringSwitch("a", "author", "Author");
             m_catSpecific.Add(m_swAuthor);
@@ -1434,18 +1434,18 @@ namespace SelsaRen.Script.Console
         }
 
         /// <summary>
-        /// SOES.None may not be combined with Default or with any single element. Default is
+        /// OutputElementFlags.None may not be combined with Default or with any single element. Default is
         /// Comments | PrintStatements, which is 0x18.
         /// </summary>
         private void CheckOutputElementsOpts()
         {
-            bool isNone = OutputElements.HasValueOf(SOES.None);
-            bool isDefault = OutputElements.HasValueOf(SOES.Default);
-            bool isCustom = OutputElements.HasValueOf(SOES.Author)
-                            || OutputElements.HasValueOf(SOES.DateTime)
-                            || OutputElements.HasValueOf(SOES.Legal)
-                            || OutputElements.HasValueOf(SOES.Comments)
-                            || OutputElements.HasValueOf(SOES.PrintStatements);
+            bool isNone = OutputElements.HasValueOf(OutputElementFlags.None);
+            bool isDefault = OutputElements.HasValueOf(OutputElementFlags.Default);
+            bool isCustom = OutputElements.HasValueOf(OutputElementFlags.Author)
+                            || OutputElements.HasValueOf(OutputElementFlags.DateTime)
+                            || OutputElements.HasValueOf(OutputElementFlags.Legal)
+                            || OutputElements.HasValueOf(OutputElementFlags.Comments)
+                            || OutputElements.HasValueOf(OutputElementFlags.PrintStatements);
 
             if (isNone && (isDefault || isCustom))
             {
