@@ -443,10 +443,8 @@ namespace SelsaRen.Script.UI
 				// image, the offset is 42. The vertical offset stays 0.
 				int offsetX = (gcell.Bounds.Width - image.Width) / 2;
 				int offsetY = 0;
-				int offset_x = offsetX;
-				int offset_y = offsetY;
 
-				gcell.OffsetContent(offset_x, offset_y);
+				gcell.OffsetContent(offsetX, offsetY);
 			}
 			TextEditViewInfo editor = (gcell.ViewInfo as TextEditViewInfo);
 			editor.ContextImageAlignment = ContextImageAlignment.Near;
