@@ -171,6 +171,15 @@ namespace SelsaRen.Tests
         }
 
         [Fact]
+        public void AnOutputFileThatCannotBeWrittenExitsWith16()
+        {
+            // A folder stands where the script file would go.
+            Directory.CreateDirectory(Path.Combine(m_dir, "out.sql"));
+            Assert.Equal(16, RunSample("out.sql"));
+            Assert.Contains("The file cannot be created.", m_output);
+        }
+
+        [Fact]
         public void BadSwitchExitsWith5()
         {
             Assert.Equal(5, RunSample("out.sql", "/no_such_switch"));

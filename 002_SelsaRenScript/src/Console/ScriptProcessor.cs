@@ -854,7 +854,8 @@ namespace SelsaRen.Script.Console
             // The error text is not used here.
             ScriptProject.Instance.Model.CheckSelected(ScriptProject.Instance.Options.Mode,
                                                        ScriptProject.Instance.Options.IsScriptCreateDb, out error);
-            // Source control export runs only if scripting succeeded.
+            // Source control export runs only if scripting succeeded; a failed run (the result
+            // file could not be written) ends with exit code 16.
             if (ScriptProject.Instance.Model.Process(ScriptProject.Instance.Database.DatabaseInfo.DatabaseName))
             {	// was processing successful ?
                 if (ScriptProject.Instance.Options.IsWriteToScc)
@@ -864,6 +865,10 @@ namespace SelsaRen.Script.Console
                         ScriptProject.Instance.Options.SourceControlConnection.SourceControlType));
                     ProcessScc();
                 }
+            }
+            else
+            {
+                throw new CliException(16, strings.CliFileExc);
             }
         }
 
