@@ -180,6 +180,12 @@ namespace SelsaRen.Tests
             Assert.Contains("CREATE TABLE [Orders] (", script);
             Assert.Contains("CREATE TABLE [OrderLines] (", script);
             Assert.Contains("CREATE SCHEMA [Sales]", script);
+
+            // Managed owners kept for dbo only leave out every other schema, in the table and in its data.
+            string dboOnly = Script(o => { o.ManageOwners = SelsaRen.Common.Scripting.IncludingOwners.Dbo; o.Mode = Mode.Both; });
+            Assert.Contains("CREATE TABLE [dbo].[Customers] (", dboOnly);
+            Assert.Contains("CREATE TABLE [Orders] (", dboOnly);
+            Assert.Contains("INSERT INTO [Orders] (", dboOnly);
         }
 
         [Fact]

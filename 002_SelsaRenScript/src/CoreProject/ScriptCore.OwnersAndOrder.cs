@@ -241,7 +241,8 @@ namespace SelsaRen.Script.CoreProject
         /// apply=true saves each row's current owner into OwnerStore and then strips or remaps it.
         /// apply=false restores the owner from OwnerStore. The mode is picked in this order: any
         /// real mapping means Change. Otherwise, with ManageOwners on, None means Explicit and any
-        /// other value means Suppress. Suppress leaves owners untouched.
+        /// other value means Suppress. Under both, a schema-scoped object loses the owner that
+        /// NeedToRemoveOwner picks.
         /// </summary>
         void ApplyOwnerMapping(bool apply, DBInfo dbi)
         {
@@ -289,7 +290,7 @@ namespace SelsaRen.Script.CoreProject
                     }
                     else if (row.Reference is ISql2005SchemaScopedObject)
                     {
-                        if (m_project.Options.OwnerMapping == OwnerMapping.Explicit)
+                        if (m_project.Options.OwnerMapping != OwnerMapping.Change)
                         {
                             if (NeedToRemoveOwner(row.Reference))
                             {
@@ -363,9 +364,9 @@ namespace SelsaRen.Script.CoreProject
         }
 
         /// <summary>
-        /// Decides whether an object loses its owner under Explicit mapping. Default always strips
-        /// it. CreatorUser strips it unless it is the connection's current user. Dbo strips it
-        /// unless it is "dbo". None, and any unlisted value, keeps it.
+        /// Decides whether an object loses its owner under Explicit or Suppress mapping. Default
+        /// always strips it. CreatorUser strips it unless it is the connection's current user. Dbo
+        /// strips it unless it is "dbo". None, and any unlisted value, keeps it.
         /// </summary>
         bool NeedToRemoveOwner(ISqlObject reference)
         {
