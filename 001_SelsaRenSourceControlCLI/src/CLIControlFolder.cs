@@ -100,9 +100,10 @@ namespace SelsaRen.SourceControl.CLI
 
 			try
 			{
-                // The repository folder is mirrored into the local folder. The setLock, recursive
-                // and overwrite arguments do not change what is copied.
-                GetLatestFromPath(Item, LocalPath);
+                // The repository folder is mirrored into the local folder; without overwrite,
+                // local files are kept. The setLock and recursive arguments do not change what is
+                // copied.
+                GetLatestFromPath(Item, LocalPath, overwrite);
             }
 			catch ( Exception ex )
 			{
@@ -221,8 +222,8 @@ namespace SelsaRen.SourceControl.CLI
         {
             ISourceControlResponse response = new SourceControlResponse();
 
-            // Same flow as Get; the recursive and overwrite arguments are not used, and the copy
-            // goes to localPath, or to LocalPath when localPath is empty or the same folder.
+            // Same flow as Get; the recursive argument is not used, and the copy goes to
+            // localPath, or to LocalPath when localPath is empty or the same folder.
             string errorMessage = RunCliGetLatestCommand();
             if (!String.IsNullOrEmpty(errorMessage))
             {
@@ -232,12 +233,12 @@ namespace SelsaRen.SourceControl.CLI
 
             if (String.IsNullOrEmpty(localPath) || StringHelper.CompareIgnoreCase(PathHelper.Normalize(localPath, PathNormalizeType.UnifySlash | PathNormalizeType.ChangeToLong | PathNormalizeType.RemoveFinalSlash), LocalPath) == true)
             {
-                return CheckOut( false, true, string.Empty, true );
+                return CheckOut( false, true, string.Empty, overwrite );
             }
 
             try
             {
-                GetLatestFromPath(Item, localPath);
+                GetLatestFromPath(Item, localPath, overwrite);
             }
             catch (Exception ex)
             {
@@ -758,7 +759,7 @@ namespace SelsaRen.SourceControl.CLI
             }
         }
 
-        private void GetLatestFromPath(string sourcePath, string destinationPath)
+        private void GetLatestFromPath(string sourcePath, string destinationPath, bool overwrite)
         {
             // Same containment test as CopyPath; it also stops syncing a folder into itself.
             if (IsSameOrInsidePath(sourcePath, destinationPath))
@@ -778,12 +779,12 @@ namespace SelsaRen.SourceControl.CLI
                 FileInfo[] sourceFiles = sourceDirectory.GetFiles();
                 /// Delete destination folder duplicated files
                 DirectoryInfo destinationDirectory = new DirectoryInfo(destinationPath);
-                // Destination files that have no counterpart in the source are deleted first, so
-                // the folder mirrors the source. Local-only files are lost.
+                // With overwrite, destination files that have no counterpart in the source are
+                // deleted first, so the folder mirrors the source.
                 FileInfo[] destinationFiles = destinationDirectory.GetFiles();
                 foreach (FileInfo destinationFile in destinationFiles)
                 {
-                    if (!File.Exists(sourcePath + "\\" + destinationFile.Name))
+                    if (overwrite && !File.Exists(sourcePath + "\\" + destinationFile.Name))
                     {
                         destinationFile.Delete();
                     }
@@ -795,9 +796,9 @@ namespace SelsaRen.SourceControl.CLI
                     if (File.Exists(destinationFilePatch))
                     {
                         FileInfo destinationFile = new FileInfo(destinationFilePatch);
-                        // A file is overwritten only when the source is newer, so local edits with
-                        // a later timestamp are kept.
-                        if (sourceFile.LastWriteTime > destinationFile.LastWriteTime)
+                        // A file is overwritten only with overwrite and when the source is newer, so
+                        // local edits with a later timestamp are kept.
+                        if (overwrite && sourceFile.LastWriteTime > destinationFile.LastWriteTime)
                         {
                             sourceFile.CopyTo(destinationFilePatch, true);
                         }
@@ -815,7 +816,7 @@ namespace SelsaRen.SourceControl.CLI
                     // subfolders are never removed.
                     if (!directory.Name.StartsWith("."))
                     {
-                        this.GetLatestFromPath(directory.FullName, destinationPath + "\\" + directory.Name);
+                        this.GetLatestFromPath(directory.FullName, destinationPath + "\\" + directory.Name, overwrite);
                     }
                 }
             }

@@ -76,9 +76,14 @@ namespace SelsaRen.Tests
             string working = Path.Combine(m_root, "repo");
             Directory.CreateDirectory(working);
 
-            Connect("repository=" + m_repository, working);
+            ISourceControlFolder root = Connect("repository=" + m_repository, working);
 
             Assert.True(File.Exists(Path.Combine(working, "changed.sql")));
+
+            // Without overwrite, a file only the working folder holds is kept.
+            File.WriteAllText(Path.Combine(working, "local.sql"), "SELECT 2\n");
+            Assert.False(root.GetLatestVersion(working, true, false).IsError);
+            Assert.True(File.Exists(Path.Combine(working, "local.sql")));
         }
 
         [Fact]
