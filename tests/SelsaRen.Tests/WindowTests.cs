@@ -402,6 +402,32 @@ namespace SelsaRen.Tests
         }
 
         [Fact]
+        public void CancelInTheOptionsDialogAfterDefaultsKeepsTheThemeItOpenedWith()
+        {
+            MainForm main = MainForm.Instance;
+            Call(main, "InitCommand");
+            string theme = GuiOptions.Instance.Theme;
+            Func<Control, IEnumerable<Control>> all = null;
+            all = parent => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(all(c)));
+            try
+            {
+                GuiOptions.Instance.Theme = "Blue";
+                Answering(form =>
+                {
+                    all(form).OfType<SelsaRen.Common.UI.Controls.ThemeChooser>().Single().Controls.OfType<ComboBox>().Single().SelectedItem = "Dark";
+                    all(form).OfType<Button>().Single(b => b.Text == "Defaults").PerformClick();
+                    all(form).OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+                    return null;
+                }, () => main.ExecuteController("cmdApplicationOptions"));
+                Assert.Equal("Blue", GuiOptions.Instance.Theme);
+            }
+            finally
+            {
+                GuiOptions.Instance.Theme = theme;
+            }
+        }
+
+        [Fact]
         public void SaveAsAutomationScriptShowsTheFreeEditionNotice()
         {
             List<Form> seen = Answering(DialogResult.Cancel, () => Call(MainForm.Instance, "DoSaveBatchFile"));

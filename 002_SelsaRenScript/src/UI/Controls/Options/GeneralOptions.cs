@@ -83,9 +83,8 @@ namespace SelsaRen.Script.UI.Controls.Options
         /// </summary>
         public void SetDefaults()
         {
-            // Re-snapshots the current theme before resetting, so a later CancelChanges returns to
-            // this theme rather than to the one seen at construction.
-            PreviousTheme = GuiOptions.Instance.Theme;
+            // PreviousTheme keeps the theme seen at construction, so a later CancelChanges undoes
+            // both a picked theme and this reset.
             startupActionOption.SetDefault();
             nudRecentValue = ApplicationOptions.Instance.RecentCount;
             themeChooser.ThemeOptions.Theme = Theming.GetDefaultTheme();
