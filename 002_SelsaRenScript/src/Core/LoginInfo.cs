@@ -56,9 +56,8 @@ namespace SelsaRen.Script.Core
         bool m_checkPolicy;
 
         /// <summary>
-        /// Any error is swallowed. The dictionary is cleared only after Connect succeeds, so a
-        /// failed connect leaves the old entries in place, and a failure while reading leaves a
-        /// partial set.
+        /// The dictionary is cleared only after Connect succeeds; a failed connect or read reaches
+        /// the caller.
         /// </summary>
         public static void LoadLogins(Database database,
                                     Dictionary<string, LoginInfo> logins,
@@ -78,7 +77,9 @@ namespace SelsaRen.Script.Core
                 }
             }
             catch
-            {}
+            {
+                throw;
+            }
             finally
             {
                 database.CloseConnection();

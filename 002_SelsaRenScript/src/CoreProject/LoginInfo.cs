@@ -64,9 +64,8 @@ namespace SelsaRen.Script.CoreProject
             try
             {
                 database.Connect();
-                // Cleared only after Connect succeeds, so a failed connection leaves the old
-                // entries; a failure while reading leaves a partial list, since every exception is
-                // swallowed.
+                // Cleared only after Connect succeeds; a failed connection or read reaches the
+                // caller.
                 logins.Clear();
                 
                 if (isServer2005)
@@ -76,10 +75,11 @@ namespace SelsaRen.Script.CoreProject
             }
             catch
             {
+                throw;
             }
             finally
             {
-                // Runs even after a swallowed exception, so the connection is never left open.
+                // Runs even after an exception, so the connection is never left open.
                 database.CloseConnection();
             }
         }

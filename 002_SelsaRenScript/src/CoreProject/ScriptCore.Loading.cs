@@ -388,7 +388,15 @@ namespace SelsaRen.Script.CoreProject
                 pi.SetMax(dbsList.Count);
                 pi.SetText(strings.ProgressLoadModel);
                 pi.SetTo(0);
-                LoginInfo.LoadLogins(m_database, m_logins, m_isServer2005);
+                try
+                {
+                    LoginInfo.LoadLogins(m_database, m_logins, m_isServer2005);
+                }
+                catch
+                {
+                    // Databases still load where the server's logins cannot be read; Process reads
+                    // them again, and fails, when a structure script includes logins.
+                }
                 foreach (string dbName in dbsList)
                 {
                     m_database.DatabaseInfo.DatabaseName = dbName;
