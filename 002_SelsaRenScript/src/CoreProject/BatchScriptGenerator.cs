@@ -816,8 +816,8 @@ namespace SelsaRen.Script.CoreProject
                 }
             }
 
-            // When the header option is on, the switch written is /no_format_scr_header followed
-            // by the header path.
+            // The console mode writes the script header by default: when the header option is on,
+            // the header path is written, and when it is off, /no_format_scr_header.
             if (ScriptProject.Instance.Options.IsScriptHeader)
             {
                 if (ScriptProject.Instance.Options.OutputType == OutputType.CSharp || ScriptProject.Instance.Options.OutputType == OutputType.NETExecutable)
@@ -829,11 +829,13 @@ namespace SelsaRen.Script.CoreProject
                 }
                 else
                 {
-                    string noFormatScrheader = "/no_format_scr_header ";
-                    sbFormat.Append(noFormatScrheader);
                     string scriptHeader = string.Format(@"/script_header:""{0}"" ", ScriptProject.Instance.ScriptHeaderPath);
                     sbFormat.Append(scriptHeader);
                 }
+            }
+            else if (ScriptProject.Instance.Options.OutputType != OutputType.CSharp && ScriptProject.Instance.Options.OutputType != OutputType.NETExecutable)
+            {
+                sbFormat.Append("/no_format_scr_header ");
             }
 
             // The altered database names are written only when create-database scripting is on and
