@@ -739,8 +739,7 @@ namespace SelsaRen.Script.Controllers
                                 }
                                 // Opening an existing executable for writing and closing it at
                                 // once checks that it is not locked or read-only. On failure the
-                                // message is shown, the flag is set, and the same checks run
-                                // again.
+                                // message is shown and the run is cancelled.
                                 if (File.Exists(options.NetExeName))
                                 {
                                     try
@@ -753,7 +752,7 @@ namespace SelsaRen.Script.Controllers
                                     catch (Exception ex)
                                     {
                                         MetroMessage.Exception(MainForm.Instance, ex);
-                                        again = true;
+                                        return false;
                                     }
                                 }
                             }
