@@ -895,14 +895,13 @@ namespace SelsaRen.Script.UI.Forms
 
             try
             {
-                // If showing the form throws, the whole of OnLoad runs again. This repeats for as
-                // long as setting Visible keeps failing.
+                // If showing the form throws, it is shown once more; a second failure leaves
+                // OnLoad with that exception.
                 Visible = true;
             }
             catch
             {
-                OnLoad(e);
-                return;
+                Visible = true;
             }
 
             UpdateControls();
