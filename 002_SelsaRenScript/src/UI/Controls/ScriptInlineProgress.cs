@@ -255,7 +255,6 @@ namespace SelsaRen.Script.UI.Controls
 
         private void Initialize(IProgressInfo progressInfo, bool cancelButtonVisible = true)
         {
-            progressInfo.ProgressUpdate = this;
             m_failed = false;
             m_stepIndex = -1;
             CancelButtonVisible = cancelButtonVisible;
@@ -268,6 +267,7 @@ namespace SelsaRen.Script.UI.Controls
                 return;
             }
 
+            progressInfo.ProgressUpdate = this;
             m_progressStepNames = ProgressInfo.InitializeSteps();
         }
 
