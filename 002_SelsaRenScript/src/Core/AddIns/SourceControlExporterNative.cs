@@ -144,9 +144,11 @@ namespace SelsaRen.Script.Core.AddIns
                 ISourceControlResponse response = SrcControl.Instance.ChangeSet.CommitChanges(m_scRoot.LocalPath, Comment, true);
                 if(response.IsError)
                 {
+                    hasErrors = true;
                     int versionCount = m_scRoot.Versions.Count;
                     // Without a GUI a failed commit ends the run through a CLI exception with exit
-                    // code 1; in the GUI the error is shown only when the folder has versions.
+                    // code 1; in the GUI the error is shown only when the folder has versions, and
+                    // the export fails either way.
                     if (!UiHelper.IsGUIMode)
                     {
                         throw new CliException(1, response.ErrorMessage);
