@@ -76,10 +76,6 @@ namespace SelsaRen.Script.Core
                     LoadLoginsFor2000(database, logins);
                 }
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 database.CloseConnection();

@@ -73,10 +73,6 @@ namespace SelsaRen.Script.CoreProject
                 else
                     LoadLoginsFor2000(database, logins);
             }
-            catch
-            {
-                throw;
-            }
             finally
             {
                 // Runs even after an exception, so the connection is never left open.
